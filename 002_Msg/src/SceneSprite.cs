@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Adds nothing to L_SceneSpritebase.
+/// </summary>
+public class SceneSprite : L_SceneSpritebase
+{
+
+	public SceneSprite ()
+	{
+	}
+
+}
