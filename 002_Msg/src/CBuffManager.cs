@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using UtilTool;
 /// <summary>
 /// 状态巡逻  施法者  
 /// </summary>

@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 using System.Xml.XPath;
 using System;
 using SmoothMoves;
-using WWWextension;
 
 /// <summary>
 /// Drives one battle scene as a state machine over warstate: Awake builds both sides' team lists,

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Phantom;
 
 /// <summary>
 /// Login screen: picks a server and starts sign-in through a platform account or by account entry.

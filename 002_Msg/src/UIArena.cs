@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Msg;
 using System.IO;
 using DALDANOR.BQ;
-using ProtoBuf;
 
 /// <summary>
 /// Arena screen. Rows are rebuilt from each ID_ArenaData reply, and a free-for-all queue entry

@@ -42,6 +42,8 @@ public class UIAtlasManager : MonoBehaviour
 		if (item_other == null) 
 			StartCoroutine (LoadAtlas ("Item_OtherAtlas"));
 
+		// With all five assigned in the inspector no load is left to set finish.
+		finish = heroAtlas != null && heroAtlas_bing != null && item_equip != null && item_gem != null && item_other != null;
 
 	}
 	

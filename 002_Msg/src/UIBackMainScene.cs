@@ -21,6 +21,7 @@ public class UIBackMainScene : MonoBehaviour
 		HEROLEVELUP,
 		INLAY,
 		EXPEDITION,
+		NONE = NULL,
 	}
 	
 	/// <summary>

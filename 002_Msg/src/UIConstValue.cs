@@ -61,6 +61,9 @@ public class UIConstValue{
         GENTRYACTIVITY, //废除//宝箱养成活动，全部功能集合
         OpenGentry,//开启宝箱
     }
+    public enum Funcs { EXPEDITION = 27 }
+    public enum HeoeQuality { H2 = 2, H5 = 5, H8 = 8, H11 = 11 }
+    public enum heroGiftLv { Lv2 = 2, Lv3, Lv4, Lv5 }
 
     #region 宝宝试炼特产宝宝ID
     public static List<uint> dungeonHeroId = new List<uint>() { 203003, 204004, 204304, 202407, 204107 };

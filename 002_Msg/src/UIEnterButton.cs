@@ -122,27 +122,27 @@ public class UIEnterButton : MonoBehaviour {
 	}
 
 	private void EnterBag(){										//进入背包
-		StartCoroutine(UIQuickEnter.EnterBag());
+		StartCoroutine(UIQuickEnter.EnterBag(0.001f));
 	}
 
 	private void EnterBoss(){											//进入世界boss
-		StartCoroutine(UIQuickEnter.EnterBoss());
+		StartCoroutine(UIQuickEnter.EnterBoss(0.001f));
 	}
 
 	private void EnterArena(){										//进入竞技场
-		StartCoroutine(UIQuickEnter.EnterArena());
+		StartCoroutine(UIQuickEnter.EnterArena(0.001f));
 	}
 
 	private void EnterAltar(){										//进入祭坛
-		StartCoroutine(UIQuickEnter.EnterAltar());
+		StartCoroutine(UIQuickEnter.EnterAltar(0.001f));
 	}
 
 	private void EnterHero(){											//进入英雄信息
-		StartCoroutine(UIQuickEnter.EnterHero());
+		StartCoroutine(UIQuickEnter.EnterHero(0.001f));
 	}
 
 	private void EnterCity(){											//进入中州城
-		StartCoroutine(UIQuickEnter.EnterCity());
+		StartCoroutine(UIQuickEnter.EnterCity(0.001f));
 	}
 
 	/// <summary>
@@ -154,27 +154,27 @@ public class UIEnterButton : MonoBehaviour {
 	}
 
 	private void EnterActivityFB(){									//进入当前副本
-		StartCoroutine(UIQuickEnter.EnterActivityFB());
+		StartCoroutine(UIQuickEnter.EnterActivityFB(0.001f));
 	}
 
 	private void EnterHallOfFame(){									//进入排行榜
-		StartCoroutine(UIQuickEnter.EnterHallOfFame());
+		StartCoroutine(UIQuickEnter.EnterHallOfFame(0.001f));
 	}
 
 	private void EnterTask(){											//进入日常任务
-		StartCoroutine(UIQuickEnter.EnterTask());
+		StartCoroutine(UIQuickEnter.EnterTask(0.001f));
 	}
 
 	private void EnterMail(){											//进入邮件
-		StartCoroutine(UIQuickEnter.EnterMail());
+		StartCoroutine(UIQuickEnter.EnterMail(0.001f));
 	}
 
 	private void EnterHerosArms(){									//进入英雄武装
-		StartCoroutine(UIQuickEnter.EnterHerosArms());
+		StartCoroutine(UIQuickEnter.EnterHerosArms(0.001f));
 	}
 
 	private void EnterShop(){											//进入杂货铺
-		StartCoroutine(UIQuickEnter.EnterShop(UIShop.ShopType.SILVER));
+		StartCoroutine(UIQuickEnter.EnterShop(UIShop.ShopType.SILVER, 0.001f));
 	}
 
 	private void EnterVipShop(){										//进入VIP商店
@@ -182,7 +182,7 @@ public class UIEnterButton : MonoBehaviour {
 	}
 
 	private void EnterAchievement(){									//成就
-		StartCoroutine(UIQuickEnter.EnterAchievement());
+		StartCoroutine(UIQuickEnter.EnterAchievement(0.001f));
 	}
 
 	private void EnterFriend(){										//进入好友
@@ -198,11 +198,11 @@ public class UIEnterButton : MonoBehaviour {
 	/// </summary>
 	private void EnterCampFight(){										//进入阵营战
 		UIGlobal.isEnterCampFight = true;
-		StartCoroutine(UIQuickEnter.EnterVS());
+		StartCoroutine(UIQuickEnter.EnterVS(0.001f));
 	}
 
 	private void EnterTeamPve(){										//进入跨服讨伐
-		StartCoroutine(UIQuickEnter.EnterTeamPvp());
+		StartCoroutine(UIQuickEnter.EnterTeamPvp(0.001f, false));
 	}
 
 	private void EnterLevelUpRewards(){								//进入升级奖励
@@ -214,7 +214,7 @@ public class UIEnterButton : MonoBehaviour {
 	}
 
 	private void EnterWanted(){											//进入通缉令
-		StartCoroutine(UIQuickEnter.EnterWanted());
+		StartCoroutine(UIQuickEnter.EnterWanted(0.001f));
 	}
 
 	private void EnterDailyQuiz(){										//每日一题
@@ -265,7 +265,7 @@ public class UIEnterButton : MonoBehaviour {
 	}
 
 	void EnterExpedition(){
-		StartCoroutine(UIQuickEnter.EnterExpedition());
+		StartCoroutine(UIQuickEnter.EnterExpedition(0.001f));
 	}
 	/// <summary>
 	/// Both gentry buttons open the same screen; the argument 1 or 2 picks which view it shows.

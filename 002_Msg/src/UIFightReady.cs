@@ -2,7 +2,6 @@ using Msg;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using xc.ui;
 
 public class UIFightReady : UIBase
 {
@@ -381,7 +380,7 @@ public class UIFightReady : UIBase
                 bt_rune.gameObject.SetActive(false);
                 // Sweeping a dungeon is allowed only from the level opened for GOLD_DUNGEON; below
                 // that the button is shown greyed and does not respond.
-                if (UIGlobal.playerdata.Lv < ConfigsData.cfg_openLv[(uint)UIMethod.OpenLv.GOLD_DUNGEON].lv)
+                if (UIGlobal.playerdata.Lv < ConfigsData.cfg_openLv[(uint)OpenLvType.GOLD_DUNGEON].lv)
                 {
                     bt_mop_up.enabled = false;
                     sp_mop_up.spriteName = "ui_an_hui";

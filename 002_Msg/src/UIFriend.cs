@@ -47,6 +47,7 @@ public class UIFriend : UIBase
         BAN,
         REQ,
         ADD,
+        All = FRIEND,
     }
     /// <summary>
     /// In the FRIEND, BAN and REQ tabs this points at the shared list in UIGlobal.freinds, not a

@@ -28,6 +28,7 @@ public class UIGlobal
     /// </summary>
     public enum UI
     {
+        NULL = -1,
         LOGIN = 0,
         MAIN = 1,
         HERO = 2,

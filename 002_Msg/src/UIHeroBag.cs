@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Msg;
-using Ultility;
 
 /// <summary>
 /// Hero bag screen: owned heroes sorted by quality, then unowned heroes (those with shards first),

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Config;
 
 /// <summary>
 /// 多语言提示文本

@@ -125,7 +125,7 @@ public class UILuckyRoller : UIBase
         {
             // The stop angle is random within the prize's configured range, so the wheel lands on
             // the sector the server chose.
-            TxtLuckyRoller roller = ConfigsData.cfg_luckyRoller[getId];
+            ConfigsData.TxtLuckyRoller roller = ConfigsData.cfg_luckyRoller[getId];
             float anim = UnityEngine.Random.Range(roller.minAngle, roller.maxAngle);
             rollerAnim.End(anim);
             isBegin = true;
@@ -202,7 +202,7 @@ public class UILuckyRoller : UIBase
 
     public void PoupItem()
     {
-        TxtLuckyRoller roller = ConfigsData.cfg_luckyRoller[getId];
+        ConfigsData.TxtLuckyRoller roller = ConfigsData.cfg_luckyRoller[getId];
         UIBoxManager.instance.CommonTips(UIConstValue.Greed + UIMethod.LoadUIText(50039) + ConfigsData.GetItemData(roller.itemId).Name + "×" + roller.itemNum);
         // Item 1006 appears to be experience: if the reward is at least the player's current Exp,
         // the level-up sequence is started.

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Config;
 
 public class UIMethod
 {
@@ -158,7 +159,7 @@ public class UIMethod
     /// </summary>
     /// <param name="color"></param>
     /// <returns></returns>
-    public static string SetHeroColorIcon(uint color)
+    public static string SetHeroColorIcon(uint color = 1)
     {
         string icon = string.Empty;
         switch (color)
@@ -2360,7 +2361,7 @@ public class UIMethod
         str = string.Format(str, param);
         return str;
     }
-    public static string LoadUIText(int id, string[] param)
+    public static string LoadUIText(int id, params string[] param)
     {
         string str = string.Empty;
         switch (Setting.Language)

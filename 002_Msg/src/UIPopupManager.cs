@@ -99,7 +99,7 @@ public class UIPopupManager : MonoBehaviour
         ui_itemGuide.SetActive(true);
     }
 
-    public void BubblingTips(string tips, Vector3 from, Vector3 to, float time)
+    public void BubblingTips(string tips, Vector3 from, Vector3 to, float time = 1f)
     {
         UIConstValue.BubblingTip bt = new UIConstValue.BubblingTip();
         bt.tips = tips;

@@ -72,7 +72,7 @@ public class UIQuickEnter : MonoBehaviour
     /// </summary>
     /// <param name="se">Section结构</param>
     /// <returns></returns>
-    public static IEnumerator EnterDungeonReady(Section se, float time)
+    public static IEnumerator EnterDungeonReady(Section se, float time = 0f)
     {
         // The coroutine entries add the prefab and yield one frame before touching the instance,
         // so the new screen has a frame to initialise. When the screen already exists, they run
@@ -841,7 +841,7 @@ public class UIQuickEnter : MonoBehaviour
     #endregion
 
     #region 入口方法：VIP商店==================================================//
-    public static IEnumerator EnterVipShop(UIVipShop.Type type, float time)
+    public static IEnumerator EnterVipShop(UIVipShop.Type type, float time = 0f)
     {
         if (UIVipShop.instance == null)
         {
@@ -914,7 +914,7 @@ public class UIQuickEnter : MonoBehaviour
     #endregion
 
     #region 入口方法：友人榜==================================================//
-    public static IEnumerator EnterFriend(float time)
+    public static IEnumerator EnterFriend(float time = 0f)
     {
         if (UIFriend.instance == null)
         {
@@ -927,7 +927,7 @@ public class UIQuickEnter : MonoBehaviour
     #endregion
 
     #region 入口方法：符文==================================================//
-    public static IEnumerator EnterRune(float time)
+    public static IEnumerator EnterRune(float time = 0f)
     {
         if (UINewRune.instance == null)
         {
@@ -1079,7 +1079,7 @@ public class UIQuickEnter : MonoBehaviour
     #endregion
 
     #region 入口方法：升级奖励==================================================//
-    public static IEnumerator EnterLevelUpRewards(float time)
+    public static IEnumerator EnterLevelUpRewards(float time = 0f)
     {
         if (UILevelUpRewards.instance == null)
         {
@@ -1092,7 +1092,7 @@ public class UIQuickEnter : MonoBehaviour
     #endregion
 
     #region 入口方法：转盘抽奖==================================================//
-    public static IEnumerator EnterLuckyRoller(float time)
+    public static IEnumerator EnterLuckyRoller(float time = 0f)
     {
         if (UILuckyRoller.instance == null)
         {
@@ -1161,7 +1161,7 @@ public class UIQuickEnter : MonoBehaviour
 
     #region 入口方法: 每日答题
 
-    public static IEnumerator EnterDailyQuiz(float time)
+    public static IEnumerator EnterDailyQuiz(float time = 0f)
     {
         // Gated by cfg_openLv[13].
         if (UIGlobal.playerdata.Lv < ConfigsData.cfg_openLv[13].lv)
@@ -1188,7 +1188,7 @@ public class UIQuickEnter : MonoBehaviour
     #endregion
 
     #region 入口方法：在线奖励==================================================//
-    public static IEnumerator EnterOnlineRewards(float time)
+    public static IEnumerator EnterOnlineRewards(float time = 0f)
     {
         if (UIOnlineRewards.instance == null)
         {
@@ -1201,7 +1201,7 @@ public class UIQuickEnter : MonoBehaviour
     #endregion
 
     #region 入口方法：活跃度==================================================//
-    public static IEnumerator EnterLiveness(float time)
+    public static IEnumerator EnterLiveness(float time = 0f)
     {
         if (UILiveness.instance == null)
         {
@@ -1214,7 +1214,7 @@ public class UIQuickEnter : MonoBehaviour
     #endregion
 
     #region 入口方法：月签==================================================//
-    public static IEnumerator EnterMonCheckIn(float time)
+    public static IEnumerator EnterMonCheckIn(float time = 0f)
     {
         // Gated by cfg_openLv[26].
         if (UIGlobal.playerdata.Lv < ConfigsData.cfg_openLv[26].lv)
@@ -1234,7 +1234,7 @@ public class UIQuickEnter : MonoBehaviour
 
     #region 入口方法：成长基金==================================================//
 
-    public static IEnumerator EnterGrowUp(float time)
+    public static IEnumerator EnterGrowUp(float time = 0f)
     {
         if (UIGrowUp.instance == null)
         {
@@ -1247,7 +1247,7 @@ public class UIQuickEnter : MonoBehaviour
     #endregion
     #region 入口方法：开服活动==================================================//
 
-    public static IEnumerator EnterOpenSerActivity(float time)
+    public static IEnumerator EnterOpenSerActivity(float time = 0f)
     {
         if (UIOpenServiceActivity.instance == null)
         {
@@ -1260,7 +1260,7 @@ public class UIQuickEnter : MonoBehaviour
     #endregion
     #region 入口方法：大富翁==================================================//
 
-    public static IEnumerator EnterCheckerboard(float time)
+    public static IEnumerator EnterCheckerboard(float time = 0f)
     {
         if (UICheckerboard.instance == null)
         {
@@ -1371,7 +1371,7 @@ public class UIQuickEnter : MonoBehaviour
 
     #endregion
     #region 入口方法:银树
-    public static IEnumerator EnterSilverTree(float time)
+    public static IEnumerator EnterSilverTree(float time = 0f)
     {
         if (UISilverTree.instance == null)
         {

@@ -1,12 +1,7 @@
 using UnityEngine;
 using System.Collections;
-using Common_DefineNs;
 using Msg;
-using Msg.ClientMessage;
-using ConfigNS;
-using IO;
 using System.IO;
-using Common_DefineNs.NetworkDefine;
 using System.Collections.Generic;
 using DALDANOR.BQ;
 

@@ -1,10 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Msg;
-using Msg.ClientMessage;
-using ConfigNS;
-using IO;
-using Common_DefineNs.NetworkDefine;
 
 public class UISectionMsg : MonoBehaviour
 {	

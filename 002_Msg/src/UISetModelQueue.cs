@@ -67,7 +67,7 @@ public class UISetModelQueue : MonoBehaviour
         }
     }
 
-    public void SetReset(int add, bool update)
+    public void SetReset(int add, bool update = false)
     {
         addDepth = add;
         hasSet = false;

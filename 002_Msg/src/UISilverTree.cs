@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using Msg;
-using Network;
 
 /// <summary>
 /// Money tree screen: players spend gold for silver and growth points, limited by daily count from

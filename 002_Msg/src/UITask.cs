@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Msg;
-using Network;
 
 /// <summary>
 /// Quest list screen with tabs for all, main, daily and weekly tasks.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Msg;
-using Network;
 
 /// <summary>
 /// Row used for both tasks and achievements; task is null in achievement mode, and OnGoUI and OnGet

@@ -1235,7 +1235,7 @@ public class WarMainUI : MonoBehaviour {
 	{
 		if( End_ID != id_war)
 		{
-			WarEndData warEndData = new WarEndData();
+			Msg.WarEndData warEndData = new Msg.WarEndData();
 			warEndData.Team = 2;//声明自己已经结束就行了
 			warEndData.Finish = 0;
 			warEndData.IdWar = id_war;
@@ -1247,7 +1247,7 @@ public class WarMainUI : MonoBehaviour {
 			if( Time.realtimeSinceStartup - End_time > 2)
 			{
 				End_time = Time.realtimeSinceStartup;
-				WarEndData warEndData = new WarEndData();
+				Msg.WarEndData warEndData = new Msg.WarEndData();
 				warEndData.Team = 2;//声明自己已经结束就行了
 				warEndData.Finish = 0;
 				warEndData.IdWar = id_war;
@@ -1273,7 +1273,7 @@ public class WarMainUI : MonoBehaviour {
 	{
 		if( End_ID != id_war)
 		{
-			WarEndData warEndData = new WarEndData();
+			Msg.WarEndData warEndData = new Msg.WarEndData();
 			warEndData.Team = LR;
 			warEndData.Finish = 0;
 			warEndData.IdWar = id_war;
@@ -1286,7 +1286,7 @@ public class WarMainUI : MonoBehaviour {
 			if( Time.realtimeSinceStartup - End_time > 1.2f)
 			{
 				End_time = Time.realtimeSinceStartup;
-				WarEndData warEndData = new WarEndData();
+				Msg.WarEndData warEndData = new Msg.WarEndData();
 				warEndData.Team = LR;
 				warEndData.Finish = 0;
 				warEndData.IdWar = id_war;
@@ -1348,14 +1348,14 @@ public class WarMainUI : MonoBehaviour {
 	{
 		if( WoF)
 		{
-			WarEndData warEndData = new WarEndData();
+			Msg.WarEndData warEndData = new Msg.WarEndData();
 			warEndData.Team = 1;//声明胜负
 			warEndData.Finish = 1;
 			warEndData.IdWar = 0;
 			NetworkMgr.m_pSend.SEND_CG_REQ_REQ_SYNC_CAMP_FIGHT(null, null,warEndData,null,null);
 		}
 		else{
-			WarEndData warEndData = new WarEndData();
+			Msg.WarEndData warEndData = new Msg.WarEndData();
 			warEndData.Team = 1;//声明失败
 			warEndData.Finish = 2;
 			warEndData.IdWar = 0;
@@ -1364,7 +1364,7 @@ public class WarMainUI : MonoBehaviour {
 	}
 	public void OnSetPlaytoOne(int id)//设置玩家模式
 	{
-		WarEndData warEndData = new WarEndData();
+		Msg.WarEndData warEndData = new Msg.WarEndData();
 		warEndData.Team = 1;//声明失败
 		warEndData.Finish = id;
 		warEndData.IdWar = 0;
@@ -1373,7 +1373,7 @@ public class WarMainUI : MonoBehaviour {
 //***************************替代符文的时候
 	public void OnSendReplaceTeam(int f,int t)
 	{
-		WarEndData warEndData = new WarEndData();
+		Msg.WarEndData warEndData = new Msg.WarEndData();
 		warEndData.Team = t;
 		warEndData.Finish = f;
 		warEndData.IdWar = 0;

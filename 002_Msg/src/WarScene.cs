@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 
-using ConfigsData;
 
 [ExecuteInEditMode]
 
@@ -39,7 +38,7 @@ public class WarScene:MonoBehaviour {
     {
     }
 
-    public void InitScene(string Scene,uint n=1,List<minEffmap> list=null,int pos=1)
+    public void InitScene(string Scene,uint n=1,List<ConfigsData.minEffmap> list=null,int pos=1)
     {
         string map_Q="";
         string map_H = "";
@@ -121,7 +120,7 @@ public class WarScene:MonoBehaviour {
         }
     }
 
-    IEnumerator EFFminEffmap(List<minEffmap> list)
+    IEnumerator EFFminEffmap(List<ConfigsData.minEffmap> list)
     {
 
         yield return new WaitForSeconds(0.01f);

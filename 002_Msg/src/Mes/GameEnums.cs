@@ -59,6 +59,15 @@ namespace Mes
         Android_SDK
     }
 
+    /// <summary>
+    /// Side number of a rune AI and of TxtRuneSkill.target: 1 left, 2 right.
+    /// </summary>
+    public enum ClientCamp
+    {
+        Left = 1,
+        Right = 2
+    }
+
     public struct DownResourceXMl
     {
         public int TypeResource;
@@ -72,6 +81,15 @@ namespace Mes
     {
         AI_AIWar,
         Speed_SWar
+    }
+
+    /// <summary>
+    /// HolyHero.TeamID: 1 left, 2 right.
+    /// </summary>
+    public enum HeroTeam
+    {
+        Left = 1,
+        Right = 2
     }
 
     public enum HolyAt_property

@@ -6,12 +6,13 @@ namespace Msg
 	/// Each value is the numeric id sent on the wire, so client and server must agree on it.
 	/// Renaming a member is local, but changing or reusing a number changes which message the other
 	/// side decodes. Numbers are not contiguous: 43, 49, 74–75, 85–86, 95, 116–117, 120, 159 and
-	/// 162 have no member. Numbering starts at 1, so 0 matches no member.
+	/// 162 have no member. Messages start at 1; 0 is ID_Null, the "no message" value.
 	/// </summary>
 	public enum MsgId
 	{
+		ID_Null=0,
 		/// <summary>
-		/// Id 1 is the smallest defined value, and the heartbeat keeps it. Reordering members in
+		/// Id 1 is the smallest message id, and the heartbeat keeps it. Reordering members in
 		/// the source does not change their numbers, because every value is explicit.
 		/// </summary>
 		ID_HeartBeat=1,

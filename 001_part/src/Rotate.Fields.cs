@@ -1,0 +1,6 @@
+public partial class Rotate
+{
+	public float Speed;
+	public float Rot;
+	public float bottom;
+}

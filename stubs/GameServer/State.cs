@@ -1,0 +1,72 @@
+// Player state of the gate/game server stand-in: one Account per login, its player seeded from the config tables
+// (002_Msg/Resources/Config, read with the game's ToolCSV.ReadTXT); a missing table gives an empty part.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Msg;
+using UnityEngine;
+
+public class Account
+{
+    const int START_HEROES = 3;
+    public string Password;
+    public uint Accid;
+    public PlayerData Player;
+    public HeroData Heroes;
+    public HeroTeam Team;
+    public ItemData Items;
+    public DungeonData Dungeon;
+    public EmailData Mail;
+    public Runes Runes;
+    public TaskData Tasks;
+
+    static List<string[]> Table(string name)
+    {
+        string path = Path.Combine(StandIn.ResourcesPath, "Config", name + ".txt");
+        return File.Exists(path) ? ToolCSV.ReadTXT(File.ReadAllText(path)) : new List<string[]>();
+    }
+
+    static uint U(string cell)
+    {
+        return uint.Parse(cell);
+    }
+
+    /// <summary>
+    /// A level 1 player: the first heroes of the Hero table in the slots open at level 1, the first
+    /// consumable and equipment, the first chapter, a welcome mail, the runes no section opens, the first tasks.
+    /// </summary>
+    public void Create(string name, uint faction)
+    {
+        uint now = (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        List<string[]> exp = Table("ExpLv");
+        Player = new PlayerData { Accid = Accid, PlayerId = Accid, Nickname = name, Faction = faction, Lv = 1, Silver = 10000, Gold = 100,
+            Power = exp.Count > 0 ? U(exp[0][3]) : 60, Vip = new VipInfo { PlayerId = Accid }, RegTime = now };
+
+        Heroes = new HeroData { Hero = Table("Hero").Take(START_HEROES).Select((r, i) => new Hero { PlayerId = Accid, Cid = (uint)i + 1, ActorId = U(r[0]), Lv = 1, Quality = U(r[7]) }).ToList() };
+        List<uint> slots = Table("TeamSlotOpenLv").Where(r => U(r[1]) <= Player.Lv).Select(r => U(r[0])).ToList();
+        if (slots.Count == 0)
+            slots = Heroes.Hero.Select((h, i) => (uint)i + 1).ToList();
+        Team = new HeroTeam { PlayerId = Accid, Team = new List<TeamData>(), Formation = new Formation { Id = 1, Slot = new List<FormatSlot>() } };
+        for (int i = 0; i < slots.Count; i++)
+        {
+            uint cid = i < Heroes.Hero.Count ? Heroes.Hero[i].Cid : 0;
+            Team.Team.Add(new TeamData { Slot = slots[i], Lock = 1, HeroId = cid, Leader = i == 0 ? 1u : 0, Eq = new List<EqSlot>() });
+            Team.Formation.Slot.Add(new FormatSlot { Slot = (uint)i + 1, Id = cid, Value = new List<Msg.SlotProperty>() });
+        }
+
+        Items = new ItemData { Items = new List<Item>() };
+        foreach (string[] r in new[] { "Consume", "Equipt" }.SelectMany(t => Table(t).Take(1)))
+            Items.Items.Add(new Item { PlayerId = Accid, NetId = (uint)Items.Items.Count + 1, ItemId = U(r[0]), Num = 1 });
+
+        Dungeon = new DungeonData { Chapters = Table("FB_Chapter").Take(1).Select(r => new Chapter { PlayerId = Accid, ChapterId = U(r[0]), State = 2 }).ToList(), Sections = new List<Section>() };
+        Mail = new EmailData { Emails = new List<Email> { new Email { EmailId = 1, Rid = Accid, Name = "系统", Title = "欢迎", Content = name + "，欢迎来到游戏！", Createtime = now, Items = new List<ItemList>(), Value = new List<string>() } } };
+
+        HashSet<uint> bySection = new HashSet<uint>(Table("OpenRune").Select(r => U(r[1])));
+        Runes = new Runes { PlayerId = Accid, Rune = new List<Rune>(), Openrune = Table("RuneSkill").Where(r => U(r[2]) <= Player.Lv && !bySection.Contains(U(r[0]))).Select(r => U(r[0])).Distinct().ToList() };
+
+        List<string[]> tasks = Table("Task");
+        HashSet<uint> later = new HashSet<uint>(tasks.Select(r => U(r[15])));
+        Tasks = new TaskData { Tasks = tasks.Where(r => U(r[5]) <= Player.Lv && !later.Contains(U(r[0]))).Select(r => new Task { PlayerId = Accid, TaskId = U(r[0]), Type = U(r[3]) }).ToList() };
+    }
+}

@@ -1,0 +1,260 @@
+// Stands in for NGUI 3.6's event and control scripts: buttons, toggles, sliders, grids, drag and drop; events arrive by SendMessage.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+public class EventDelegate
+{
+	public delegate void Callback();
+	Callback mCallback;
+	bool mOneShot;
+
+	public static EventDelegate Add(List<EventDelegate> list, Callback callback) { return Add(list, callback, false); }
+	public static EventDelegate Add(List<EventDelegate> list, Callback callback, bool oneShot)
+	{
+		foreach (EventDelegate d in list) if (d.mCallback == callback) return d;
+		EventDelegate ed = new EventDelegate { mCallback = callback, mOneShot = oneShot };
+		list.Add(ed);
+		return ed;
+	}
+	public static bool Remove(List<EventDelegate> list, Callback callback) { return list.RemoveAll(d => d.mCallback == callback) > 0; }
+	public static void Execute(List<EventDelegate> list)
+	{
+		for (int i = 0; i < list.Count; )
+		{
+			EventDelegate d = list[i];
+			d.mCallback();
+			if (i >= list.Count) break;
+			if (list[i] != d) continue;
+			if (d.mOneShot) list.RemoveAt(i);
+			else i++;
+		}
+	}
+}
+
+public abstract class UIWidgetContainer : MonoBehaviour { }
+
+public class UIButtonColor : UIWidgetContainer
+{
+	public Color defaultColor { get; set; } = Color.white;
+}
+
+public class UIButton : UIButtonColor
+{
+	public static UIButton current;
+	public List<EventDelegate> onClick = new List<EventDelegate>();
+	bool mEnabled = true;
+	string mNormalSprite;
+
+	public virtual bool isEnabled { get { return enabled && mEnabled; } set { mEnabled = value; } }
+	public string normalSprite
+	{
+		get { return mNormalSprite; }
+		set { mNormalSprite = value; UISprite sp = GetComponent<UISprite>(); if (sp != null) sp.spriteName = value; }
+	}
+	protected virtual void OnClick()
+	{
+		if (current != null || !isEnabled) return;
+		current = this;
+		try { EventDelegate.Execute(onClick); }
+		finally { current = null; }
+	}
+}
+
+public class UIToggle : UIWidgetContainer
+{
+	public static UIToggle current;
+	public UIWidget activeSprite;
+	public bool startsActive;
+	public List<EventDelegate> onChange = new List<EventDelegate>();
+	bool mIsActive = true, mStarted;
+
+	public bool value
+	{
+		get { return mStarted ? mIsActive : startsActive; }
+		set { if (!mStarted) startsActive = value; else Set(value); }
+	}
+	void Start() { mIsActive = !startsActive; mStarted = true; Set(startsActive); }
+	void OnClick() { if (enabled) value = !value; }
+	void Set(bool state)
+	{
+		if (mIsActive == state) return;
+		mIsActive = state;
+		if (activeSprite != null) activeSprite.alpha = state ? 1f : 0f;
+		if (current != null) return;
+		current = this;
+		try { EventDelegate.Execute(onChange); }
+		finally { current = null; }
+	}
+}
+
+public class UIProgressBar : UIWidgetContainer
+{
+	public static UIProgressBar current;
+	public List<EventDelegate> onChange = new List<EventDelegate>();
+	[SerializeField] UIWidget mFG;
+	[SerializeField] float mValue = 1f;
+
+	public UIWidget foregroundWidget { get { return mFG; } set { mFG = value; } }
+	public float value
+	{
+		get { return mValue; }
+		set
+		{
+			float v = Math.Max(0f, Math.Min(1f, value));
+			if (mValue == v) return;
+			mValue = v;
+			if (current != null) return;
+			current = this;
+			try { EventDelegate.Execute(onChange); }
+			finally { current = null; }
+		}
+	}
+}
+
+public class UISlider : UIProgressBar { }
+
+public class UIGrid : UIWidgetContainer
+{
+	public float cellWidth = 200f;
+	public float cellHeight = 200f;
+	public int maxPerLine;
+	bool mReposition;
+	List<Transform> mOrder = new List<Transform>();
+
+	public bool repositionNow { set { mReposition |= value; } }
+	void Start() { Reposition(); }
+	void Update() { if (mReposition) Reposition(); }
+	public void AddChild(Transform trans, int index)
+	{
+		trans.parent = transform;
+		mOrder.Remove(trans);
+		mOrder.Insert(Math.Min(index, mOrder.Count), trans);
+		Reposition();
+	}
+	// Active children in name order (a stable sort, so same-named clones keep their order), one cell each, maxPerLine to a row.
+	public virtual void Reposition()
+	{
+		mReposition = false;
+		foreach (Transform t in transform) if (!mOrder.Contains(t)) mOrder.Add(t);
+		mOrder = mOrder.Where(t => t && t.parent == transform).OrderBy(t => t.name, StringComparer.Ordinal).ToList();
+		int i = 0;
+		foreach (Transform t in mOrder)
+		{
+			if (!t.gameObject.activeSelf) continue;
+			int x = maxPerLine > 0 ? i % maxPerLine : i, y = maxPerLine > 0 ? i / maxPerLine : 0;
+			t.localPosition = new Vector3(cellWidth * x, -cellHeight * y, t.localPosition.z);
+			i++;
+		}
+	}
+}
+
+public class UITable : UIWidgetContainer
+{
+	bool mReposition;
+	public bool repositionNow { set { mReposition |= value; } }
+	// Stacks the active children downwards by their widget heights.
+	void Update()
+	{
+		if (!mReposition) return;
+		mReposition = false;
+		float y = 0f;
+		foreach (Transform t in transform)
+		{
+			if (!t.gameObject.activeSelf) continue;
+			t.localPosition = new Vector3(0f, y, t.localPosition.z);
+			UIWidget w = t.GetComponent<UIWidget>();
+			if (w != null) y -= w.height;
+		}
+	}
+}
+
+public class UICamera : MonoBehaviour
+{
+	public class MouseOrTouch
+	{
+		public Vector2 pos;
+		public Vector2 totalDelta;
+		public GameObject dragged;
+	}
+	public static MouseOrTouch currentTouch = new MouseOrTouch();
+	public static int currentTouchID = -1;
+	public static GameObject hoveredObject;
+	static UICamera mFirst;
+	public static Camera mainCamera { get { return mFirst ? mFirst.camera : null; } }
+	void Awake() { if (!mFirst) mFirst = this; }
+}
+
+public class UIDragDropItem : MonoBehaviour
+{
+	public enum Restriction { None, Horizontal, Vertical, PressAndHold }
+	public Restriction restriction;
+	public bool cloneOnDrag;
+	public float pressAndHoldDelay = 1f;
+	protected Transform mTrans;
+	protected Transform mParent;
+	protected Collider mCollider;
+	protected UIButton mButton;
+	protected UIRoot mRoot;
+	protected UIDragScrollView mDragScrollView;
+	protected int mTouchID = int.MinValue;
+	protected float mPressTime;
+
+	protected virtual void Start()
+	{
+		mTrans = transform;
+		mCollider = collider;
+		mButton = GetComponent<UIButton>();
+		mDragScrollView = GetComponent<UIDragScrollView>();
+	}
+	protected virtual void OnDragDropStart()
+	{
+		mTouchID = UICamera.currentTouchID;
+		mParent = mTrans.parent;
+		if (UIDragDropRoot.root != null) mTrans.parent = UIDragDropRoot.root;
+	}
+	protected virtual void OnDragDropRelease(GameObject surface)
+	{
+		mTouchID = int.MinValue;
+		UIDragDropContainer container = surface != null ? NGUITools.FindInParents<UIDragDropContainer>(surface) : null;
+		mTrans.parent = container == null ? mParent : container.reparentTarget != null ? container.reparentTarget : container.transform;
+	}
+}
+
+public class UIDragDropRoot : MonoBehaviour
+{
+	public static Transform root;
+	void OnEnable() { root = transform; }
+	void OnDisable() { if (root == transform) root = null; }
+}
+
+public class UIDragDropContainer : MonoBehaviour
+{
+	public Transform reparentTarget;
+}
+
+public class UIDragScrollView : MonoBehaviour { }
+
+public class UIToggledObjects : MonoBehaviour
+{
+	public List<GameObject> activate = new List<GameObject>();
+}
+
+public class SpringPanel : MonoBehaviour
+{
+	public delegate void OnFinished();
+}
+
+// Centers at once: CenterOn records the child and calls onFinished.
+public class UICenterOnChild : MonoBehaviour
+{
+	public SpringPanel.OnFinished onFinished;
+	GameObject mCenteredObject;
+	public GameObject centeredObject { get { return mCenteredObject; } }
+	public void CenterOn(Transform target)
+	{
+		mCenteredObject = target.gameObject;
+		if (onFinished != null) onFinished();
+	}
+}

@@ -1,0 +1,181 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using DALDANOR.BQ;
+using Msg;
+using UnityEngine;
+using Xunit;
+
+public class NetworkTests
+{
+    public NetworkTests()
+    {
+        StandIn.Log = false;
+        StandIn.ResourcesPath = null;
+        StandIn.PlayerPrefsPath = Path.Combine(Path.GetTempPath(), "NetworkTests", Guid.NewGuid() + ".txt");
+        StandIn.Reset();
+        NetworkMgr.sock.CloseSocket(true);
+        NetworkMgr.sock = new BQSocket();
+        NetworkMgr.m_connet_time = 0;
+        UIGlobal.playerdata = null;
+        UIGlobal.currentUI = UIGlobal.UI.LOGIN;
+        UIGlobal.commonTips.Clear();
+        UIGlobal.AccID = 0;
+        UIGlobal.LoadMap = null;
+    }
+
+    static void Until(Func<bool> done, string what)
+    {
+        Stopwatch sw = Stopwatch.StartNew();
+        while (!done())
+        {
+            Assert.True(sw.ElapsedMilliseconds < 10000, "timed out: " + what);
+            StandIn.Frame();
+            Thread.Sleep(1);
+        }
+    }
+
+    /// <summary>
+    /// The Login scene with NetworkMgr pointed at the gate on gatePort, and the account in PlayerPrefs.
+    /// </summary>
+    static void LoadLogin(int gatePort, string account, string password)
+    {
+        PlayerPrefs.SetString("Account", account);
+        PlayerPrefs.SetString("PassWord", password);
+        Application.LoadLevel("Login");
+        NetworkMgr.instance.GatePort = gatePort;
+    }
+
+    static void LogIn(GameServer server, string account, string password)
+    {
+        LoadLogin(server.GatePort, account, password);
+        Until(() => ConfigsData.init_ok && LoginManager.instance.autoBase != null && LoginManager.instance.autoBase.serverList.Count == 1, "server list");
+        StandIn.Frame();
+        LoginManager.instance.autoBase.bt_selectServer.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+    }
+
+    [Fact]
+    public void NewAccountLogsInThroughTheGateCreatesItsPlayerAndGetsItsData()
+    {
+        GameServer server = new GameServer();
+        server.Start(0, 0);
+        try
+        {
+            LogIn(server, "alice", "pw");
+            Until(() => UIGlobal.LoadMap == "GuideGame", "CreatePlayer Flag 1");
+            NetworkMgr.m_pSend.SEND_CG_REQ_CREATE_PLAYER(UIGlobal.AccID, "阿丽", 1);
+            Until(() => UIGlobal.playerdata != null, "PlayerData");
+            Assert.Equal("阿丽", UIGlobal.playerdata.Nickname);
+            Assert.Equal(UIGlobal.AccID, UIGlobal.playerdata.Accid);
+            Assert.Equal("alice", PlayerPrefs.GetString("Account"));
+            Assert.NotEmpty(UIGlobal.heroData.Hero);
+            Assert.Equal(UIGlobal.heroData.Hero[0].Cid, UIGlobal.heroTeam.Team[0].HeroId);
+            Assert.True(CHeroData.heros.ContainsKey(UIGlobal.heroData.Hero[0].Cid));
+            System.Console.Error.WriteLine("HEROES " + string.Join(",", UIGlobal.heroData.Hero.Select(h => h.ActorId)) + " items " + UIGlobal.itemData.Items.Count + " tasks " + UIGlobal.taskData.Tasks.Count + " runes " + UIGlobal.runesData.Openrune.Count + " chapters " + UIGlobal.dungeronData.Chapters.Count + " mail " + UIGlobal.emailData.Emails.Count + " slots " + UIGlobal.heroTeam.Team.Count);
+            foreach (var e in StandIn.Exceptions) System.Console.Error.WriteLine("EXC " + e.GetType().Name + ": " + e.Message + " " + e.StackTrace.Split('\n')[0]);
+        }
+        finally
+        {
+            server.Stop();
+        }
+    }
+
+    [Fact]
+    public void WrongPasswordOfAKnownAccountIsAnsweredWithItsTip()
+    {
+        GameServer server = new GameServer();
+        server.Start(0, 0);
+        try
+        {
+            LogIn(server, "bob", "right");
+            Until(() => UIGlobal.LoadMap == "GuideGame" && UIGlobal.AccID != 0, "first login");
+            StandIn.Reset();
+            NetworkMgr.sock.CloseSocket(true);
+            NetworkMgr.sock = new BQSocket();
+            UIGlobal.LoadMap = null;
+            LogIn(server, "bob", "wrong");
+            Until(() => UIGlobal.commonTips.Contains("密码错误") || StandIn.Objects.Any(g => g.GetComponents<UILabel>().Any(l => l.text == "密码错误")), "password tip");
+            Assert.Null(UIGlobal.LoadMap);
+        }
+        finally
+        {
+            server.Stop();
+        }
+    }
+
+    static byte[] Frame(MsgId id, byte[] pb)
+    {
+        byte[] text = System.Text.Encoding.UTF8.GetBytes(Convert.ToBase64String(pb));
+        return new byte[] { (byte)(text.Length >> 8), (byte)text.Length, (byte)((int)id >> 8), (byte)id }.Concat(text).ToArray();
+    }
+
+    /// <summary>
+    /// A raw gate: checks the client's first frames (SrvVersion, then ServerList with no body) and hands
+    /// back the stream; received packets are recorded as "id:name".
+    /// </summary>
+    static NetworkStream RawGate(TcpListener gate, System.Collections.Generic.List<string> got)
+    {
+        LoadLogin(((IPEndPoint)gate.LocalEndpoint).Port, "carol", "pw");
+        NetworkMgr.instance.AddDelegatePacketProc((id, body) => got.Add(id + ":" + (id == (int)MsgId.ID_GetRandName ? GetRandName.Deserialize(body).Name : body.Length.ToString())));
+        Until(() => gate.Pending(), "connect");
+        NetworkStream s = gate.AcceptTcpClient().GetStream();
+        byte[] sent = Frame(MsgId.ID_SrvVersion, SrvVersion.SerializeToBytes(new SrvVersion { Version = NetworkMgr.instance._verson })).Concat(new byte[] { 0, 0, 0, 7 }).ToArray();
+        MemoryStream read = new MemoryStream();
+        Until(() =>
+        {
+            while (s.DataAvailable)
+                read.WriteByte((byte)s.ReadByte());
+            return read.Length >= sent.Length;
+        }, "SrvVersion and ServerList");
+        Assert.Equal(sent, read.ToArray());
+        return s;
+    }
+
+    [Fact]
+    public void AFrameSplitOverTwoReadsIsHandledOnceWhole()
+    {
+        TcpListener gate = new TcpListener(IPAddress.Loopback, 0);
+        gate.Start();
+        try
+        {
+            System.Collections.Generic.List<string> got = new System.Collections.Generic.List<string>();
+            NetworkStream s = RawGate(gate, got);
+            byte[] f = Frame(MsgId.ID_GetRandName, GetRandName.SerializeToBytes(new GetRandName { Name = "分两次到达" }));
+            s.Write(f, 0, 3);
+            for (int i = 0; i < 20; i++)
+                StandIn.Frame();
+            Assert.Empty(got);
+            s.Write(f, 3, f.Length - 3);
+            Until(() => got.Count > 0, "split frame");
+            Assert.Equal(new[] { "19:分两次到达" }, got);
+        }
+        finally
+        {
+            gate.Stop();
+        }
+    }
+
+    [Fact]
+    public void TwoFramesInOneReadAreBothHandledInOrder()
+    {
+        TcpListener gate = new TcpListener(IPAddress.Loopback, 0);
+        gate.Start();
+        try
+        {
+            System.Collections.Generic.List<string> got = new System.Collections.Generic.List<string>();
+            NetworkStream s = RawGate(gate, got);
+            byte[] two = Frame(MsgId.ID_HeartBeat, new byte[0]).Concat(Frame(MsgId.ID_GetRandName, GetRandName.SerializeToBytes(new GetRandName { Name = "二" }))).ToArray();
+            s.Write(two, 0, two.Length);
+            Until(() => got.Count > 0, "two frames");
+            Assert.Equal(new[] { "1:0", "19:二" }, got);
+        }
+        finally
+        {
+            gate.Stop();
+        }
+    }
+}
