@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -17,14 +18,24 @@ public class NetworkTests
         StandIn.Log = false;
         StandIn.ResourcesPath = null;
         StandIn.PlayerPrefsPath = Path.Combine(Path.GetTempPath(), "NetworkTests", Guid.NewGuid() + ".txt");
+        UIGlobal.AccID = 0;
+        Restart();
+    }
+
+    /// <summary>
+    /// As after quitting the game: no objects, a new socket, no player.
+    /// </summary>
+    static void Restart()
+    {
         StandIn.Reset();
         NetworkMgr.sock.CloseSocket(true);
         NetworkMgr.sock = new BQSocket();
         NetworkMgr.m_connet_time = 0;
         UIGlobal.playerdata = null;
+        UIGlobal.heroData = new HeroData();
+        UIGlobal.heroTeam = null;
         UIGlobal.currentUI = UIGlobal.UI.LOGIN;
         UIGlobal.commonTips.Clear();
-        UIGlobal.AccID = 0;
         UIGlobal.LoadMap = null;
     }
 
@@ -75,8 +86,6 @@ public class NetworkTests
             Assert.NotEmpty(UIGlobal.heroData.Hero);
             Assert.Equal(UIGlobal.heroData.Hero[0].Cid, UIGlobal.heroTeam.Team[0].HeroId);
             Assert.True(CHeroData.heros.ContainsKey(UIGlobal.heroData.Hero[0].Cid));
-            System.Console.Error.WriteLine("HEROES " + string.Join(",", UIGlobal.heroData.Hero.Select(h => h.ActorId)) + " items " + UIGlobal.itemData.Items.Count + " tasks " + UIGlobal.taskData.Tasks.Count + " runes " + UIGlobal.runesData.Openrune.Count + " chapters " + UIGlobal.dungeronData.Chapters.Count + " mail " + UIGlobal.emailData.Emails.Count + " slots " + UIGlobal.heroTeam.Team.Count);
-            foreach (var e in StandIn.Exceptions) System.Console.Error.WriteLine("EXC " + e.GetType().Name + ": " + e.Message + " " + e.StackTrace.Split('\n')[0]);
         }
         finally
         {
@@ -85,21 +94,26 @@ public class NetworkTests
     }
 
     [Fact]
-    public void WrongPasswordOfAKnownAccountIsAnsweredWithItsTip()
+    public void KnownAccountGetsTheTipForAWrongPasswordAndItsPlayerForTheRightOne()
     {
         GameServer server = new GameServer();
         server.Start(0, 0);
         try
         {
             LogIn(server, "bob", "right");
-            Until(() => UIGlobal.LoadMap == "GuideGame" && UIGlobal.AccID != 0, "first login");
-            StandIn.Reset();
-            NetworkMgr.sock.CloseSocket(true);
-            NetworkMgr.sock = new BQSocket();
-            UIGlobal.LoadMap = null;
+            Until(() => UIGlobal.LoadMap == "GuideGame", "CreatePlayer Flag 1");
+            NetworkMgr.m_pSend.SEND_CG_REQ_CREATE_PLAYER(UIGlobal.AccID, "鲍勃", 2);
+            Until(() => UIGlobal.playerdata != null, "PlayerData");
+            Restart();
             LogIn(server, "bob", "wrong");
             Until(() => UIGlobal.commonTips.Contains("密码错误") || StandIn.Objects.Any(g => g.GetComponents<UILabel>().Any(l => l.text == "密码错误")), "password tip");
-            Assert.Null(UIGlobal.LoadMap);
+            Assert.Null(UIGlobal.playerdata);
+            Restart();
+            LogIn(server, "bob", "right");
+            Until(() => UIGlobal.playerdata != null, "PlayerData");
+            Assert.Equal("鲍勃", UIGlobal.playerdata.Nickname);
+            Assert.Equal(2u, UIGlobal.playerdata.Faction);
+            Assert.Equal("MainUI", UIGlobal.LoadMap);
         }
         finally
         {
@@ -117,7 +131,7 @@ public class NetworkTests
     /// A raw gate: checks the client's first frames (SrvVersion, then ServerList with no body) and hands
     /// back the stream; received packets are recorded as "id:name".
     /// </summary>
-    static NetworkStream RawGate(TcpListener gate, System.Collections.Generic.List<string> got)
+    static NetworkStream RawGate(TcpListener gate, List<string> got)
     {
         LoadLogin(((IPEndPoint)gate.LocalEndpoint).Port, "carol", "pw");
         NetworkMgr.instance.AddDelegatePacketProc((id, body) => got.Add(id + ":" + (id == (int)MsgId.ID_GetRandName ? GetRandName.Deserialize(body).Name : body.Length.ToString())));
@@ -142,14 +156,15 @@ public class NetworkTests
         gate.Start();
         try
         {
-            System.Collections.Generic.List<string> got = new System.Collections.Generic.List<string>();
+            List<string> got = new List<string>();
             NetworkStream s = RawGate(gate, got);
             byte[] f = Frame(MsgId.ID_GetRandName, GetRandName.SerializeToBytes(new GetRandName { Name = "分两次到达" }));
-            s.Write(f, 0, 3);
+            s.Write(f, 0, f.Length / 2);
+            Thread.Sleep(20);
             for (int i = 0; i < 20; i++)
                 StandIn.Frame();
             Assert.Empty(got);
-            s.Write(f, 3, f.Length - 3);
+            s.Write(f, f.Length / 2, f.Length - f.Length / 2);
             Until(() => got.Count > 0, "split frame");
             Assert.Equal(new[] { "19:分两次到达" }, got);
         }
@@ -166,7 +181,7 @@ public class NetworkTests
         gate.Start();
         try
         {
-            System.Collections.Generic.List<string> got = new System.Collections.Generic.List<string>();
+            List<string> got = new List<string>();
             NetworkStream s = RawGate(gate, got);
             byte[] two = Frame(MsgId.ID_HeartBeat, new byte[0]).Concat(Frame(MsgId.ID_GetRandName, GetRandName.SerializeToBytes(new GetRandName { Name = "二" }))).ToArray();
             s.Write(two, 0, two.Length);

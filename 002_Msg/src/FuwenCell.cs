@@ -10,6 +10,7 @@ public class FuwenCell : MonoBehaviour
 {
     public int ID;                                                          //格子编号
     public int TeamID;                                                      //1左 2右
+    [HideInInspector]
     public HolyHero hero;
     public UISprite sprite;                                                 //符文框,不显示时不能放符文
     private string m_kuang;

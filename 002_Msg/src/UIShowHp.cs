@@ -2,10 +2,11 @@ using UnityEngine;
 
 /// <summary>
 /// A hero's HP panel: life and fury bars, leader mark and the skill-name banner. Each status text
-/// is a floating text (CGameShowdata) made from showdata and told by message what to show.
+/// is a floating text (CGameShowdata, prefab GameScene/Showdata) told by message what to show.
 /// </summary>
 public class UIShowHp : MonoBehaviour
 {
+    [HideInInspector]
     public HolyHero hero;
     public int Mam_lift;
     public int Cur_lift;
@@ -14,7 +15,6 @@ public class UIShowHp : MonoBehaviour
     public UISlider nuqi;                                                   //怒气条
     public GameObject leader;                                               //队长标志
     public UILabel lb_name;                                                 //技能名
-    public CGameShowdata showdata;                                          //飘字
     public float nametime = 1;                                              //技能名显示时间
     private float m_nametime;
 
@@ -120,7 +120,7 @@ public class UIShowHp : MonoBehaviour
     }
     GameObject Showtext(string msg, object value)
     {
-        CGameShowdata text = Instantiate(showdata, transform.position, Quaternion.identity) as CGameShowdata;
+        CGameShowdata text = Instantiate(Resources.Load("GameScene/Showdata", typeof(CGameShowdata)), transform.position, Quaternion.identity) as CGameShowdata;
         text.gameObject.SendMessage(msg, value);
         return text.gameObject;
     }

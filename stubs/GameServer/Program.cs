@@ -33,8 +33,8 @@ public class GameServer
     /// </summary>
     public void Start(int gatePort, int gamePort)
     {
-        gate = Listen(gatePort, true);
-        game = Listen(gamePort, false);
+        gate = Listen(gatePort);
+        game = Listen(gamePort);
     }
 
     public void Stop()
@@ -48,7 +48,7 @@ public class GameServer
         }
     }
 
-    TcpListener Listen(int port, bool isGate)
+    TcpListener Listen(int port)
     {
         TcpListener l = new TcpListener(IPAddress.Loopback, port);
         l.Start();
@@ -61,7 +61,7 @@ public class GameServer
                     TcpClient c = l.AcceptTcpClient();
                     lock (clients)
                         clients.Add(c);
-                    new Thread(() => Serve(c, isGate)) { IsBackground = true }.Start();
+                    new Thread(() => Serve(c)) { IsBackground = true }.Start();
                 }
             }
             catch (SocketException) { }
@@ -75,7 +75,7 @@ public class GameServer
         public Account account;
     }
 
-    void Serve(TcpClient c, bool isGate)
+    void Serve(TcpClient c)
     {
         Session s = new Session { stream = c.GetStream() };
         byte[] head = new byte[4];
@@ -88,7 +88,7 @@ public class GameServer
                     break;
                 MemoryStream body = new MemoryStream(Convert.FromBase64String(Encoding.UTF8.GetString(text)));
                 lock (accounts)
-                    Answer(s, (MsgId)((head[2] << 8) | head[3]), body, isGate);
+                    Answer(s, (MsgId)((head[2] << 8) | head[3]), body);
             }
         }
         catch (IOException) { }
@@ -125,12 +125,14 @@ public class GameServer
         return (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
     }
 
-    void Answer(Session s, MsgId id, Stream body, bool isGate)
+    /// <summary>
+    /// Both ports answer alike: the client sends the gate only SrvVersion (no answer) and ServerList.
+    /// </summary>
+    void Answer(Session s, MsgId id, Stream body)
     {
         switch (id)
         {
             case MsgId.ID_ServerList:
-                if (isGate)
                 {
                     Server entry = new Server { _Id = 1, Ip = "127.0.0.1", Port = (uint)GamePort, Name = "1服", Node = "", Flag = 1 };
                     Send(s, id, ServerList.SerializeToBytes(new ServerList { Servers = new List<Server> { entry } }));
@@ -165,13 +167,10 @@ public class GameServer
                     Account a = Find(req.Accid, s);
                     if (a == null || a.Player != null)
                         break;
-                    foreach (Account o in accounts.Values)
+                    if (Taken(req.Name))
                     {
-                        if (o.Player != null && o.Player.Nickname == req.Name)
-                        {
-                            Send(s, id, CreatePlayer.SerializeToBytes(new CreatePlayer { Accid = req.Accid, Name = req.Name, Flag = 2 }));
-                            return;
-                        }
+                        Send(s, id, CreatePlayer.SerializeToBytes(new CreatePlayer { Accid = req.Accid, Name = req.Name, Flag = 2 }));
+                        break;
                     }
                     a.Create(req.Name, req.Faction);
                     SendPlayer(s, a);

@@ -33,8 +33,10 @@ public class Account
     }
 
     /// <summary>
-    /// A level 1 player: the first heroes of the Hero table in the slots open at level 1, the first
-    /// consumable and equipment, the first chapter, a welcome mail, the runes no section opens, the first tasks.
+    /// A level 1 player: the first row of the first hero types (Hero column 6) in the open team slots and formation
+    /// cells (TeamSlotOpenLv, Formation; each slot with the first equipment of each EquiptmentType and a gem slot per
+    /// gem type), the first consumable and equipment, the first chapter, a welcome mail, the runes no section opens,
+    /// the first tasks.
     /// </summary>
     public void Create(string name, uint faction)
     {
@@ -43,17 +45,28 @@ public class Account
         Player = new PlayerData { Accid = Accid, PlayerId = Accid, Nickname = name, Faction = faction, Lv = 1, Silver = 10000, Gold = 100,
             Power = exp.Count > 0 ? U(exp[0][3]) : 60, Vip = new VipInfo { PlayerId = Accid }, RegTime = now };
 
-        Heroes = new HeroData { Hero = Table("Hero").Take(START_HEROES).Select((r, i) => new Hero { PlayerId = Accid, Cid = (uint)i + 1, ActorId = U(r[0]), Lv = 1, Quality = U(r[7]) }).ToList() };
-        List<uint> slots = Table("TeamSlotOpenLv").Where(r => U(r[1]) <= Player.Lv).Select(r => U(r[0])).ToList();
+        Heroes = new HeroData { Hero = Table("Hero").GroupBy(r => r[6]).Take(START_HEROES).Select((g, i) => new Hero { PlayerId = Accid, Cid = (uint)i + 1, ActorId = U(g.First()[0]), Lv = 1, Quality = U(g.First()[7]) }).ToList() };
+        List<string[]> slots = Table("TeamSlotOpenLv");
         if (slots.Count == 0)
-            slots = Heroes.Hero.Select((h, i) => (uint)i + 1).ToList();
-        Team = new HeroTeam { PlayerId = Accid, Team = new List<TeamData>(), Formation = new Formation { Id = 1, Slot = new List<FormatSlot>() } };
-        for (int i = 0; i < slots.Count; i++)
+            slots = Heroes.Hero.Select(h => new[] { h.Cid.ToString(), "1" }).ToList();
+        List<string[]> cells = Table("Formation");
+        if (cells.Count == 0)
+            cells = slots;
+        List<string[]> equipts = Table("Equipt");
+        List<uint> gemTypes = Table("Jewel").Select(r => U(r[5])).Distinct().ToList();
+        List<uint> placed = new List<uint>();
+        Team = new HeroTeam { PlayerId = Accid, Team = new List<TeamData>() };
+        foreach (string[] r in slots)
         {
-            uint cid = i < Heroes.Hero.Count ? Heroes.Hero[i].Cid : 0;
-            Team.Team.Add(new TeamData { Slot = slots[i], Lock = 1, HeroId = cid, Leader = i == 0 ? 1u : 0, Eq = new List<EqSlot>() });
-            Team.Formation.Slot.Add(new FormatSlot { Slot = (uint)i + 1, Id = cid, Value = new List<Msg.SlotProperty>() });
+            bool open = U(r[1]) <= Player.Lv;
+            uint cid = open && placed.Count < Heroes.Hero.Count ? Heroes.Hero[placed.Count].Cid : 0;
+            Team.Team.Add(new TeamData { Slot = U(r[0]), Lock = open ? 1u : 0, HeroId = cid, Leader = cid == 1 ? 1u : 0,
+                Eq = Enum.GetValues(typeof(EquiptmentType)).Cast<EquiptmentType>().Select(t => new EqSlot { Slot = (uint)t, Eq = new Equiptment { Id = equipts.Where(e => U(e[4]) == (uint)t).Select(e => U(e[0])).FirstOrDefault(), Lv = 1 } }).ToList(),
+                Jewel = new Jewel { Slots = gemTypes.Select(g => new JewelSlot { Slot = g }).ToList(), Property = new Property() } });
+            if (cid != 0)
+                placed.Add(cid);
         }
+        Team.Formation = new Formation { Id = 1, Slot = cells.Select((r, i) => new FormatSlot { Slot = U(r[0]), Id = U(r[1]) <= Player.Lv && i < placed.Count ? placed[i] : 0, Value = new List<Msg.SlotProperty>() }).ToList() };
 
         Items = new ItemData { Items = new List<Item>() };
         foreach (string[] r in new[] { "Consume", "Equipt" }.SelectMany(t => Table(t).Take(1)))

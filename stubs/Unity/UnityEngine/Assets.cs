@@ -61,7 +61,7 @@ namespace UnityEngine
 	{
 		Material m;
 		public Material material { get { return m ?? (m = new Material()); } set { m = value; } }
-		public Material sharedMaterial { get; set; }
+		public Material sharedMaterial { get { return material; } set { material = value; } }
 		public Material[] materials { get; set; } = new Material[0];
 		public Material[] sharedMaterials { get; set; } = new Material[0];
 	}

@@ -101,7 +101,7 @@ namespace UnityEngine
 			var m = (Component)Activator.CreateInstance(t, true);
 			m.go = this;
 			comps.Add(m);
-			if (fill >= 0) StandIn.Fill(m, fill);
+			if (fill >= 0) StandIn.Fill(m, this, fill);
 			var b = m as MonoBehaviour;
 			if ((object)b != null && activeInHierarchy) StandIn.Wake(b);
 			return m;
@@ -111,7 +111,11 @@ namespace UnityEngine
 		public T AddComponent<T>() where T : Component { return (T)Add(typeof(T), -1); }
 		public Component AddComponent(Type componentType) { return Add(componentType, -1); }
 		public T[] GetComponents<T>() { return comps.Where(c => !c.dead).OfType<T>().ToArray(); }
-		public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
+		public T GetComponentInChildren<T>()
+		{
+			var a = GetComponentsInChildren<T>();
+			return a.Length > 0 || !ph ? a.FirstOrDefault() : GetComponent<T>();
+		}
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
 		{
 			var l = new List<T>();

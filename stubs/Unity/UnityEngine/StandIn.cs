@@ -96,7 +96,7 @@ namespace UnityEngine
 		public static void Reset()
 		{
 			foreach (var g in live.Where(g => (object)g.tr.p == null).ToArray()) Bury(g);
-			live.Clear(); timers.Clear(); routines.Clear(); doomed.Clear(); levels.Clear(); cache.Clear(); Exceptions.Clear();
+			live.Clear(); timers.Clear(); routines.Clear(); doomed.Clear(); levels.Clear(); cache.Clear(); Exceptions.Clear(); nulls.Clear();
 			scenes = null;
 			frame = 0;
 			Time.t = Time.u = Time.dt = 0;
@@ -309,22 +309,31 @@ namespace UnityEngine
 			return g;
 		}
 
-		static object Remap(object v, Dictionary<object, object> map)
+		// Unity's copy of serialized data: references into the copied hierarchy go to the copies,
+		// arrays, lists and serializable class instances are copied
+		static object Remap(object v, Dictionary<object, object> map, int depth = 0)
 		{
 			object r;
+			if (v == null || v is string || v.GetType().IsValueType) return v;
 			if (v is Object) return map.TryGetValue(v, out r) ? r : v;
 			var a = v as Array;
 			if (a != null)
 			{
 				a = (Array)a.Clone();
-				for (int i = 0; i < a.Length; i++) a.SetValue(Remap(a.GetValue(i), map), i);
+				for (int i = 0; i < a.Length; i++) a.SetValue(Remap(a.GetValue(i), map, depth), i);
 				return a;
 			}
 			var l = v as IList;
-			if (l == null || !v.GetType().IsGenericType) return v;
-			var n = (IList)Activator.CreateInstance(v.GetType());
-			foreach (var x in l) n.Add(Remap(x, map));
-			return n;
+			if (l != null)
+			{
+				var n = (IList)Activator.CreateInstance(v.GetType());
+				foreach (var x in l) n.Add(Remap(x, map, depth));
+				return n;
+			}
+			if (depth > 5 || v.GetType().GetConstructor(Type.EmptyTypes) == null) return v;
+			r = Activator.CreateInstance(v.GetType());
+			foreach (var f in Serialized(v.GetType())) f.SetValue(r, Remap(f.GetValue(v), map, depth + 1));
+			return r;
 		}
 
 		// makes an object built as an asset (and all below it) part of the running scene
@@ -358,26 +367,35 @@ namespace UnityEngine
 				|| t.IsSerializable && !typeof(Delegate).IsAssignableFrom(t) && !typeof(IEnumerable).IsAssignableFrom(t);
 		}
 
-		// like Unity's deserialiser for a placeholder: null serialized fields get blank objects, empty collections, ""
-		internal static void Fill(Component c, int depth)
+		// like Unity's deserialiser for a placeholder: null serialized fields get blank objects (children of at),
+		// new instances of serializable classes, empty collections, ""
+		// manifest fields given as null stay null
+		static readonly HashSet<(object, FieldInfo)> nulls = new HashSet<(object, FieldInfo)>();
+
+		internal static void Fill(object o, GameObject at, int depth)
 		{
-			foreach (var f in Serialized(c.GetType()))
+			foreach (var f in Serialized(o.GetType()))
 			{
-				if (f.GetValue(c) != null || f.IsDefined(typeof(HideInInspector), false)) continue;
+				if (f.GetValue(o) != null || f.IsDefined(typeof(HideInInspector), false) || nulls.Contains((o, f))) continue;
 				var t = f.FieldType;
-				object v = null;
+				object v;
 				if (t == typeof(string)) v = "";
 				else if (t.IsArray) v = Array.CreateInstance(t.GetElementType(), 0);
 				else if (t.IsGenericType) v = Activator.CreateInstance(t);
-				else if (!typeof(Object).IsAssignableFrom(t) || t.IsAbstract) continue;
+				else if (t.IsAbstract) continue;
+				else if (!typeof(Object).IsAssignableFrom(t))
+				{
+					if (t == typeof(object) || depth > 5 || t.GetConstructor(Type.EmptyTypes) == null) continue;
+					Fill(v = Activator.CreateInstance(t), at, depth + 1);
+				}
 				else if (t == typeof(Object) || t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t))
 				{
-					var g = new GameObject(f.Name, c.go.asset) { ph = true };
-					g.tr.Attach(c.go.tr);
-					v = t == typeof(Object) || t == typeof(GameObject) ? g : t == typeof(Transform) ? g.tr : (object)g.Add(t, depth < 1 ? depth + 1 : -1);
+					var g = new GameObject(f.Name, at.asset) { ph = true };
+					g.tr.Attach(at.tr);
+					v = t == typeof(Object) || t == typeof(GameObject) ? g : t == typeof(Transform) ? g.tr : (object)g.Add(t, depth < 3 ? depth + 1 : -1);
 				}
 				else v = Blank(t, f.Name);
-				f.SetValue(c, v);
+				f.SetValue(o, v);
 			}
 		}
 
@@ -457,7 +475,7 @@ namespace UnityEngine
 						Set(c, kv[0].Trim(), kv[1].Trim().Trim('"'));
 				}
 			}
-			foreach (var c in made) Fill(c, 0);
+			foreach (var c in made) Fill(c, c.go, 0);
 		}
 
 		static readonly Dictionary<string, Type> scripts = new Dictionary<string, Type>();
@@ -480,6 +498,7 @@ namespace UnityEngine
 				{
 					var f = t.GetField(field, BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 					if (f == null) continue;
+					if (value == "null") { nulls.Add((o, f)); return; }
 					f.SetValue(o, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, value) : Convert.ChangeType(value, f.FieldType, CultureInfo.InvariantCulture));
 					return;
 				}
