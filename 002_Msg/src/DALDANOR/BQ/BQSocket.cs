@@ -137,7 +137,8 @@ namespace DALDANOR.BQ
                 recvLen -= 4 + len;
                 Array.Copy(recvBuf, 4 + len, recvBuf, 0, recvLen);
                 if (procs != null)
-                    procs(id, new MemoryStream(body));
+                    foreach (PacketProc proc in procs.GetInvocationList())
+                        proc(id, new MemoryStream(body));
             }
             return socket != null;
         }
