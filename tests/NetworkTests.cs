@@ -15,6 +15,14 @@ public class NetworkTests
 {
     public NetworkTests()
     {
+        Fresh();
+    }
+
+    /// <summary>
+    /// A new PlayerPrefs file, no account, and as after quitting the game.
+    /// </summary>
+    internal static void Fresh()
+    {
         StandIn.Log = false;
         StandIn.ResourcesPath = null;
         StandIn.PlayerPrefsPath = Path.Combine(Path.GetTempPath(), "NetworkTests", Guid.NewGuid() + ".txt");
@@ -23,7 +31,7 @@ public class NetworkTests
     }
 
     /// <summary>
-    /// As after quitting the game: no objects, a new socket, no player.
+    /// As after quitting the game: no objects, a new socket, no player nor the pushed data it starts without, no open screens.
     /// </summary>
     static void Restart()
     {
@@ -34,6 +42,11 @@ public class NetworkTests
         UIGlobal.playerdata = null;
         UIGlobal.heroData = new HeroData();
         UIGlobal.heroTeam = null;
+        UIGlobal.herosRoad = null;
+        UIGlobal.actControls = new ActControls();
+        UIGlobal.freinds = new Friends();
+        UIGlobal.activityInfo = new ActivityInfo();
+        UIGlobal.openUI.Clear();
         UIGlobal.currentUI = UIGlobal.UI.LOGIN;
         UIGlobal.commonTips.Clear();
         UIGlobal.LoadMap = null;
@@ -67,6 +80,25 @@ public class NetworkTests
         Until(() => ConfigsData.init_ok && LoginManager.instance.autoBase != null && LoginManager.instance.autoBase.serverList.Count == 1, "server list");
         StandIn.Frame();
         LoginManager.instance.autoBase.bt_selectServer.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+    }
+
+    static bool MainCityUp()
+    {
+        return UIMainMessage.instance && LocalData.instance.LoadRun;
+    }
+
+    /// <summary>
+    /// A new account's player made in the game, then a new start signing in with it until the loading screen brings up the main city.
+    /// </summary>
+    internal static void EnterMainCity(GameServer server, string account, string name)
+    {
+        LogIn(server, account, "pw");
+        Until(() => UIGlobal.LoadMap == "GuideGame", "CreatePlayer Flag 1");
+        NetworkMgr.m_pSend.SEND_CG_REQ_CREATE_PLAYER(UIGlobal.AccID, name, 1);
+        Until(() => UIGlobal.playerdata != null, "PlayerData");
+        Restart();
+        LogIn(server, account, "pw");
+        Until(MainCityUp, "main city");
     }
 
     [Fact]
@@ -114,6 +146,9 @@ public class NetworkTests
             Assert.Equal("鲍勃", UIGlobal.playerdata.Nickname);
             Assert.Equal(2u, UIGlobal.playerdata.Faction);
             Assert.Equal("MainUI", UIGlobal.LoadMap);
+            Until(MainCityUp, "main city");
+            StandIn.Run(1);
+            Assert.Empty(StandIn.Exceptions);
         }
         finally
         {

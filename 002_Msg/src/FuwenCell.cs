@@ -29,6 +29,10 @@ public class FuwenCell : MonoBehaviour
     {
         SendHero(p_hero);
     }
+    void SendHero2(HolyHero p_hero)
+    {
+        SendHero(p_hero);
+    }
     public void OnCleat()
     {
         hero = null;

@@ -221,6 +221,10 @@ public class GameServer
         Send(s, MsgId.ID_EmailData, EmailData.SerializeToBytes(a.Mail));
         Send(s, MsgId.ID_Runes, Runes.SerializeToBytes(a.Runes));
         Send(s, MsgId.ID_TaskData, TaskData.SerializeToBytes(a.Tasks));
+        Send(s, MsgId.ID_HeroLoad, HeroLoad.SerializeToBytes(a.Road));
+        Send(s, MsgId.ID_ActControls, ActControls.SerializeToBytes(a.Acts));
+        Send(s, MsgId.ID_Friends, Friends.SerializeToBytes(a.Friends));
+        Send(s, MsgId.ID_ActivityInfo, ActivityInfo.SerializeToBytes(a.Activity));
         Send(s, MsgId.ID_PlayerData, PlayerData.SerializeToBytes(a.Player));
     }
 }

@@ -20,6 +20,10 @@ public class Account
     public EmailData Mail;
     public Runes Runes;
     public TaskData Tasks;
+    public HeroLoad Road;
+    public ActControls Acts;
+    public Friends Friends;
+    public ActivityInfo Activity;
 
     static List<string[]> Table(string name)
     {
@@ -36,7 +40,8 @@ public class Account
     /// A level 1 player: the first row of the first hero types (Hero column 6) in the open team slots and formation
     /// cells (TeamSlotOpenLv, Formation; each slot with the first equipment of each EquiptmentType and a gem slot per
     /// gem type), the first consumable and equipment, the first chapter, a welcome mail, the runes no section opens,
-    /// the first tasks.
+    /// the first tasks, the first floor of the heroes' road, the open-service prizes not yet won (LimitedLvUp, CtsConsume,
+    /// LoopPay, DayGoldNum); no activity schedule and no friends yet.
     /// </summary>
     public void Create(string name, uint faction)
     {
@@ -81,5 +86,12 @@ public class Account
         List<string[]> tasks = Table("Task");
         HashSet<uint> later = new HashSet<uint>(tasks.Select(r => U(r[15])));
         Tasks = new TaskData { Tasks = tasks.Where(r => U(r[5]) <= Player.Lv && !later.Contains(U(r[0]))).Select(r => new Task { PlayerId = Accid, TaskId = U(r[0]), Type = U(r[3]) }).ToList() };
+
+        Road = new HeroLoad { PlayerId = Accid, CurFloor = Table("HerosRoad").Select(r => U(r[0])).FirstOrDefault() };
+        Acts = new ActControls { Controls = new List<ActControl>() };
+        Friends = new Friends { PlayerId = Accid, Myfriends = new List<Friend>(), Reqfriends = new List<Friend>(), Banfriends = new List<Friend>() };
+        Activity = new ActivityInfo { PlayerId = Accid, LvPrize = Table("LimitedLvUp").Select(r => new LvTime { Id = U(r[0]) }).ToList(),
+            SerialPrize = Table("CtsConsume").Select(r => new SerialCon { Id = U(r[0]) }).ToList(), LoopPrize = Table("LoopPay").Select(r => new LoopPrize { Cn = U(r[0]), NextRmb = U(r[1]) }).ToList(),
+            TimeRmb = Table("DayGoldNum").Select(r => new SerialCon { Id = U(r[0]) }).ToList() };
     }
 }

@@ -10,15 +10,11 @@ public class EventDelegate
 	Callback mCallback;
 	bool mOneShot;
 
-	public static EventDelegate Add(List<EventDelegate> list, Callback callback) { return Add(list, callback, false); }
-	public static EventDelegate Add(List<EventDelegate> list, Callback callback, bool oneShot)
+	public static void Add(List<EventDelegate> list, Callback callback, bool oneShot = false)
 	{
-		foreach (EventDelegate d in list) if (d.mCallback == callback) return d;
-		EventDelegate ed = new EventDelegate { mCallback = callback, mOneShot = oneShot };
-		list.Add(ed);
-		return ed;
+		if (!list.Exists(d => d.mCallback == callback)) list.Add(new EventDelegate { mCallback = callback, mOneShot = oneShot });
 	}
-	public static bool Remove(List<EventDelegate> list, Callback callback) { return list.RemoveAll(d => d.mCallback == callback) > 0; }
+	public static void Remove(List<EventDelegate> list, Callback callback) { list.RemoveAll(d => d.mCallback == callback); }
 	public static void Execute(List<EventDelegate> list)
 	{
 		for (int i = 0; i < list.Count; )
@@ -31,11 +27,17 @@ public class EventDelegate
 			else i++;
 		}
 	}
+	// Runs the list with current set to the sender, unless one of its kind is already running.
+	internal static void Execute<T>(ref T current, T sender, List<EventDelegate> list) where T : class
+	{
+		if (current != null) return;
+		current = sender;
+		try { Execute(list); }
+		finally { current = null; }
+	}
 }
 
-public abstract class UIWidgetContainer : MonoBehaviour { }
-
-public class UIButtonColor : UIWidgetContainer
+public class UIButtonColor : MonoBehaviour
 {
 	public Color defaultColor { get; set; } = Color.white;
 }
@@ -47,22 +49,16 @@ public class UIButton : UIButtonColor
 	bool mEnabled = true;
 	string mNormalSprite;
 
-	public virtual bool isEnabled { get { return enabled && mEnabled; } set { mEnabled = value; } }
+	public bool isEnabled { get { return enabled && mEnabled; } set { mEnabled = value; } }
 	public string normalSprite
 	{
 		get { return mNormalSprite; }
 		set { mNormalSprite = value; UISprite sp = GetComponent<UISprite>(); if (sp != null) sp.spriteName = value; }
 	}
-	protected virtual void OnClick()
-	{
-		if (current != null || !isEnabled) return;
-		current = this;
-		try { EventDelegate.Execute(onClick); }
-		finally { current = null; }
-	}
+	void OnClick() { if (isEnabled) EventDelegate.Execute(ref current, this, onClick); }
 }
 
-public class UIToggle : UIWidgetContainer
+public class UIToggle : MonoBehaviour
 {
 	public static UIToggle current;
 	public UIWidget activeSprite;
@@ -82,21 +78,18 @@ public class UIToggle : UIWidgetContainer
 		if (mIsActive == state) return;
 		mIsActive = state;
 		if (activeSprite != null) activeSprite.alpha = state ? 1f : 0f;
-		if (current != null) return;
-		current = this;
-		try { EventDelegate.Execute(onChange); }
-		finally { current = null; }
+		EventDelegate.Execute(ref current, this, onChange);
 	}
 }
 
-public class UIProgressBar : UIWidgetContainer
+public class UIProgressBar : MonoBehaviour
 {
 	public static UIProgressBar current;
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 	[SerializeField] UIWidget mFG;
 	[SerializeField] float mValue = 1f;
 
-	public UIWidget foregroundWidget { get { return mFG; } set { mFG = value; } }
+	public UIWidget foregroundWidget { get { return mFG; } }
 	public float value
 	{
 		get { return mValue; }
@@ -105,19 +98,15 @@ public class UIProgressBar : UIWidgetContainer
 			float v = Math.Max(0f, Math.Min(1f, value));
 			if (mValue == v) return;
 			mValue = v;
-			if (current != null) return;
-			current = this;
-			try { EventDelegate.Execute(onChange); }
-			finally { current = null; }
+			EventDelegate.Execute(ref current, this, onChange);
 		}
 	}
 }
 
 public class UISlider : UIProgressBar { }
 
-public class UIGrid : UIWidgetContainer
+public class UIGrid : MonoBehaviour
 {
-	public float cellWidth = 200f;
 	public float cellHeight = 200f;
 	public int maxPerLine;
 	bool mReposition;
@@ -134,7 +123,7 @@ public class UIGrid : UIWidgetContainer
 		Reposition();
 	}
 	// Active children in name order (a stable sort, so same-named clones keep their order), one cell each, maxPerLine to a row.
-	public virtual void Reposition()
+	public void Reposition()
 	{
 		mReposition = false;
 		foreach (Transform t in transform) if (!mOrder.Contains(t)) mOrder.Add(t);
@@ -144,13 +133,13 @@ public class UIGrid : UIWidgetContainer
 		{
 			if (!t.gameObject.activeSelf) continue;
 			int x = maxPerLine > 0 ? i % maxPerLine : i, y = maxPerLine > 0 ? i / maxPerLine : 0;
-			t.localPosition = new Vector3(cellWidth * x, -cellHeight * y, t.localPosition.z);
+			t.localPosition = new Vector3(200f * x, -cellHeight * y, t.localPosition.z);
 			i++;
 		}
 	}
 }
 
-public class UITable : UIWidgetContainer
+public class UITable : MonoBehaviour
 {
 	bool mReposition;
 	public bool repositionNow { set { mReposition |= value; } }
@@ -222,11 +211,9 @@ public class UIDragDropItem : MonoBehaviour
 	}
 }
 
-public class UIDragDropRoot : MonoBehaviour
+public static class UIDragDropRoot
 {
 	public static Transform root;
-	void OnEnable() { root = transform; }
-	void OnDisable() { if (root == transform) root = null; }
 }
 
 public class UIDragDropContainer : MonoBehaviour
@@ -241,20 +228,14 @@ public class UIToggledObjects : MonoBehaviour
 	public List<GameObject> activate = new List<GameObject>();
 }
 
-public class SpringPanel : MonoBehaviour
-{
-	public delegate void OnFinished();
-}
-
 // Centers at once: CenterOn records the child and calls onFinished.
 public class UICenterOnChild : MonoBehaviour
 {
-	public SpringPanel.OnFinished onFinished;
-	GameObject mCenteredObject;
-	public GameObject centeredObject { get { return mCenteredObject; } }
+	public Action onFinished;
+	public GameObject centeredObject { get; private set; }
 	public void CenterOn(Transform target)
 	{
-		mCenteredObject = target.gameObject;
+		centeredObject = target.gameObject;
 		if (onFinished != null) onFinished();
 	}
 }

@@ -139,5 +139,5 @@ public class UISpriteAnimation : MonoBehaviour
 	protected int mIndex;
 	protected bool mActive = true;
 	protected List<string> mSpriteNames = new List<string>();
-	protected virtual void Start() { mSprite = GetComponent<UISprite>(); }
+	void Start() { mSprite = GetComponent<UISprite>(); }
 }

@@ -12,23 +12,18 @@ public class UIWidget : UIRect
 {
 	[SerializeField] Color mColor = Color.white;
 	[SerializeField] int mWidth = 100;
-	[SerializeField] int mHeight = 100;
 	[System.NonSerialized] public UIDrawCall drawCall;
-	public Color color { get { return mColor; } set { mColor = value; } }
+	public Color color { set { mColor = value; } }
 	public override float alpha { get { return mColor.a; } set { mColor.a = value; } }
 	public int width { get { return mWidth; } set { mWidth = value; } }
-	public int height { get { return mHeight; } set { mHeight = value; } }
+	public int height { get { return 100; } }
 }
 
-public abstract class UIBasicSprite : UIWidget
+public class UISprite : UIWidget
 {
 	public enum Flip { Nothing, Horizontally, Vertically }
 	public Flip flip { get; set; }
 	public float fillAmount { get; set; } = 1f;
-}
-
-public class UISprite : UIBasicSprite
-{
 	[SerializeField] UIAtlas mAtlas;
 	[SerializeField] string mSpriteName = "";
 	public UIAtlas atlas { get { return mAtlas; } set { mAtlas = value; } }
@@ -36,25 +31,25 @@ public class UISprite : UIBasicSprite
 	public void MakePixelPerfect() { }
 }
 
-public class UITexture : UIBasicSprite
+public class UITexture : UIWidget
 {
 	public Texture mainTexture { get; set; }
-	public Rect uvRect { get; set; }
+	public Rect uvRect { set { } }
 }
 
 public class UILabel : UIWidget
 {
 	[SerializeField] string mText = "";
 	public string text { get { return mText; } set { mText = value ?? ""; } }
-	public UIFont bitmapFont { get; set; }
-	public int fontSize { get; set; } = 16;
+	public UIFont bitmapFont { set { } }
+	public int fontSize { set { } }
 }
 
 public class UIPanel : UIRect
 {
 	public Vector2 clipOffset { get; set; }
 	public int depth { get; set; }
-	public Vector4 baseClipRegion { get; set; }
+	public Vector4 baseClipRegion { set { } }
 }
 
 public class UIInput : MonoBehaviour
@@ -67,7 +62,7 @@ public class UIInput : MonoBehaviour
 public class UIAtlas : MonoBehaviour
 {
 	[SerializeField] List<UISpriteData> mSprites = new List<UISpriteData>();
-	public List<UISpriteData> spriteList { get { return mSprites; } set { mSprites = value; } }
+	public List<UISpriteData> spriteList { get { return mSprites; } }
 }
 
 [System.Serializable]
@@ -80,7 +75,7 @@ public class UIFont : MonoBehaviour { }
 
 public class UIDrawCall : MonoBehaviour
 {
-	public int renderQueue { get; set; }
+	public int renderQueue { get; }
 }
 
 public class UIRoot : MonoBehaviour

@@ -454,27 +454,29 @@ namespace UnityEngine
 		static void Make(string[] parts, GameObject root, List<GameObject> roots)
 		{
 			var made = new List<Component>();
+			var refs = new List<Action>();
+			Func<string, GameObject> find = path =>
+			{
+				if (root != null) return path == null ? root : root.tr.Get(path, true).go;
+				var seg = path.Split(new[] { '/' }, 2);
+				var r = roots.FirstOrDefault(x => x.n == seg[0]);
+				if (r == null) roots.Add(r = new GameObject(seg[0], true) { ph = true });
+				return seg.Length > 1 ? r.tr.Get(seg[1], true).go : r;
+			};
 			foreach (var part in parts)
 			{
 				int i = part.IndexOf(':'), b = part.IndexOf('{');
 				var path = i >= 0 && (b < 0 || i < b) ? part.Substring(0, i).Trim() : null;
-				var g = root;
-				if (root == null)
-				{
-					var seg = path.Split(new[] { '/' }, 2);
-					g = roots.FirstOrDefault(r => r.n == seg[0]);
-					if (g == null) roots.Add(g = new GameObject(seg[0], true) { ph = true });
-					if (seg.Length > 1) g = g.tr.Get(seg[1], true).go;
-				}
-				else if (path != null) g = root.tr.Get(path, true).go;
+				var g = find(path);
 				foreach (Match m in Regex.Matches(path == null ? part : part.Substring(i + 1), @"([\w.]+)\s*(?:\{([^}]*)\})?"))
 				{
 					var c = g.Add(Script(m.Groups[1].Value), -1);
 					made.Add(c);
 					foreach (var kv in m.Groups[2].Value.Split(';').Select(x => x.Split(new[] { '=' }, 2)).Where(x => x.Length == 2))
-						Set(c, kv[0].Trim(), kv[1].Trim().Trim('"'));
+						Set(c, kv[0].Trim(), kv[1].Trim().Trim('"'), refs, find);
 				}
 			}
+			foreach (var r in refs) r();
 			foreach (var c in made) Fill(c, c.go, 0);
 		}
 
@@ -491,15 +493,27 @@ namespace UnityEngine
 			return t;
 		}
 
-		static void Set(Component c, string field, string value)
+		// a reference field (or array/list of them) takes paths of objects of the same line, separated by commas
+		static void Set(Component c, string field, string value, List<Action> refs, Func<string, GameObject> find)
 		{
 			foreach (var o in new[] { c }.Concat(c.go.comps))
 				for (var t = o.GetType(); t != null; t = t.BaseType)
 				{
 					var f = t.GetField(field, BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 					if (f == null) continue;
-					if (value == "null") { nulls.Add((o, f)); return; }
-					f.SetValue(o, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, value) : Convert.ChangeType(value, f.FieldType, CultureInfo.InvariantCulture));
+					var ft = f.FieldType;
+					var e = ft.IsArray ? ft.GetElementType() : ft.IsGenericType ? ft.GetGenericArguments()[0] : ft;
+					if (value == "null") nulls.Add((o, f));
+					else if (typeof(Object).IsAssignableFrom(e))
+						refs.Add(() =>
+						{
+							var a = value.Split(',').Select(p => find(p.Trim())).Select(g => e == typeof(GameObject) || e == typeof(Object) ? g : (Object)g.Get(e)).ToArray();
+							if (ft == e) { f.SetValue(o, a[0]); return; }
+							var l = ft.IsArray ? Array.CreateInstance(e, a.Length) : (IList)Activator.CreateInstance(ft);
+							for (int i = 0; i < a.Length; i++) if (ft.IsArray) l[i] = a[i]; else l.Add(a[i]);
+							f.SetValue(o, l);
+						});
+					else f.SetValue(o, ft.IsEnum ? Enum.Parse(ft, value) : Convert.ChangeType(value, ft, CultureInfo.InvariantCulture));
 					return;
 				}
 			throw new ArgumentException("Manifest: no field " + field + " on " + c.GetType().Name);

@@ -1,0 +1,56 @@
+using UnityEngine;
+using Xunit;
+
+// J6: the main city after login (the manifest's MainUI scene and UIPrefabs), with the player of the server stand-in.
+public class MainCityTests : System.IDisposable
+{
+	readonly GameServer server = new GameServer();
+
+	public MainCityTests()
+	{
+		NetworkTests.Fresh();
+		server.Start(0, 0);
+		NetworkTests.EnterMainCity(server, "dave", "大卫");
+	}
+
+	public void Dispose()
+	{
+		server.Stop();
+	}
+
+	static void Click(UIButton b)
+	{
+		b.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		StandIn.Run(0.2f);
+	}
+
+	[Fact]
+	public void ShowsThePlayersDataAndItsNewMail()
+	{
+		UIMainMessage main = UIMainMessage.instance;
+		Assert.Equal("大卫", main.lb_name.text);
+		Assert.Equal("1", main.lb_lv.text);
+		Assert.Equal(UIGlobal.playerdata.Gold.ToString(), main.lb_gold.text);
+		Assert.Equal(UIGlobal.playerdata.Silver.ToString(), main.lb_silver.text);
+		Assert.Equal("1", main.lb_newMail.text);
+	}
+
+	[Fact]
+	public void TheMailButtonOpensTheMailScreenWithTheWelcomeMail()
+	{
+		Click(GameObject.Find("UI Root").GetComponent<UIEnterButton>().bt_mail);
+		Assert.Equal(UIGlobal.UI.EMAIL, UIGlobal.currentUI);
+		Assert.True(UIMail.instance.ui_cur.activeSelf);
+		Assert.Equal("欢迎", Assert.Single(UIMail.instance.mailList).email.Title);
+		Assert.Empty(StandIn.Exceptions);
+	}
+
+	// Its signs read the player's open-service prize lists, which only an ActivityInfo with entries fills.
+	[Fact]
+	public void TheOpenServiceButtonOpensItsScreen()
+	{
+		Click(GameObject.Find("UI Root").GetComponent<UIEnterButton>().bt_openSerActivity);
+		Assert.Equal(UIGlobal.UI.OPENSERVICEACTIVITY, UIGlobal.currentUI);
+		Assert.Empty(StandIn.Exceptions);
+	}
+}
