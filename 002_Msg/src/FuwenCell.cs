@@ -85,6 +85,11 @@ public class FuwenCell : MonoBehaviour
             Destroy(fuwenlist[i].gameObject);
         }
         OnShowhitfuwen();
+        if (HolyManager._instance.m_GuidCell == gameObject)
+        {
+            GameTime.cell_pos = 0;                                          //the guide's rune is placed
+            HolyManager._instance.m_GuidCell = null;
+        }
         HolyManager._instance.SetMianFuwen((int)m_fuwenID, hero);
     }
     /// <summary>

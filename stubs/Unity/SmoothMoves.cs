@@ -1,5 +1,6 @@
 // Stands in for the SmoothMoves 2D bone animation plug-in: nothing is drawn, but clips play for one second each (looping or once, then the queued clip).
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 namespace SmoothMoves
@@ -11,7 +12,6 @@ namespace SmoothMoves
 
 	public class AnimationStateSM
 	{
-		internal string name;
 		AnimationClip mClip;
 		public WrapMode wrapMode { get; set; }
 		public float normalizedTime { get; set; }
@@ -28,7 +28,7 @@ namespace SmoothMoves
 	public class BoneAnimation : MonoBehaviour
 	{
 		// The hero scripts name seven clips (stand, run, attack, skill, shouji, die, win).
-		public AnimationClipSM_Lite[] mAnimationClips = { new AnimationClipSM_Lite(), new AnimationClipSM_Lite(), new AnimationClipSM_Lite(), new AnimationClipSM_Lite(), new AnimationClipSM_Lite(), new AnimationClipSM_Lite(), new AnimationClipSM_Lite() };
+		public AnimationClipSM_Lite[] mAnimationClips = Enumerable.Range(0, 7).Select(i => new AnimationClipSM_Lite()).ToArray();
 		public Color mMeshColor = Color.white;
 		public bool updateColors;
 		readonly Dictionary<string, AnimationStateSM> mStates = new Dictionary<string, AnimationStateSM>();
@@ -40,28 +40,26 @@ namespace SmoothMoves
 			get
 			{
 				AnimationStateSM s;
-				if (!mStates.TryGetValue(animationName, out s)) mStates[animationName] = s = new AnimationStateSM { name = animationName };
+				if (!mStates.TryGetValue(animationName, out s)) mStates[animationName] = s = new AnimationStateSM();
 				return s;
 			}
 		}
 		public AnimationStateSM this[int clipIndex] { get { return this["#" + clipIndex]; } }
 		public int GetClipCount() { return mAnimationClips.Length; }
-		public bool IsPlaying(string animationName) { return mPlaying != null && mPlaying.name == animationName; }
-		public bool Play(int clipIndex) { return Play("#" + clipIndex); }
-		public bool Play(string animationName)
+		public bool IsPlaying(string animationName) { return mPlaying == this[animationName]; }
+		public void Play(int clipIndex) { Play("#" + clipIndex); }
+		public void Play(string animationName)
 		{
 			mQueued.Clear();
 			AnimationStateSM s = this[animationName];
 			if (mPlaying != s && mPlaying != null) mPlaying.normalizedTime = 0f;
 			if (s.normalizedTime >= 1f) s.normalizedTime = 0f;
 			mPlaying = s;
-			return true;
 		}
-		public AnimationState PlayQueued(string animationName)
+		public void PlayQueued(string animationName)
 		{
 			if (mPlaying == null) Play(animationName);
 			else mQueued.Enqueue(animationName);
-			return null;
 		}
 		public void Stop()
 		{
@@ -96,10 +94,8 @@ namespace SmoothMoves
 			mPlaying = null;
 			if (mQueued.Count > 0)
 			{
-				string next = mQueued.Dequeue();
-				AnimationStateSM s = this[next];
-				s.normalizedTime = 0f;
-				mPlaying = s;
+				mPlaying = this[mQueued.Dequeue()];
+				mPlaying.normalizedTime = 0f;
 			}
 		}
 	}

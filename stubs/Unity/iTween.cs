@@ -22,7 +22,7 @@ public class iTween : MonoBehaviour
 	public static void ScaleTo(GameObject target, Hashtable args) { Launch(target, "scale", args); }
 	public static void RotateAdd(GameObject target, Hashtable args) { Launch(target, "rotate", args); }
 	public static void ValueTo(GameObject target, Hashtable args) { Launch(target, "value", args); }
-	public static void ShakePosition(GameObject target, Vector3 amount, float time) { ShakePosition(target, Hash("amount", amount, "time", time)); }
+	public static void ShakePosition(GameObject target, Vector3 amount, float time) { ShakePosition(target, Hash("time", time)); }
 	public static void ShakePosition(GameObject target, Hashtable args) { Launch(target, "shake", args); }
 
 	static void Launch(GameObject target, string type, Hashtable args)
@@ -42,21 +42,18 @@ public class iTween : MonoBehaviour
 		switch (mType)
 		{
 		case "move":
-			if (true.Equals(mArgs["islocal"])) t.localPosition = (Vector3)mArgs["position"];
-			else t.position = (Vector3)mArgs["position"];
+			t.position = (Vector3)mArgs["position"];
 			break;
 		case "scale":
 			t.localScale = (Vector3)mArgs["scale"];
 			break;
 		case "rotate":
-			t.Rotate(new Vector3(Get(mArgs, "x", 0f), Get(mArgs, "y", 0f), Get(mArgs, "z", 0f)));
+			t.Rotate(new Vector3(0f, 0f, Get(mArgs, "z", 0f)));
 			break;
 		case "value":
 			gameObject.SendMessage((string)mArgs["onupdate"], mArgs["to"], SendMessageOptions.DontRequireReceiver);
 			break;
 		}
-		if (!mArgs.Contains("oncomplete")) return;
-		GameObject receiver = mArgs["oncompletetarget"] as GameObject ?? gameObject;
-		receiver.SendMessage((string)mArgs["oncomplete"], mArgs["oncompleteparams"], SendMessageOptions.DontRequireReceiver);
+		if (mArgs.Contains("oncomplete")) gameObject.SendMessage((string)mArgs["oncomplete"], SendMessageOptions.DontRequireReceiver);
 	}
 }

@@ -47,14 +47,9 @@ public class UIButton : UIButtonColor
 	public static UIButton current;
 	public List<EventDelegate> onClick = new List<EventDelegate>();
 	bool mEnabled = true;
-	string mNormalSprite;
 
 	public bool isEnabled { get { return enabled && mEnabled; } set { mEnabled = value; } }
-	public string normalSprite
-	{
-		get { return mNormalSprite; }
-		set { mNormalSprite = value; UISprite sp = GetComponent<UISprite>(); if (sp != null) sp.spriteName = value; }
-	}
+	public string normalSprite { set { UISprite sp = GetComponent<UISprite>(); if (sp != null) sp.spriteName = value; } }
 	void OnClick() { if (isEnabled) EventDelegate.Execute(ref current, this, onClick); }
 }
 
@@ -139,24 +134,10 @@ public class UIGrid : MonoBehaviour
 	}
 }
 
+// Nothing reads a table's layout: a reposition request is dropped.
 public class UITable : MonoBehaviour
 {
-	bool mReposition;
-	public bool repositionNow { set { mReposition |= value; } }
-	// Stacks the active children downwards by their widget heights.
-	void Update()
-	{
-		if (!mReposition) return;
-		mReposition = false;
-		float y = 0f;
-		foreach (Transform t in transform)
-		{
-			if (!t.gameObject.activeSelf) continue;
-			t.localPosition = new Vector3(0f, y, t.localPosition.z);
-			UIWidget w = t.GetComponent<UIWidget>();
-			if (w != null) y -= w.height;
-		}
-	}
+	public bool repositionNow { set { } }
 }
 
 public class UICamera : MonoBehaviour

@@ -68,7 +68,7 @@ public static class NGUIText
 	}
 }
 
-public class RealTime : MonoBehaviour
+public static class RealTime
 {
 	public static float time { get { return Time.time; } }
 	public static float deltaTime { get { return Time.deltaTime; } }

@@ -101,8 +101,7 @@ public class ActiveAnimation : MonoBehaviour
 	{
 		GameObject go = anim.gameObject;
 		if (enableBeforePlay == EnableCondition.EnableThenPlay) go.SetActive(true);
-		ActiveAnimation aa = go.GetComponent<ActiveAnimation>();
-		if (aa == null) aa = go.AddComponent<ActiveAnimation>();
+		ActiveAnimation aa = go.GetComponent<ActiveAnimation>() ?? go.AddComponent<ActiveAnimation>();
 		aa.mDir = playDirection;
 		aa.mDisable = disableCondition;
 		aa.mPlaying = true;
@@ -125,8 +124,7 @@ public class SpringPosition : MonoBehaviour
 	// Springs at once: the object is put at pos straight away.
 	public static SpringPosition Begin(GameObject go, Vector3 pos, float strength)
 	{
-		SpringPosition sp = go.GetComponent<SpringPosition>();
-		if (sp == null) sp = go.AddComponent<SpringPosition>();
+		SpringPosition sp = go.GetComponent<SpringPosition>() ?? go.AddComponent<SpringPosition>();
 		go.transform.localPosition = pos;
 		return sp;
 	}

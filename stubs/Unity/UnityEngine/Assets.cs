@@ -12,8 +12,8 @@ namespace UnityEngine
 
 	public class Texture : Object
 	{
-		public virtual int width { get; set; }
-		public virtual int height { get; set; }
+		public int width { get; }
+		public int height { get; }
 	}
 	public class Texture2D : Texture { }
 	public sealed class AudioClip : Object { }
@@ -61,9 +61,9 @@ namespace UnityEngine
 	{
 		Material m;
 		public Material material { get { return m ?? (m = new Material()); } set { m = value; } }
-		public Material sharedMaterial { get { return material; } set { material = value; } }
-		public Material[] materials { get; set; } = new Material[0];
-		public Material[] sharedMaterials { get; set; } = new Material[0];
+		public Material sharedMaterial { get { return material; } }
+		public Material[] materials { get; } = new Material[0];
+		public Material[] sharedMaterials { get; } = new Material[0];
 	}
 	public class MeshRenderer : Renderer { }
 	public sealed class MeshFilter : Component { public Mesh mesh { get; set; } }
@@ -71,7 +71,7 @@ namespace UnityEngine
 	public sealed class Camera : Behaviour
 	{
 		public float orthographicSize { get; set; } = 1;
-		public float aspect { get; set; } = 1.5f;
+		public float aspect { get; } = 1.5f;
 		public Vector3 ScreenToWorldPoint(Vector3 position) { return position; }
 		public Vector3 WorldToScreenPoint(Vector3 position) { return position; }
 	}
@@ -94,14 +94,12 @@ namespace UnityEngine
 	public sealed class Animation : Behaviour, IEnumerable
 	{
 		public bool isPlaying { get { return false; } }
-		public bool Play() { return false; }
-		public bool Play(string animation) { return false; }
+		public void Play() { }
+		public void Play(string animation) { }
 		public void Stop() { }
 		public IEnumerator GetEnumerator() { return new AnimationState[0].GetEnumerator(); }
 	}
-	public class TrackedReference { }
-	public sealed class AnimationState : TrackedReference { public float time { get; set; } }
-	public class Animator : Behaviour { }
+	public sealed class AnimationState { public float time { get; set; } }
 
 	public sealed class AudioSource : Behaviour
 	{

@@ -82,8 +82,8 @@ namespace UnityEngine
 		public static bool isPlaying { get { return true; } }
 		public static bool isWebPlayer { get { return false; } }
 		public static string loadedLevelName { get { return level; } }
-		public static int targetFrameRate { get; set; } = -1;
-		public static ThreadPriority backgroundLoadingPriority { get; set; } = ThreadPriority.High;
+		public static int targetFrameRate { set { } }
+		public static ThreadPriority backgroundLoadingPriority { set { } }
 		public static void LoadLevel(string name) { StandIn.LoadLevel(name, false, null); }
 		public static AsyncOperation LoadLevelAdditiveAsync(string levelName)
 		{
@@ -117,7 +117,7 @@ namespace UnityEngine
 	}
 
 	// Reads file:// URLs and plain paths from disk at once; any web URL fails, as with no network.
-	public class WWW : IDisposable
+	public class WWW
 	{
 		readonly byte[] b;
 		readonly string e;
@@ -134,10 +134,7 @@ namespace UnityEngine
 		public byte[] bytes { get { return b ?? new byte[0]; } }
 		public string text { get { return Encoding.UTF8.GetString(bytes); } }
 		public AssetBundle assetBundle { get { return e != null ? null : ab ?? (ab = new AssetBundle()); } }
-		public void Dispose() { }
 	}
-
-	public sealed class WWWForm { }
 
 	public sealed class Debug
 	{
@@ -166,7 +163,7 @@ namespace UnityEngine
 	{
 		public static int width { get { return 960; } }
 		public static int height { get { return 640; } }
-		public static int sleepTimeout { get; set; }
+		public static int sleepTimeout { set { } }
 	}
 
 	public sealed class SleepTimeout { public const int NeverSleep = -1; }
@@ -178,42 +175,34 @@ namespace UnityEngine
 
 	public sealed class GUILayout
 	{
-		public static bool Button(string text, params GUILayoutOption[] options) { return false; }
+		public static bool Button(string text) { return false; }
 	}
-	public sealed class GUILayoutOption { }
-	public class GUIStyle { }
 
 	// Reached only on Android; inert here.
-	public class AndroidJavaObject : IDisposable
+	public class AndroidJavaObject
 	{
-		public AndroidJavaObject(string className, params object[] args) { }
 		public ReturnType Call<ReturnType>(string methodName, params object[] args) { return default(ReturnType); }
 		public void Call(string methodName, params object[] args) { }
 		public FieldType GetStatic<FieldType>(string fieldName) { return default(FieldType); }
-		public void Dispose() { }
 	}
 	public class AndroidJavaClass : AndroidJavaObject
 	{
-		public AndroidJavaClass(string className) : base(className) { }
+		public AndroidJavaClass(string className) { }
 	}
 
 	public sealed class HideInInspector : Attribute { }
 	public sealed class SerializeField : Attribute { }
 	public sealed class ExecuteInEditMode : Attribute { }
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
 	{
 		internal Type t;
 		public RequireComponent(Type requiredComponent) { t = requiredComponent; }
 	}
 
-	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, WP8Player = 20 }
-	public enum ThreadPriority { Low, High = 4 }
-	public enum TouchPhase { Began, Moved, Ended = 3 }
-	public enum KeyCode { T = 116 }
+	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, WP8Player }
+	public enum ThreadPriority { Low, High }
+	public enum TouchPhase { Began, Moved, Ended }
+	public enum KeyCode { T }
 	public enum WrapMode { Once = 1, Loop = 2 }
 	public enum Space { World }
-	public enum ForceMode { Force }
-	public enum PlayMode { StopSameLayer }
-	public enum QueueMode { CompleteOthers }
 }
