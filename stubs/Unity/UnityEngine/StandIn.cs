@@ -467,7 +467,9 @@ namespace UnityEngine
 			{
 				int i = part.IndexOf(':'), b = part.IndexOf('{');
 				var path = i >= 0 && (b < 0 || i < b) ? part.Substring(0, i).Trim() : null;
-				var g = find(path);
+				bool off = path != null && path.StartsWith("!");
+				var g = find(off ? path.Substring(1) : path);
+				if (off) refs.Add(() => g.SetActive(false));
 				foreach (Match m in Regex.Matches(path == null ? part : part.Substring(i + 1), @"([\w.]+)\s*(?:\{([^}]*)\})?"))
 				{
 					var c = g.Add(Script(m.Groups[1].Value), -1);
