@@ -225,6 +225,7 @@ public class GameServer
         Send(s, MsgId.ID_ActControls, ActControls.SerializeToBytes(a.Acts));
         Send(s, MsgId.ID_Friends, Friends.SerializeToBytes(a.Friends));
         Send(s, MsgId.ID_ActivityInfo, ActivityInfo.SerializeToBytes(a.Activity));
+        Send(s, MsgId.ID_Liveness, Liveness.SerializeToBytes(a.Liveness));
         Send(s, MsgId.ID_PlayerData, PlayerData.SerializeToBytes(a.Player));
     }
 }

@@ -24,6 +24,7 @@ public class Account
     public ActControls Acts;
     public Friends Friends;
     public ActivityInfo Activity;
+    public Liveness Liveness;
 
     static List<string[]> Table(string name)
     {
@@ -41,13 +42,13 @@ public class Account
     /// cells (TeamSlotOpenLv, Formation; each slot with the first equipment of each EquiptmentType and a gem slot per
     /// gem type), the first consumable and equipment, the first chapter, a welcome mail, the runes no section opens,
     /// the first tasks, the first floor of the heroes' road, the open-service prizes not yet won (LimitedLvUp, CtsConsume,
-    /// LoopPay, DayGoldNum); no activity schedule and no friends yet.
+    /// LoopPay, DayGoldNum), each Liveness task at 0; no activity schedule and no friends yet.
     /// </summary>
     public void Create(string name, uint faction)
     {
         uint now = (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         List<string[]> exp = Table("ExpLv");
-        Player = new PlayerData { Accid = Accid, PlayerId = Accid, Nickname = name, Faction = faction, Lv = 1, Silver = 10000, Gold = 100,
+        Player = new PlayerData { Accid = Accid, PlayerId = Accid, Nickname = name, Faction = faction, Lv = 1, SilverLv = 1, Silver = 10000, Gold = 100,
             Power = exp.Count > 0 ? U(exp[0][3]) : 60, Vip = new VipInfo { PlayerId = Accid }, RegTime = now };
 
         Heroes = new HeroData { Hero = Table("Hero").GroupBy(r => r[6]).Take(START_HEROES).Select((g, i) => new Hero { PlayerId = Accid, Cid = (uint)i + 1, ActorId = U(g.First()[0]), Lv = 1, Quality = U(g.First()[7]) }).ToList() };
@@ -89,6 +90,7 @@ public class Account
 
         Road = new HeroLoad { PlayerId = Accid, CurFloor = Table("HerosRoad").Select(r => U(r[0])).FirstOrDefault() };
         Acts = new ActControls { Controls = new List<ActControl>() };
+        Liveness = new Liveness { PlayerId = Accid, Data = Table("Liveness").Select(r => new LivenessData { Id = U(r[0]) }).ToList() };
         Friends = new Friends { PlayerId = Accid, Myfriends = new List<Friend>(), Reqfriends = new List<Friend>(), Banfriends = new List<Friend>() };
         Activity = new ActivityInfo { PlayerId = Accid, LvPrize = Table("LimitedLvUp").Select(r => new LvTime { Id = U(r[0]) }).ToList(),
             SerialPrize = Table("CtsConsume").Select(r => new SerialCon { Id = U(r[0]) }).ToList(), LoopPrize = Table("LoopPay").Select(r => new LoopPrize { Cn = U(r[0]), NextRmb = U(r[1]) }).ToList(),
