@@ -2,28 +2,8 @@ using UnityEngine;
 using Xunit;
 
 // J6: the main city after login (the manifest's MainUI scene and UIPrefabs), with the player of the server stand-in.
-public class MainCityTests : System.IDisposable
+public class MainCityTests : Play
 {
-	readonly GameServer server = new GameServer();
-
-	public MainCityTests()
-	{
-		NetworkTests.Fresh();
-		server.Start(0, 0);
-		NetworkTests.EnterMainCity(server, "dave", "大卫");
-	}
-
-	public void Dispose()
-	{
-		server.Stop();
-	}
-
-	static void Click(UIButton b)
-	{
-		b.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-		StandIn.Run(0.2f);
-	}
-
 	[Fact]
 	public void ShowsThePlayersDataAndItsNewMail()
 	{
@@ -38,7 +18,7 @@ public class MainCityTests : System.IDisposable
 	[Fact]
 	public void TheMailButtonOpensTheMailScreenWithTheWelcomeMail()
 	{
-		Click(GameObject.Find("UI Root").GetComponent<UIEnterButton>().bt_mail);
+		Click("bt_mail");
 		Assert.Equal(UIGlobal.UI.EMAIL, UIGlobal.currentUI);
 		Assert.True(UIMail.instance.ui_cur.activeSelf);
 		Assert.Equal("欢迎", Assert.Single(UIMail.instance.mailList).email.Title);
@@ -49,7 +29,7 @@ public class MainCityTests : System.IDisposable
 	[Fact]
 	public void TheOpenServiceButtonOpensItsScreen()
 	{
-		Click(GameObject.Find("UI Root").GetComponent<UIEnterButton>().bt_openSerActivity);
+		Click("bt_openSerActivity");
 		Assert.Equal(UIGlobal.UI.OPENSERVICEACTIVITY, UIGlobal.currentUI);
 		Assert.Empty(StandIn.Exceptions);
 	}

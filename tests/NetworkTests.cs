@@ -52,7 +52,7 @@ public class NetworkTests
         UIGlobal.LoadMap = null;
     }
 
-    static void Until(Func<bool> done, string what)
+    internal static void Until(Func<bool> done, string what)
     {
         Stopwatch sw = Stopwatch.StartNew();
         while (!done())

@@ -1,6 +1,7 @@
 // Stand-in for the gate server and the game server the client (NetworkMgr, BQSocket) talks to:
 // one program listening on 127.0.0.1, framing as SendHandler.Send does, answering from a small in-memory state.
-// Run: GameServer <gatePort> <gamePort>
+// Run: GameServer <gatePort> <gamePort> [LEVEL [VIP]]: LEVEL and VIP are the levels a newly created player starts with (1, 0).
+// The answers of each part of the game are in the files beside this one (partial class GameServer).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,10 +11,14 @@ using System.Text;
 using System.Threading;
 using Msg;
 
-public class GameServer
+public partial class GameServer
 {
     TcpListener gate, game;
     readonly List<TcpClient> clients = new List<TcpClient>();
+    /// <summary>
+    /// The sessions signed in to an account, for what one player's request tells another.
+    /// </summary>
+    readonly List<Session> sessions = new List<Session>();
     readonly Dictionary<string, Account> accounts = new Dictionary<string, Account>();
     readonly uint startTime = Now();
 
@@ -23,6 +28,10 @@ public class GameServer
     public static void Main(string[] args)
     {
         GameServer server = new GameServer();
+        if (args.Length > 2)
+            Account.NewLevel = uint.Parse(args[2]);
+        if (args.Length > 3)
+            Account.NewVip = uint.Parse(args[3]);
         server.Start(int.Parse(args[0]), int.Parse(args[1]));
         Console.WriteLine("gate 127.0.0.1:" + server.GatePort + ", game 127.0.0.1:" + server.GamePort);
         Thread.Sleep(Timeout.Infinite);
@@ -69,7 +78,7 @@ public class GameServer
         return l;
     }
 
-    class Session
+    internal class Session
     {
         public Stream stream;
         public Account account;
@@ -97,6 +106,8 @@ public class GameServer
         {
             Console.WriteLine("GameServer: " + e);
         }
+        lock (accounts)
+            sessions.Remove(s);
         c.Close();
     }
 
@@ -146,7 +157,11 @@ public class GameServer
                         accounts[req.Uid] = a = new Account { Password = req.Tokenkey, Accid = 1000 + (uint)accounts.Count };
                     int result = a.Password == req.Tokenkey ? 0 : 3;
                     if (result == 0)
+                    {
                         s.account = a;
+                        sessions.Remove(s);
+                        sessions.Add(s);
+                    }
                     Send(s, id, Login.SerializeToBytes(new Login { Result = result, Accid = a.Accid, Uid = req.Uid }));
                 }
                 break;
@@ -189,6 +204,12 @@ public class GameServer
                 break;
             case MsgId.ID_MsgServerTime:
                 Send(s, id, MsgServerTime.SerializeToBytes(new MsgServerTime { Servertime = Now(), StartTime = startTime }));
+                break;
+            default:
+                if (s.account == null || s.account.Player == null)
+                    break;
+                if (!(AnswerHeroes(s, id, body) || AnswerItems(s, id, body) || AnswerBattle(s, id, body) || AnswerModes(s, id, body) || AnswerDaily(s, id, body) || AnswerSocial(s, id, body)))
+                    Console.WriteLine("GameServer: no answer to " + id);
                 break;
         }
     }

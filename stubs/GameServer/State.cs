@@ -7,9 +7,13 @@ using System.Linq;
 using Msg;
 using UnityEngine;
 
-public class Account
+public partial class Account
 {
     const int START_HEROES = 3;
+    /// <summary>
+    /// The level and VIP level of a newly created player (the server's command line sets them).
+    /// </summary>
+    public static uint NewLevel = 1, NewVip = 0;
     public string Password;
     public uint Accid;
     public PlayerData Player;
@@ -26,19 +30,19 @@ public class Account
     public ActivityInfo Activity;
     public Liveness Liveness;
 
-    static List<string[]> Table(string name)
+    internal static List<string[]> Table(string name)
     {
         string path = Path.Combine(StandIn.ResourcesPath, "Config", name + ".txt");
         return File.Exists(path) ? ToolCSV.ReadTXT(File.ReadAllText(path)) : new List<string[]>();
     }
 
-    static uint U(string cell)
+    internal static uint U(string cell)
     {
         return uint.Parse(cell);
     }
 
     /// <summary>
-    /// A level 1 player: the first row of the first hero types (Hero column 6) in the open team slots and formation
+    /// A player of NewLevel and NewVip: the first row of the first hero types (Hero column 6) in the open team slots and formation
     /// cells (TeamSlotOpenLv, Formation; each slot with the first equipment of each EquiptmentType and a gem slot per
     /// gem type), the first consumable and equipment, the first chapter, a welcome mail, the runes no section opens,
     /// the first tasks, the first floor of the heroes' road, the open-service prizes not yet won (LimitedLvUp, CtsConsume,
@@ -48,8 +52,8 @@ public class Account
     {
         uint now = (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         List<string[]> exp = Table("ExpLv");
-        Player = new PlayerData { Accid = Accid, PlayerId = Accid, Nickname = name, Faction = faction, Lv = 1, SilverLv = 1, Silver = 10000, Gold = 100,
-            Power = exp.Count > 0 ? U(exp[0][3]) : 60, Vip = new VipInfo { PlayerId = Accid }, RegTime = now };
+        Player = new PlayerData { Accid = Accid, PlayerId = Accid, Nickname = name, Faction = faction, Lv = NewLevel, SilverLv = 1, Silver = 10000, Gold = 100,
+            Power = exp.Where(r => U(r[0]) == NewLevel).Select(r => U(r[3])).DefaultIfEmpty(60u).First(), Vip = new VipInfo { PlayerId = Accid, Lv = NewVip }, RegTime = now };
 
         Heroes = new HeroData { Hero = Table("Hero").GroupBy(r => r[6]).Take(START_HEROES).Select((g, i) => new Hero { PlayerId = Accid, Cid = (uint)i + 1, ActorId = U(g.First()[0]), Lv = 1, Quality = U(g.First()[7]) }).ToList() };
         List<string[]> slots = Table("TeamSlotOpenLv");

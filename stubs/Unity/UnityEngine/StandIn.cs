@@ -420,7 +420,9 @@ namespace UnityEngine
 			{
 				var p = l.Split('|').Select(x => x.Trim()).ToArray();
 				var h = p[0].Split(new[] { ' ', '\t' }, 2, StringSplitOptions.RemoveEmptyEntries);
-				(h[0] == "scene" ? scenes : prefabs)[h[1].Trim()] = p.Skip(1).ToArray();
+				var d = h[0] == "scene" ? scenes : prefabs;
+				string[] before;
+				d[h[1].Trim()] = (d.TryGetValue(h[1].Trim(), out before) ? before : new string[0]).Concat(p.Skip(1)).ToArray();
 			}
 		}
 		static Dictionary<string, string[]> Scenes { get { if (scenes == null) ReadManifest(); return scenes; } }

@@ -1,0 +1,78 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// A job's test: the server stand-in and a new player (of the given level and VIP level) in the main city, played
+/// as the example plays it: clicks and typing on the active objects, frames in between.
+/// </summary>
+public abstract class Play : IDisposable
+{
+	protected readonly GameServer server = new GameServer();
+
+	protected Play(uint level = 1, uint vip = 0)
+	{
+		NetworkTests.Fresh();
+		Account.NewLevel = level;
+		Account.NewVip = vip;
+		server.Start(0, 0);
+		NetworkTests.EnterMainCity(server, "dave", "大卫");
+	}
+
+	public virtual void Dispose()
+	{
+		server.Stop();
+		Account.NewLevel = 1;
+		Account.NewVip = 0;
+	}
+
+	static bool On(GameObject g)
+	{
+		return g.activeSelf && (g.transform.parent == null || On(g.transform.parent.gameObject));
+	}
+
+	static string Path(GameObject g)
+	{
+		return g.transform.parent == null ? g.name : Path(g.transform.parent.gameObject) + "/" + g.name;
+	}
+
+	/// <summary>
+	/// The first active object of a name or a path (or the end of one), as the example finds it.
+	/// </summary>
+	protected static GameObject Find(string name)
+	{
+		GameObject g = StandIn.Objects.Where(On).FirstOrDefault(x => x.name == name || Path(x) == name || Path(x).EndsWith("/" + name));
+		Assert.True(g != null, "no active object " + name);
+		return g;
+	}
+
+	protected static void Click(string name, float seconds = 0.5f)
+	{
+		Find(name).SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		StandIn.Run(seconds);
+	}
+
+	protected static void Type(string name, string text)
+	{
+		Find(name).GetComponent<UIInput>().value = text;
+	}
+
+	protected static string Text(string name)
+	{
+		return Find(name).GetComponent<UILabel>().text;
+	}
+
+	protected static void Until(Func<bool> done, string what)
+	{
+		Stopwatch sw = Stopwatch.StartNew();
+		while (!done())
+		{
+			Assert.True(sw.ElapsedMilliseconds < 10000, "timed out: " + what);
+			StandIn.Frame();
+			Thread.Sleep(1);
+		}
+	}
+}
