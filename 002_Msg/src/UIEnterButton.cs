@@ -46,10 +46,12 @@ public class UIEnterButton : MonoBehaviour {
 
 	/// <summary>
 	/// Every button listed here must be assigned in the scene, or Start throws at that line and the
-	/// buttons after it stay unwired. bt_bag, bt_achievement, bt_activityUI, bt_compound and
-	/// bt_activity get no handler here, so clicking them does nothing from this script.
+	/// buttons after it stay unwired. bt_activityUI, bt_compound and bt_activity get no handler
+	/// here, so clicking them does nothing from this script.
 	/// </summary>
 	private void Start(){
+		EventDelegate.Add(bt_bag.onClick,EnterBag);
+		EventDelegate.Add(bt_achievement.onClick,EnterAchievement);
 		EventDelegate.Add(bt_boss.onClick,EnterBoss);
 		EventDelegate.Add(bt_arena.onClick,EnterArena);
 		EventDelegate.Add(bt_altar.onClick,EnterAltar);
