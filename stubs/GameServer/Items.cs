@@ -314,12 +314,12 @@ public partial class GameServer
     }
 
     /// <summary>
-    /// The shop's ShopData rows that the player's level and VIP level allow, all for sale, in a new order.
+    /// The shop's ShopData rows that the player's level and VIP level allow, all for sale.
     /// </summary>
     static void Restock(Account a, ShopData d)
     {
         d.Items = Account.Table("ShopData").Where(r => Account.U(r[1]) == d.Id && Account.U(r[7]) <= a.Player.Lv && Account.U(r[8]) <= a.Player.Vip.Lv)
-            .OrderBy(r => luck.Next()).Select((r, i) => new ShopItem { Slot = (uint)i + 1, Id = Account.U(r[0]), Flag = 1 }).ToList();
+            .Select((r, i) => new ShopItem { Slot = (uint)i + 1, Id = Account.U(r[0]), Flag = 1 }).ToList();
     }
 
     /// <summary>
