@@ -77,9 +77,9 @@ public class ShopTests : Play
 		Click("UIAddPower/bt_buy");
 		Assert.Equal(ConfigsData.cfg_vip[1].buyPowerTime, UIGlobal.playerdata.Vip.Power);
 		Click("go_conmonBuy(Clone)/bt_buy");
-		Until(() => UIGlobal.playerdata.Power == power + 50, "power");
+		Until(() => UIGlobal.playerdata.Vip.Power == ConfigsData.cfg_vip[1].buyPowerTime - 1, "the purchase");
+		Assert.Equal(power + 50, UIGlobal.playerdata.Power);
 		Assert.Equal(100 - ConfigsData.cfg_consumeTime[1].power, UIGlobal.playerdata.Gold);
-		Assert.Equal(ConfigsData.cfg_vip[1].buyPowerTime - 1, UIGlobal.playerdata.Vip.Power);
 		Assert.Equal(UIGlobal.playerdata.Power.ToString(), UIMainMessage.instance.lb_power.text.Split('/')[0]);
 	}
 
@@ -111,7 +111,7 @@ public class ShopTests : Play
 		NetworkMgr.instance.AddDelegatePacketProc((id, body) => got.Add((MsgId)id));
 		Click("bt_vipShop");
 		Click("Vip(Clone)/bt_pay");
-		Until(() => UIVipShop.instance.go_pay.activeSelf, "the recharge page");
+		Until(() => UIVipShop.instance.payItemList[1].lb_name.text != "", "the recharge page");
 		Click("go_pay/pay2");
 		Click("confirmTips/bt_confirm");
 		Until(() => got.Contains(MsgId.ID_BuyBill), "the bill");
@@ -129,18 +129,17 @@ public class ShopTests : Play
 	{
 		Click("bt_altar");
 		Click("bt_commonRecruit");
-		Until(() => UIGlobal.altar.FreeNum == 1, "the common recruit");
-		StandIn.Run(1);
+		Until(() => UIAltar.instance.itemInfo.itemId != 0, "the common recruit");
 		Assert.Equal(1u, Held(UIAltar.instance.itemInfo.itemId));
+		Assert.Equal(1u, UIGlobal.altar.FreeNum);
 		Assert.False(UIAltar.instance.heroCard.gameObject.activeSelf);
 		int heroes = UIGlobal.heroData.Hero.Count;
 		uint stones = Held(124001) + Held(124002);
 		Click("bt_confirm");
 		Click("bt_advancedRecruit");
-		Until(() => UIGlobal.altar.HighState == 2, "the advanced recruit");
-		StandIn.Run(1);
+		Until(() => !UIAltar.instance.itemInfo.gameObject.activeSelf, "the advanced recruit");
 		Assert.True(UIGlobal.heroData.Hero.Count == heroes + 1 || Held(124001) + Held(124002) > stones);
-		Assert.False(UIAltar.instance.itemInfo.gameObject.activeSelf);
+		Assert.Equal(2u, UIGlobal.altar.HighState);
 		Click("bt_goOn", 1);
 		Assert.NotNull(GameObject.Find("go_payGlod(Clone)"));
 		Assert.Equal(100u, UIGlobal.playerdata.Gold);
@@ -210,6 +209,7 @@ public class ShopTests : Play
 		Click("UITestAdd/bt_add");
 		Until(() => UIGlobal.heroData.Hero.Any(h => h.ActorId == 203602) && Held(122001) == 3, "the grant");
 		Assert.Equal(4, UIGlobal.heroData.Hero.Count);
+		Assert.Equal(122001u, UIPopupManager.instance.ui_showGetItems.grid.transform.Cast<Transform>().Single().GetComponent<UIItemBase>().itemId);
 	}
 }
 
@@ -224,11 +224,10 @@ public class GentryTests : Play
 		StandIn.Run(1);
 		Assert.Equal(UIGlobal.UI.GENTRYACTIVITY, UIGlobal.currentUI);
 		Click("GentryActivity(Clone)/bt_buy");
-		Until(() => UIGlobal.activityInfo.Opengentry == 1, "the pack");
-		StandIn.Run(1);
+		Until(() => UIPopupManager.instance.ui_showGetItems.grid.transform.childCount == 2, "the pack's items shown");
 		Assert.Equal(100 - 98 + 100u, UIGlobal.playerdata.Gold);
 		Assert.Equal(1u, ShopTests.Held(126001));
-		Assert.Equal(2, UIPopupManager.instance.ui_showGetItems.grid.transform.childCount);
+		Assert.Equal(1u, UIGlobal.activityInfo.Opengentry);
 		Assert.False(UIGentryActivity.instance.bt_buy.isEnabled);
 	}
 

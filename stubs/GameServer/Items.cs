@@ -373,7 +373,7 @@ public partial class GameServer
     /// tip's count (Num, NormalNum) gives a hero, of the best colour for an advanced one. A hero already held comes as
     /// its Resolve stones (Prob 2), a new one joins the list (Prob 1), an item has Prob 0.
     /// </summary>
-    void Recruit(Session s, AltarReward req)
+    static void Recruit(Session s, AltarReward req)
     {
         Altar t = AltarNow(s.account);
         bool common = req.Type == 1;
