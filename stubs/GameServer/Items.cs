@@ -186,7 +186,7 @@ public partial class GameServer
                 {
                     // a roll of as many faces as CheckerboardAngle has moves the piece; the square it lands on gives its prize
                     ChessBoard b = a.Board;
-                    if (b.Num == 0 || b.Post >= BOARD_SQUARES || Now() < b.Time)
+                    if (b.Num == 0 || b.Post >= BOARD_SQUARES)
                         break;
                     b.Post = Math.Min(BOARD_SQUARES, b.Post + (uint)luck.Next(1, Account.Table("CheckerboardAngle").Count + 1));
                     b.Num--;
