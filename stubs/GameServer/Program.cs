@@ -235,6 +235,7 @@ public partial class GameServer
     /// </summary>
     static void SendPlayer(Session s, Account a)
     {
+        SendDaily(s, a);
         Send(s, MsgId.ID_HeroTeam, HeroTeam.SerializeToBytes(a.Team));
         Send(s, MsgId.ID_HeroData, HeroData.SerializeToBytes(a.Heroes));
         Send(s, MsgId.ID_ItemData, ItemData.SerializeToBytes(a.Items));

@@ -46,7 +46,7 @@ public partial class Account
     /// cells (TeamSlotOpenLv, Formation; each slot with the first equipment of each EquiptmentType and a gem slot per
     /// gem type), the first consumable and equipment, the first chapter, a welcome mail, the runes no section opens,
     /// the first tasks, the first floor of the heroes' road, the open-service prizes not yet won (LimitedLvUp, CtsConsume,
-    /// LoopPay, DayGoldNum), each Liveness task at 0; no activity schedule and no friends yet.
+    /// LoopPay, DayGoldNum; the cornucopia horns), each Liveness task at 0, the open-service schedule (Schedule); no friends yet.
     /// </summary>
     public void Create(string name, uint faction)
     {
@@ -88,16 +88,16 @@ public partial class Account
         HashSet<uint> bySection = new HashSet<uint>(Table("OpenRune").Select(r => U(r[1])));
         Runes = new Runes { PlayerId = Accid, Rune = new List<Rune>(), Openrune = Table("RuneSkill").Where(r => U(r[2]) <= Player.Lv && !bySection.Contains(U(r[0]))).Select(r => U(r[0])).Distinct().ToList() };
 
-        List<string[]> tasks = Table("Task");
+        List<string[]> tasks = Table("Task").Concat(Table("HeroGrowUpTask")).ToList();
         HashSet<uint> later = new HashSet<uint>(tasks.Select(r => U(r[15])));
         Tasks = new TaskData { Tasks = tasks.Where(r => U(r[5]) <= Player.Lv && !later.Contains(U(r[0]))).Select(r => new Task { PlayerId = Accid, TaskId = U(r[0]), Type = U(r[3]) }).ToList() };
 
         Road = new HeroLoad { PlayerId = Accid, CurFloor = Table("HerosRoad").Select(r => U(r[0])).FirstOrDefault() };
-        Acts = new ActControls { Controls = new List<ActControl>() };
+        Acts = Schedule(now);
         Liveness = new Liveness { PlayerId = Accid, Data = Table("Liveness").Select(r => new LivenessData { Id = U(r[0]) }).ToList() };
         Friends = new Friends { PlayerId = Accid, Myfriends = new List<Friend>(), Reqfriends = new List<Friend>(), Banfriends = new List<Friend>() };
         Activity = new ActivityInfo { PlayerId = Accid, LvPrize = Table("LimitedLvUp").Select(r => new LvTime { Id = U(r[0]) }).ToList(),
             SerialPrize = Table("CtsConsume").Select(r => new SerialCon { Id = U(r[0]) }).ToList(), LoopPrize = Table("LoopPay").Select(r => new LoopPrize { Cn = U(r[0]), NextRmb = U(r[1]) }).ToList(),
-            TimeRmb = Table("DayGoldNum").Select(r => new SerialCon { Id = U(r[0]) }).ToList() };
+            TimeRmb = Table("DayGoldNum").Select(r => new SerialCon { Id = U(r[0]) }).ToList(), CollectNum = (uint)Table("Cornucopia").Count };
     }
 }
