@@ -88,7 +88,9 @@ public class DailyTests : Play
 		Until(() => Task(1005) != null && Player.Silver == silver + 500, "next task");
 		Assert.Null(Task(1004));
 		Assert.Contains(UITask.instance.taskMasList, m => m.task.TaskId == 1005 && m.lb_percent.text == "[FF0000]0%");
-		Assert.Empty(StandIn.Exceptions);
+		StandIn.Run(0.5f);
+		Click("Task(Clone)/grid/go_taskMsg(Clone)/bt_go");
+		Assert.Equal(1, Tips("精英副本还未开启！"));
 	}
 
 	[Fact]
@@ -178,6 +180,10 @@ public class DailyTests : Play
 		Assert.True(screen.tg_checkIn.isEnabled && screen.tg_cornucopia.isEnabled && screen.tg_ctsConsume.isEnabled);
 		Assert.StartsWith("文本52066[00ff00]06[-]", screen.lb_openTime.text);
 		Assert.True(screen.ui_checkIn.msgList[0].go_haschecked.activeSelf);
+		uint books = Items(122001);
+		Click("tg_limitedLvUp");
+		Click("ui_limLvUp/grid/go_msg(Clone)/bt_get");
+		Until(() => UIGlobal.activityInfo.LvPrize[0].State == 2 && Items(122001) == books + 5, "limited level-up prize");
 	}
 
 	[Fact]
@@ -196,6 +202,11 @@ public class DailyTests : Play
 	public void GoldSpentCountsForTheStreakAndTheRank()
 	{
 		Click("bt_openSerActivity");
+		Click("tg_cornucopia");
+		Click("ui_cornucopia/bt_add");
+		Until(() => UIGlobal.activityInfo.CollectNum == 9, "horn 1");
+		Assert.Equal(UIGlobal.activityInfo.CollectGold, Player.Gold - 90);
+		Assert.Contains(UIGlobal.activityInfo.CollectGold, new uint[] { 12, 15, 20 });
 		Click("tg_luckyRoller");
 		for (int i = 0; i < 2; i++)
 		{
@@ -204,7 +215,7 @@ public class DailyTests : Play
 			StandIn.Run(1);
 			Click("ui_luckyRoller/bt_begin", 2.5f);
 		}
-		Until(() => UIGlobal.activityInfo.SerialPrize[0].Gold == 100 && UIGlobal.activityInfo.DateGold == 100, "gold spent");
+		Until(() => UIGlobal.activityInfo.SerialPrize[0].Gold == 110 && UIGlobal.activityInfo.DateGold == 110, "gold spent");
 		Click("tg_ctsConsume");
 		Click("ui_ctsConsume/day1/bt_get");
 		Until(() => UIGlobal.activityInfo.SerialPrize[0].Prize != 0, "streak prize");
