@@ -16,8 +16,9 @@ public partial class Account
     public uint Day;
 
     /// <summary>
-    /// The open-service events (UIConstValue.ActivityEvent) from the start of the day of creation for a week, but the
-    /// repeating top-up (LOOPPAY), which ended the day before; the other events have no window (always open).
+    /// The open-service events and the hero growth (UIConstValue.ActivityEvent 1 to 8, 10, 12, 13) from the start of the
+    /// day of creation for a week, but the repeating top-up (LOOPPAY), which ended the day before; the other events have
+    /// no window (always open).
     /// </summary>
     static ActControls Schedule(uint now)
     {
@@ -29,10 +30,21 @@ public partial class Account
 
 public partial class GameServer
 {
+    /// <summary>
+    /// Msgtip ids of the refusals: the client's own where it shows one for the same case (gold, VIP, quiz done, plan bought,
+    /// signed today), else two placeholders no client code shows: not yet won, already taken.
+    /// </summary>
     const uint TIP_NOT_YET = 12117, TIP_TAKEN = 12118, TIP_GOLD = 11801, TIP_VIP = 12044, TIP_QUIZ_DONE = 12077, TIP_BOUGHT = 12085, TIP_SIGNED = 12106;
+    /// <summary>
+    /// The growth plan's VIP level (UIGrowUp.OnBuy) and price (the stand-in's: no table has one), a gold wheel spin
+    /// (UIOpenSerLuckyRoller.useSilver) and the reward of ten spins (UIOpenSerLuckyRoller.UpdateItem).
+    /// </summary>
     const uint GROWUP_VIP = 3, GROWUP_GOLD = 50, ROULETTE_GOLD = 50, ROULETTE_BONUS = 49022;
+    /// <summary>
+    /// How long after registration the limited level-up counts (UIOpenServiceLimitedLvUp.UpdateTime).
+    /// </summary>
     const uint LIMITED_LV_TIME = 24 * 3600;
-    const uint HEROGROWUP = 13, CTSCONSUME = 10;
+    const uint CTSCONSUME = 10; // UIConstValue.ActivityEvent
     /// <summary>
     /// Task and achievement event types (column 6) counted on this branch: the tip-only types of UITaskMsg.OnGoUI, read as
     /// the events of the activity screens.
@@ -145,7 +157,7 @@ public partial class GameServer
         {
             DateTime epoch = new DateTime(1970, 1, 1);
             p.Sign &= ~(1u << 7);
-            p.MonSign = epoch.AddDays(a.Day).Month == epoch.AddDays(today).Month ? p.MonSign & ~(1u << 31) : 0;
+            p.MonSign = epoch.AddDays(a.Day).ToString("yyyyMM") == epoch.AddDays(today).ToString("yyyyMM") ? p.MonSign & ~(1u << 31) : 0;
             p.Answer = 0;
             a.Liveness.Score = a.Liveness.Prize = 0;
             a.Liveness.Data.ForEach(d => d.Num = d.State = 0);
