@@ -29,7 +29,7 @@ public class DailyTests : Play
 	/// </summary>
 	internal static int Tips(string text)
 	{
-		return UIGlobal.commonTips.Count(t => (string)t == text) + StandIn.Objects.Count(g => g.name == "commonTips(Clone)" && g.GetComponent<UILabel>().text == text);
+		return UIGlobal.commonTips.Count(t => t == text) + StandIn.Objects.Count(g => g.name == "commonTips(Clone)" && g.GetComponent<UILabel>().text == text);
 	}
 
 	/// <summary>
@@ -73,7 +73,7 @@ public class DailyTests : Play
 		}
 		Until(() => Player.Answer == 1 && Player.Gold == gold + ConfigsData.cfg_dailyQuizRewards[3].num, "quiz answered");
 		Assert.Equal(ConfigsData.cfg_dailyQuizRewards[3].num.ToString(), Text("DailyQuiz(Clone)/lb_curScore"));
-		Click("bt_dailyQuiz");
+		ClickLiveness(GameServer.LIVENESS_QUIZ);
 		Assert.Equal(1, Tips("当天答题活动已完成，请明天再来！"));
 	}
 
