@@ -41,15 +41,22 @@ static class Program
 					var i = g.GetComponents<UIInput>().FirstOrDefault();
 					Console.WriteLine(Path(g) + (l != null ? "  \"" + l.text + "\"" : "") + (i != null ? "  [" + i.value + "]" : ""));
 				}
-			else if (p[0] == "click" && p.Length > 1 || p[0] == "type" && p.Length == 3)
+			else if (p[0] == "click" && p.Length > 1 || p[0] == "type" && p.Length == 3 || p[0] == "drag" && p.Length == 3)
 			{
-				var g = Active().FirstOrDefault(x => x.name == p[1] || Path(x) == p[1] || Path(x).EndsWith("/" + p[1]));
+				var g = Find(p[1]);
 				if (g == null) Console.WriteLine("no active object " + p[1]);
 				else if (p[0] == "click") g.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+				else if (p[0] == "drag")
+				{
+					// UICamera's drag: started on the object, ended over the other one
+					g.SendMessage("OnDragStart", SendMessageOptions.DontRequireReceiver);
+					UICamera.hoveredObject = Find(p[2]);
+					g.SendMessage("OnDragEnd", SendMessageOptions.DontRequireReceiver);
+				}
 				else if (g.GetComponents<UIInput>().Length == 0) Console.WriteLine(p[1] + " is no UIInput");
 				else g.GetComponents<UIInput>()[0].value = p[2];
 			}
-			else Console.WriteLine("commands: show [NAME], click NAME, type NAME TEXT, wait SECONDS, quit");
+			else Console.WriteLine("commands: show [NAME], click NAME, type NAME TEXT, drag NAME ONTO, wait SECONDS, quit");
 		}
 	}
 
@@ -62,6 +69,15 @@ static class Program
 			StandIn.Frame(Dt);
 			Thread.Sleep(Math.Max(0, (int)(t * 1000 - clock.ElapsedMilliseconds)));
 		}
+	}
+
+	// NAME#N: the Nth active object of that name or path
+	static GameObject Find(string name)
+	{
+		int n, k = name.LastIndexOf('#');
+		if (k < 0 || !int.TryParse(name.Substring(k + 1), out n)) n = 1;
+		else name = name.Substring(0, k);
+		return Active().Where(x => x.name == name || Path(x) == name || Path(x).EndsWith("/" + name)).Skip(n - 1).FirstOrDefault();
 	}
 
 	static GameObject[] Active()

@@ -40,11 +40,16 @@ public abstract class Play : IDisposable
 	}
 
 	/// <summary>
-	/// The first active object of a name or a path (or the end of one), as the example finds it.
+	/// The first active object of a name or a path (or the end of one), or with NAME#N the Nth, as the example finds it.
 	/// </summary>
 	protected static GameObject Find(string name)
 	{
-		GameObject g = StandIn.Objects.Where(On).FirstOrDefault(x => x.name == name || Path(x) == name || Path(x).EndsWith("/" + name));
+		int n, k = name.LastIndexOf('#');
+		if (k < 0 || !int.TryParse(name.Substring(k + 1), out n))
+			n = 1;
+		else
+			name = name.Substring(0, k);
+		GameObject g = StandIn.Objects.Where(On).Where(x => x.name == name || Path(x) == name || Path(x).EndsWith("/" + name)).Skip(n - 1).FirstOrDefault();
 		Assert.True(g != null, "no active object " + name);
 		return g;
 	}
@@ -58,6 +63,18 @@ public abstract class Play : IDisposable
 	protected static void Type(string name, string text)
 	{
 		Find(name).GetComponent<UIInput>().value = text;
+	}
+
+	/// <summary>
+	/// UICamera's drag, as the example's drag command: started on one object, ended over the other.
+	/// </summary>
+	protected static void Drag(string name, string onto)
+	{
+		GameObject g = Find(name);
+		g.SendMessage("OnDragStart", SendMessageOptions.DontRequireReceiver);
+		UICamera.hoveredObject = Find(onto);
+		g.SendMessage("OnDragEnd", SendMessageOptions.DontRequireReceiver);
+		StandIn.Run(0.5f);
 	}
 
 	protected static string Text(string name)

@@ -26,7 +26,7 @@ public class EffMessages : MonoBehaviour
 
     void Update()
     {
-        if (HolyManager._instance.IsPlay)
+        if (HolyManager._instance && HolyManager._instance.IsPlay)
         {
             for (int i = m_eff.Count - 1; i >= 0; i--)
             {

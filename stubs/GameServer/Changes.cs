@@ -207,7 +207,7 @@ public partial class GameServer
 
     /// <summary>
     /// Player exp: each level's ExpLv exp (column 1) passed raises the level by one and refills the power to at
-    /// least the new level's most (column 3); the last row's level is the highest.
+    /// least the new level's most (column 3) and opens the runes of the new level; the last row's level is the highest.
     /// </summary>
     static void AddExp(Session s, uint exp)
     {
@@ -228,6 +228,7 @@ public partial class GameServer
         }
         p.Power = Math.Max(p.Power, Account.U(rows.First(r => Account.U(r[0]) == p.Lv)[3]));
         SendChange(s, PlayerChange.ExpFieldID, PlayerChange.LvFieldID, PlayerChange.PowerFieldID);
+        OpenRunes(s);
     }
 
     /// <summary>

@@ -46,7 +46,7 @@ public partial class Account
     /// cells (TeamSlotOpenLv, Formation; each slot with the first equipment of each EquiptmentType and a gem slot per
     /// gem type), the first consumable and equipment, the first chapter, a welcome mail, the runes no section opens,
     /// the first tasks, the first floor of the heroes' road, the open-service prizes not yet won (LimitedLvUp, CtsConsume,
-    /// LoopPay, DayGoldNum), each Liveness task at 0; no activity schedule and no friends yet.
+    /// LoopPay, DayGoldNum), each Liveness task at 0; no activity schedule and no friends yet; what the hero screens start with (SeedHeroes).
     /// </summary>
     public void Create(string name, uint faction)
     {
@@ -85,8 +85,7 @@ public partial class Account
         Dungeon = new DungeonData { Chapters = Table("FB_Chapter").Take(1).Select(r => new Chapter { PlayerId = Accid, ChapterId = U(r[0]), State = 2 }).ToList(), Sections = new List<Section>() };
         Mail = new EmailData { Emails = new List<Email> { new Email { EmailId = 1, Rid = Accid, Name = "系统", Title = "欢迎", Content = name + "，欢迎来到游戏！", Createtime = now, Items = new List<ItemList>(), Value = new List<string>() } } };
 
-        HashSet<uint> bySection = new HashSet<uint>(Table("OpenRune").Select(r => U(r[1])));
-        Runes = new Runes { PlayerId = Accid, Rune = new List<Rune>(), Openrune = Table("RuneSkill").Where(r => U(r[2]) <= Player.Lv && !bySection.Contains(U(r[0]))).Select(r => U(r[0])).Distinct().ToList() };
+        Runes = new Runes { PlayerId = Accid, Rune = new List<Rune>(), Openrune = LevelRunes(Player.Lv).ToList() };
 
         List<string[]> tasks = Table("Task");
         HashSet<uint> later = new HashSet<uint>(tasks.Select(r => U(r[15])));
@@ -99,5 +98,6 @@ public partial class Account
         Activity = new ActivityInfo { PlayerId = Accid, LvPrize = Table("LimitedLvUp").Select(r => new LvTime { Id = U(r[0]) }).ToList(),
             SerialPrize = Table("CtsConsume").Select(r => new SerialCon { Id = U(r[0]) }).ToList(), LoopPrize = Table("LoopPay").Select(r => new LoopPrize { Cn = U(r[0]), NextRmb = U(r[1]) }).ToList(),
             TimeRmb = Table("DayGoldNum").Select(r => new SerialCon { Id = U(r[0]) }).ToList() };
+        SeedHeroes();
     }
 }

@@ -56,21 +56,29 @@ public class UIButton : UIButtonColor
 public class UIToggle : MonoBehaviour
 {
 	public static UIToggle current;
+	static readonly List<UIToggle> list = new List<UIToggle>();
 	public UIWidget activeSprite;
 	public bool startsActive;
+	// toggles of one group other than 0 are radio buttons: one on turns the others off, and the one on stays on
+	public int group;
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 	bool mIsActive = true, mStarted;
 
 	public bool value
 	{
 		get { return mStarted ? mIsActive : startsActive; }
-		set { if (!mStarted) startsActive = value; else Set(value); }
+		set { if (!mStarted) startsActive = value; else if (group == 0 || value) Set(value); }
 	}
+	void OnEnable() { list.Add(this); }
+	void OnDisable() { list.Remove(this); }
 	void Start() { mIsActive = !startsActive; mStarted = true; Set(startsActive); }
 	void OnClick() { if (enabled) value = !value; }
 	void Set(bool state)
 	{
 		if (mIsActive == state) return;
+		if (state && group != 0)
+			foreach (UIToggle t in list.ToArray())
+				if (t != this && t.group == group && t.mStarted) t.Set(false);
 		mIsActive = state;
 		if (activeSprite != null) activeSprite.alpha = state ? 1f : 0f;
 		EventDelegate.Execute(ref current, this, onChange);
@@ -190,6 +198,9 @@ public class UIDragDropItem : MonoBehaviour
 		UIDragDropContainer container = surface != null ? NGUITools.FindInParents<UIDragDropContainer>(surface) : null;
 		mTrans.parent = container == null ? mParent : container.reparentTarget != null ? container.reparentTarget : container.transform;
 	}
+	// UICamera's drag events: the drop surface is the object under the pointer when the drag ends
+	protected virtual void OnDragStart() { OnDragDropStart(); }
+	protected virtual void OnDragEnd() { OnDragDropRelease(UICamera.hoveredObject); }
 }
 
 public static class UIDragDropRoot

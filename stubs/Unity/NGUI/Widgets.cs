@@ -59,9 +59,10 @@ public class UIInput : MonoBehaviour
 	public string value { get { return mValue; } set { mValue = value ?? ""; if (label != null) label.text = mValue; } }
 }
 
+// A placeholder atlas holds one blank sprite, which scripts show when an icon is not in the atlas.
 public class UIAtlas : MonoBehaviour
 {
-	[SerializeField] List<UISpriteData> mSprites = new List<UISpriteData>();
+	[SerializeField] List<UISpriteData> mSprites = new List<UISpriteData> { new UISpriteData { name = "" } };
 	public List<UISpriteData> spriteList { get { return mSprites; } }
 }
 

@@ -497,21 +497,36 @@ namespace UnityEngine
 			return t;
 		}
 
-		// a reference field (or array/list of them) takes paths of objects of the same line, separated by commas
+		// a reference field (or array/list of them) takes paths of objects of the same line, separated by commas;
+		// List.N.Field sets a field of the Nth element (made as needed) of a list of serializable objects; tag sets the object's tag
 		static void Set(Component c, string field, string value, List<Action> refs, Func<string, GameObject> find)
 		{
-			foreach (var o in new[] { c }.Concat(c.go.comps))
+			if (field == "tag") c.go.tag = value;
+			else Set(new object[] { c }.Concat(c.go.comps), field, value, refs, find, c.GetType().Name);
+		}
+
+		static void Set(IEnumerable<object> owners, string field, string value, List<Action> refs, Func<string, GameObject> find, string what)
+		{
+			var p = field.Split(new[] { '.' }, 3);
+			foreach (var o in owners)
 				for (var t = o.GetType(); t != null; t = t.BaseType)
 				{
-					var f = t.GetField(field, BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+					var f = t.GetField(p[0], BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 					if (f == null) continue;
 					var ft = f.FieldType;
 					var e = ft.IsArray ? ft.GetElementType() : ft.IsGenericType ? ft.GetGenericArguments()[0] : ft;
-					if (value == "null") nulls.Add((o, f));
+					if (p.Length == 3)
+					{
+						var l = (IList)f.GetValue(o) ?? (IList)Activator.CreateInstance(ft);
+						f.SetValue(o, l);
+						while (l.Count <= int.Parse(p[1])) l.Add(Activator.CreateInstance(e));
+						Set(new[] { l[int.Parse(p[1])] }, p[2], value, refs, find, e.Name);
+					}
+					else if (value == "null") nulls.Add((o, f));
 					else if (typeof(Object).IsAssignableFrom(e))
 						refs.Add(() =>
 						{
-							var a = value.Split(',').Select(p => find(p.Trim())).Select(g => e == typeof(GameObject) || e == typeof(Object) ? g : (Object)g.Get(e)).ToArray();
+							var a = value.Split(',').Select(x => find(x.Trim())).Select(g => e == typeof(GameObject) || e == typeof(Object) ? g : (Object)g.Get(e)).ToArray();
 							if (ft == e) { f.SetValue(o, a[0]); return; }
 							var l = ft.IsArray ? Array.CreateInstance(e, a.Length) : (IList)Activator.CreateInstance(ft);
 							for (int i = 0; i < a.Length; i++) if (ft.IsArray) l[i] = a[i]; else l.Add(a[i]);
@@ -520,7 +535,7 @@ namespace UnityEngine
 					else f.SetValue(o, ft.IsEnum ? Enum.Parse(ft, value) : Convert.ChangeType(value, ft, CultureInfo.InvariantCulture));
 					return;
 				}
-			throw new ArgumentException("Manifest: no field " + field + " on " + c.GetType().Name);
+			throw new ArgumentException("Manifest: no field " + field + " on " + what);
 		}
 
 		// ---- resources ----
