@@ -195,7 +195,10 @@ public class UIDragDropItem : MonoBehaviour
 	protected virtual void OnDragDropRelease(GameObject surface)
 	{
 		mTouchID = int.MinValue;
-		UIDragDropContainer container = surface != null ? NGUITools.FindInParents<UIDragDropContainer>(surface) : null;
+		// only a container the surface or a parent has (no placeholder's blank one)
+		UIDragDropContainer container = null;
+		for (Transform t = surface != null ? surface.transform : null; t != null && container == null; t = t.parent)
+			container = t.GetComponents<UIDragDropContainer>().FirstOrDefault();
 		mTrans.parent = container == null ? mParent : container.reparentTarget != null ? container.reparentTarget : container.transform;
 	}
 	// UICamera's drag events: the drop surface is the object under the pointer when the drag ends

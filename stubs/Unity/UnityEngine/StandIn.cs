@@ -474,8 +474,10 @@ namespace UnityEngine
 				if (off) refs.Add(() => g.SetActive(false));
 				foreach (Match m in Regex.Matches(path == null ? part : part.Substring(i + 1), @"([\w.]+)\s*(?:\{([^}]*)\})?"))
 				{
-					var c = g.Add(Script(m.Groups[1].Value), -1);
-					made.Add(c);
+					// a script named again for an object (on a later line) is the same one: the line sets more of its fields
+					var t = Script(m.Groups[1].Value);
+					var c = made.FirstOrDefault(x => x.go == g && x.GetType() == t);
+					if (c == null) made.Add(c = g.Add(t, -1));
 					foreach (var kv in m.Groups[2].Value.Split(';').Select(x => x.Split(new[] { '=' }, 2)).Where(x => x.Length == 2))
 						Set(c, kv[0].Trim(), kv[1].Trim().Trim('"'), refs, find);
 				}
