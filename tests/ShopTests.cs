@@ -202,14 +202,14 @@ public class ShopTests : Play
 	public void TheTestPanelGrantsTheTypedItemAndHero()
 	{
 		Click("UITestAdd/bt_add", 1);
-		Assert.Equal(0u, Held(122001));
-		Type("UITestAdd/itemId", "122001");
+		Assert.Equal(0u, Held(125003));
+		Type("UITestAdd/itemId", "125003");
 		Type("UITestAdd/itemNum", "3");
 		Type("UITestAdd/heroId", "203602");
 		Click("UITestAdd/bt_add");
-		Until(() => UIGlobal.heroData.Hero.Any(h => h.ActorId == 203602) && Held(122001) == 3, "the grant");
+		Until(() => UIGlobal.heroData.Hero.Any(h => h.ActorId == 203602) && Held(125003) == 3, "the grant");
 		Assert.Equal(4, UIGlobal.heroData.Hero.Count);
-		Assert.Equal(122001u, UIPopupManager.instance.ui_showGetItems.grid.transform.Cast<Transform>().Single().GetComponent<UIItemBase>().itemId);
+		Assert.Equal(125003u, UIPopupManager.instance.ui_showGetItems.grid.transform.Cast<Transform>().Single().GetComponent<UIItemBase>().itemId);
 	}
 }
 
