@@ -41,15 +41,16 @@ static class Program
 					var i = g.GetComponents<UIInput>().FirstOrDefault();
 					Console.WriteLine(Path(g) + (l != null ? "  \"" + l.text + "\"" : "") + (i != null ? "  [" + i.value + "]" : ""));
 				}
-			else if (p[0] == "click" && p.Length > 1 || p[0] == "type" && p.Length == 3)
+			else if (p[0] == "click" && p.Length > 1 || p[0] == "type" && p.Length == 3 || p[0] == "drag" && p.Length == 3)
 			{
-				var g = Active().FirstOrDefault(x => x.name == p[1] || Path(x) == p[1] || Path(x).EndsWith("/" + p[1]));
+				var g = Find(p[1]);
 				if (g == null) Console.WriteLine("no active object " + p[1]);
 				else if (p[0] == "click") g.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+				else if (p[0] == "drag") Drag(g, Find(p[2]));
 				else if (g.GetComponents<UIInput>().Length == 0) Console.WriteLine(p[1] + " is no UIInput");
 				else g.GetComponents<UIInput>()[0].value = p[2];
 			}
-			else Console.WriteLine("commands: show [NAME], click NAME, type NAME TEXT, wait SECONDS, quit");
+			else Console.WriteLine("commands: show [NAME], click NAME, type NAME TEXT, drag NAME TARGET, wait SECONDS, quit");
 		}
 	}
 
@@ -62,6 +63,25 @@ static class Program
 			StandIn.Frame(Dt);
 			Thread.Sleep(Math.Max(0, (int)(t * 1000 - clock.ElapsedMilliseconds)));
 		}
+	}
+
+	// as NGUI's UICamera sends a drag: the press (which may make the dragged object), its start, the target as the
+	// object under the finger, its end, the release
+	static void Drag(GameObject g, GameObject target)
+	{
+		UICamera.currentTouch.dragged = g;
+		g.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+		var d = UICamera.currentTouch.dragged;
+		d.SendMessage("OnDragStart", SendMessageOptions.DontRequireReceiver);
+		UICamera.hoveredObject = target;
+		d.SendMessage("OnDragEnd", SendMessageOptions.DontRequireReceiver);
+		g.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+		UICamera.hoveredObject = null;
+	}
+
+	static GameObject Find(string name)
+	{
+		return Active().FirstOrDefault(x => x.name == name || Path(x) == name || Path(x).EndsWith("/" + name));
 	}
 
 	static GameObject[] Active()

@@ -55,6 +55,22 @@ public abstract class Play : IDisposable
 		StandIn.Run(seconds);
 	}
 
+	/// <summary>
+	/// A drag as the example sends it: press, drag start, the target as the hovered object, drag end, release.
+	/// </summary>
+	protected static void Drag(string name, string target)
+	{
+		GameObject g = Find(name);
+		UICamera.currentTouch.dragged = g;
+		g.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+		GameObject d = UICamera.currentTouch.dragged;
+		d.SendMessage("OnDragStart", SendMessageOptions.DontRequireReceiver);
+		UICamera.hoveredObject = Find(target);
+		d.SendMessage("OnDragEnd", SendMessageOptions.DontRequireReceiver);
+		g.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+		UICamera.hoveredObject = null;
+	}
+
 	protected static void Type(string name, string text)
 	{
 		Find(name).GetComponent<UIInput>().value = text;

@@ -99,5 +99,6 @@ public partial class Account
         Activity = new ActivityInfo { PlayerId = Accid, LvPrize = Table("LimitedLvUp").Select(r => new LvTime { Id = U(r[0]) }).ToList(),
             SerialPrize = Table("CtsConsume").Select(r => new SerialCon { Id = U(r[0]) }).ToList(), LoopPrize = Table("LoopPay").Select(r => new LoopPrize { Cn = U(r[0]), NextRmb = U(r[1]) }).ToList(),
             TimeRmb = Table("DayGoldNum").Select(r => new SerialCon { Id = U(r[0]) }).ToList() };
+        SeedBattle();
     }
 }

@@ -497,7 +497,8 @@ namespace UnityEngine
 			return t;
 		}
 
-		// a reference field (or array/list of them) takes paths of objects of the same line, separated by commas
+		// a reference field (or array/list of them) takes paths of objects of the same line, or paths of prefabs, separated by commas;
+		// a list of serializable class instances takes their number, each filled below its own child (field name and 1, 2, ...)
 		static void Set(Component c, string field, string value, List<Action> refs, Func<string, GameObject> find)
 		{
 			foreach (var o in new[] { c }.Concat(c.go.comps))
@@ -511,12 +512,23 @@ namespace UnityEngine
 					else if (typeof(Object).IsAssignableFrom(e))
 						refs.Add(() =>
 						{
-							var a = value.Split(',').Select(p => find(p.Trim())).Select(g => e == typeof(GameObject) || e == typeof(Object) ? g : (Object)g.Get(e)).ToArray();
+							var a = value.Split(',').Select(p => Prefabs.ContainsKey(p.Trim()) ? (GameObject)Load(p.Trim(), null) : find(p.Trim())).Select(g => e == typeof(GameObject) || e == typeof(Object) ? g : (Object)g.Get(e)).ToArray();
 							if (ft == e) { f.SetValue(o, a[0]); return; }
 							var l = ft.IsArray ? Array.CreateInstance(e, a.Length) : (IList)Activator.CreateInstance(ft);
 							for (int i = 0; i < a.Length; i++) if (ft.IsArray) l[i] = a[i]; else l.Add(a[i]);
 							f.SetValue(o, l);
 						});
+					else if (ft.IsGenericType && e.IsClass && e != typeof(string))
+					{
+						var l = (IList)Activator.CreateInstance(ft);
+						for (int i = 1; i <= int.Parse(value); i++)
+						{
+							var x = Activator.CreateInstance(e);
+							Fill(x, c.go.tr.Get(field + i, true).go, 1);
+							l.Add(x);
+						}
+						f.SetValue(o, l);
+					}
 					else f.SetValue(o, ft.IsEnum ? Enum.Parse(ft, value) : Convert.ChangeType(value, ft, CultureInfo.InvariantCulture));
 					return;
 				}
