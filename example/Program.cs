@@ -79,9 +79,12 @@ static class Program
 		UICamera.hoveredObject = null;
 	}
 
+	// NAME#N: the N-th match (of a list's items, which share a name)
 	static GameObject Find(string name)
 	{
-		return Active().FirstOrDefault(x => x.name == name || Path(x) == name || Path(x).EndsWith("/" + name));
+		int h = name.LastIndexOf('#'), n = h > 0 ? int.Parse(name.Substring(h + 1)) : 1;
+		if (h > 0) name = name.Substring(0, h);
+		return Active().Where(x => x.name == name || Path(x) == name || Path(x).EndsWith("/" + name)).Skip(n - 1).FirstOrDefault();
 	}
 
 	static GameObject[] Active()

@@ -76,7 +76,7 @@ public class FuwenCell : MonoBehaviour
     }
     /// <summary>
     /// A rune dropped here: the runes of the bar it was made of are used up and it is cast on the
-    /// hero.
+    /// hero; the guide's rune casts the guide step's scripted effect instead.
     /// </summary>
     public void OnCreatfuwen(uint m_fuwenID, string icon_name, List<WarFuwenBase> fuwenlist)
     {
@@ -89,6 +89,11 @@ public class FuwenCell : MonoBehaviour
         {
             GameTime.cell_pos = 0;                                          //the guide's rune is placed
             HolyManager._instance.m_GuidCell = null;
+            FuwenSkill guide = GameTime.GetYindao();                        //played out before the replay goes on
+            guide.fuwencell = this;
+            guide.SetInit(hero, guide.runeId);
+            triggerRune(guide);
+            return;
         }
         HolyManager._instance.SetMianFuwen((int)m_fuwenID, hero);
     }

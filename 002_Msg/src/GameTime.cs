@@ -35,13 +35,31 @@ public class GameTime
 	}
 
 	/// <summary>
+	/// The guide step's scripted rune effect (YindaoID 1..4: HolyManager2.OnYindao01..04).
+	/// </summary>
+	static int yindaoID;
+
+	/// <summary>
 	/// Guide step: waits for rune iD to be dragged onto the cell of that team. HolyManager2 unlocks the rune and points
-	/// the guide hand at HolyManager.m_GuidCell; the battle replay goes on once the cell sets cell_pos back to 0.
+	/// the guide hand at HolyManager.m_GuidCell; the cell casts GetYindao and sets cell_pos back to 0, and the battle
+	/// replay goes on.
 	/// </summary>
 	public static void GetZhidao(int iD, int team, int cell_pos, int yindaoID)
 	{
 		GameTime.cell_pos = cell_pos;
+		GameTime.yindaoID = yindaoID;
 		WarScene scene = HolyManager._instance.warscene;
 		HolyManager._instance.m_GuidCell = (team == 1 ? scene.CellLeft : scene.CellRight)[cell_pos - 1];
+	}
+
+	public static FuwenSkill GetYindao()
+	{
+		switch (yindaoID)
+		{
+			case 1: return HolyManager2.OnYindao01();
+			case 2: return HolyManager2.OnYindao02();
+			case 3: return HolyManager2.OnYindao03();
+			default: return HolyManager2.OnYindao04();
+		}
 	}
 }

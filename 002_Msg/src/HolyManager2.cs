@@ -136,6 +136,7 @@ public class HolyManager2 : HolyManager
             HolyTeamLeft = Holyheros;
             HolyTeamRight = HolyherosArena;
             Sethero();
+            begin = true;
             warstate = Mes.WarState.Takesplace;
             Onjuqing();
             LocalData.instance.OnCleat2();
@@ -637,7 +638,8 @@ public class HolyManager2 : HolyManager
     {
         HolyTeamLeft.OnUpdate(u_time);
         HolyTeamRight.OnUpdate(u_time);
-        OnNestWar();
+        if (C_effmessages.OnUpdate(u_time))
+            OnNestWar();
         if (cplayback != null)
         {
             if (cplayback.data.playtype == Cplayback.PlayType.Dialouge)

@@ -196,8 +196,8 @@ public partial class GameServer
     }
 
     /// <summary>
-    /// num sweeps of a section won with three stars (else result 1): 5 when the day's attempts do not last, 4 when the
-    /// power does not; else each sweep takes the power and gives the section's prize.
+    /// num sweeps of a section won with three stars (else result 1): 4 when the power does not last, 5 when the day's
+    /// attempts do not; else each sweep takes the power and gives the section's prize.
     /// </summary>
     static DungeonClean Sweep(Session s, uint section, uint num)
     {
@@ -208,12 +208,13 @@ public partial class GameServer
         else
         {
             string[] row = SectionRow(section);
-            if (se.Time + num > Account.U(row[4]))
-                answer.Result = 5;
-            else if (!Take(s, POWER, Account.U(row[11]) * num))
+            if (Count(s.account, POWER) < Account.U(row[11]) * num)
                 answer.Result = 4;
+            else if (se.Time + num > Account.U(row[4]))
+                answer.Result = 5;
             else
             {
+                Take(s, POWER, Account.U(row[11]) * num);
                 for (uint n = 1; n <= num; n++)
                     answer.Rewards.Add(new CleanReward { Num = n, Items = SectionPrize(s, row) });
                 se.Time += num;
