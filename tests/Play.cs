@@ -40,11 +40,14 @@ public abstract class Play : IDisposable
 	}
 
 	/// <summary>
-	/// The first active object of a name or a path (or the end of one), as the example finds it.
+	/// The first active object of a name or a path (or the end of one), as the example finds it; NAME#N the N-th.
 	/// </summary>
 	protected static GameObject Find(string name)
 	{
-		GameObject g = StandIn.Objects.Where(On).FirstOrDefault(x => x.name == name || Path(x) == name || Path(x).EndsWith("/" + name));
+		int h = name.LastIndexOf('#'), n = h > 0 ? int.Parse(name.Substring(h + 1)) : 1;
+		if (h > 0)
+			name = name.Substring(0, h);
+		GameObject g = StandIn.Objects.Where(On).Where(x => x.name == name || Path(x) == name || Path(x).EndsWith("/" + name)).Skip(n - 1).FirstOrDefault();
 		Assert.True(g != null, "no active object " + name);
 		return g;
 	}
