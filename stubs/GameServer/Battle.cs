@@ -146,8 +146,8 @@ public partial class GameServer
     }
 
     /// <summary>
-    /// The result of the section's battle started last: a win gives its prize, keeps the best stars, and opens the next
-    /// section (column 13) and its chapter; a loss gives nothing.
+    /// The result of the section's battle started last: a win gives its prize, keeps the best stars, opens the next
+    /// section (column 13) and its chapter and the runes the section opens (OpenRune); a loss gives nothing.
     /// </summary>
     static void FinishDungeon(Session s, FinishDungeon req)
     {
@@ -167,6 +167,11 @@ public partial class GameServer
             uint next = Account.U(row[13]);
             if (next != 0 && Opened(a, next) == null)
                 Open(s, next);
+            foreach (uint rune in Account.Table("OpenRune").Where(r => Account.U(r[0]) == req.Section).Select(r => Account.U(r[1])).Except(a.Runes.Openrune).ToList())
+            {
+                a.Runes.Openrune.Add(rune);
+                Send(s, MsgId.ID_OpenRune, OpenRune.SerializeToBytes(new OpenRune { Id = rune }));
+            }
         }
         Send(s, MsgId.ID_FinishDungeon, Msg.FinishDungeon.SerializeToBytes(answer));
     }
