@@ -44,9 +44,10 @@ static class Program
 			else if (p[0] == "click" && p.Length > 1 || p[0] == "type" && p.Length == 3 || p[0] == "drag" && p.Length == 3)
 			{
 				var g = Find(p[1]);
-				if (g == null) Console.WriteLine("no active object " + p[1]);
+				var t = p[0] == "drag" ? Find(p[2]) : g;
+				if (g == null || t == null) Console.WriteLine("no active object " + (g == null ? p[1] : p[2]));
 				else if (p[0] == "click") g.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-				else if (p[0] == "drag") Drag(g, Find(p[2]));
+				else if (p[0] == "drag") Drag(g, t);
 				else if (g.GetComponents<UIInput>().Length == 0) Console.WriteLine(p[1] + " is no UIInput");
 				else g.GetComponents<UIInput>()[0].value = p[2];
 			}

@@ -34,9 +34,6 @@ public class GameTime
 		Application.LoadLevel("LoadScene2");
 	}
 
-	/// <summary>
-	/// The guide step's scripted rune effect (YindaoID 1..4: HolyManager2.OnYindao01..04).
-	/// </summary>
 	static int yindaoID;
 
 	/// <summary>
@@ -52,6 +49,9 @@ public class GameTime
 		HolyManager._instance.m_GuidCell = (team == 1 ? scene.CellLeft : scene.CellRight)[cell_pos - 1];
 	}
 
+	/// <summary>
+	/// The guide step's scripted rune effect (YindaoID 1..4: HolyManager2.OnYindao01..04).
+	/// </summary>
 	public static FuwenSkill GetYindao()
 	{
 		switch (yindaoID)

@@ -705,7 +705,7 @@ public class HolyManager2 : HolyManager
     void OnNestWar()
     {
         // A replay step is fetched only while no dialogue is open, no attack is playing and
-        // GameTime.cell_pos is 0.
+        // GameTime.cell_pos is 0 (and, as OnWar calls it, no rune effect is playing).
         if (!mainui.GethasDialogue() && !m_at_Holy.IsOnAttack() && GameTime.cell_pos == 0)
         {
             GetG_Fuwen();
