@@ -44,19 +44,14 @@ static class Program
 			else if (p[0] == "click" && p.Length > 1 || p[0] == "type" && p.Length == 3 || p[0] == "drag" && p.Length == 3)
 			{
 				var g = Find(p[1]);
-				if (g == null) Console.WriteLine("no active object " + p[1]);
+				var t = p[0] == "drag" ? Find(p[2]) : g;
+				if (g == null || t == null) Console.WriteLine("no active object " + (g == null ? p[1] : p[2]));
 				else if (p[0] == "click") g.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
-				else if (p[0] == "drag")
-				{
-					// UICamera's drag: started on the object, ended over the other one
-					g.SendMessage("OnDragStart", SendMessageOptions.DontRequireReceiver);
-					UICamera.hoveredObject = Find(p[2]);
-					g.SendMessage("OnDragEnd", SendMessageOptions.DontRequireReceiver);
-				}
+				else if (p[0] == "drag") Drag(g, t);
 				else if (g.GetComponents<UIInput>().Length == 0) Console.WriteLine(p[1] + " is no UIInput");
 				else g.GetComponents<UIInput>()[0].value = p[2];
 			}
-			else Console.WriteLine("commands: show [NAME], click NAME, type NAME TEXT, drag NAME ONTO, wait SECONDS, quit");
+			else Console.WriteLine("commands: show [NAME], click NAME, type NAME TEXT, drag NAME TARGET, wait SECONDS, quit");
 		}
 	}
 
@@ -71,12 +66,25 @@ static class Program
 		}
 	}
 
-	// NAME#N: the Nth active object of that name or path
+	// as NGUI's UICamera sends a drag: the press (which may make the dragged object), its start, the target as the
+	// object under the finger, its end, the release
+	static void Drag(GameObject g, GameObject target)
+	{
+		UICamera.currentTouch.dragged = g;
+		g.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+		var d = UICamera.currentTouch.dragged;
+		d.SendMessage("OnDragStart", SendMessageOptions.DontRequireReceiver);
+		UICamera.hoveredObject = target;
+		d.SendMessage("OnDragEnd", SendMessageOptions.DontRequireReceiver);
+		g.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+		UICamera.hoveredObject = null;
+	}
+
+	// NAME#N: the N-th match (of a list's items, which share a name)
 	static GameObject Find(string name)
 	{
-		int n, k = name.LastIndexOf('#');
-		if (k < 0 || !int.TryParse(name.Substring(k + 1), out n)) n = 1;
-		else name = name.Substring(0, k);
+		int h = name.LastIndexOf('#'), n = h > 0 ? int.Parse(name.Substring(h + 1)) : 1;
+		if (h > 0) name = name.Substring(0, h);
 		return Active().Where(x => x.name == name || Path(x) == name || Path(x).EndsWith("/" + name)).Skip(n - 1).FirstOrDefault();
 	}
 

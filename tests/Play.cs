@@ -60,21 +60,25 @@ public abstract class Play : IDisposable
 		StandIn.Run(seconds);
 	}
 
+	/// <summary>
+	/// A drag as the example sends it: press, drag start, the target as the hovered object, drag end, release.
+	/// </summary>
+	protected static void Drag(string name, string target)
+	{
+		GameObject g = Find(name);
+		UICamera.currentTouch.dragged = g;
+		g.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+		GameObject d = UICamera.currentTouch.dragged;
+		d.SendMessage("OnDragStart", SendMessageOptions.DontRequireReceiver);
+		UICamera.hoveredObject = Find(target);
+		d.SendMessage("OnDragEnd", SendMessageOptions.DontRequireReceiver);
+		g.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+		UICamera.hoveredObject = null;
+	}
+
 	protected static void Type(string name, string text)
 	{
 		Find(name).GetComponent<UIInput>().value = text;
-	}
-
-	/// <summary>
-	/// UICamera's drag, as the example's drag command: started on one object, ended over the other.
-	/// </summary>
-	protected static void Drag(string name, string onto)
-	{
-		GameObject g = Find(name);
-		g.SendMessage("OnDragStart", SendMessageOptions.DontRequireReceiver);
-		UICamera.hoveredObject = Find(onto);
-		g.SendMessage("OnDragEnd", SendMessageOptions.DontRequireReceiver);
-		StandIn.Run(0.5f);
 	}
 
 	protected static string Text(string name)

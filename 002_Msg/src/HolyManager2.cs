@@ -136,6 +136,7 @@ public class HolyManager2 : HolyManager
             HolyTeamLeft = Holyheros;
             HolyTeamRight = HolyherosArena;
             Sethero();
+            begin = true;
             warstate = Mes.WarState.Takesplace;
             Onjuqing();
             LocalData.instance.OnCleat2();
@@ -637,7 +638,8 @@ public class HolyManager2 : HolyManager
     {
         HolyTeamLeft.OnUpdate(u_time);
         HolyTeamRight.OnUpdate(u_time);
-        OnNestWar();
+        if (C_effmessages.OnUpdate(u_time))
+            OnNestWar();
         if (cplayback != null)
         {
             if (cplayback.data.playtype == Cplayback.PlayType.Dialouge)
@@ -703,7 +705,7 @@ public class HolyManager2 : HolyManager
     void OnNestWar()
     {
         // A replay step is fetched only while no dialogue is open, no attack is playing and
-        // GameTime.cell_pos is 0.
+        // GameTime.cell_pos is 0 (and, as OnWar calls it, no rune effect is playing).
         if (!mainui.GethasDialogue() && !m_at_Holy.IsOnAttack() && GameTime.cell_pos == 0)
         {
             GetG_Fuwen();

@@ -11,6 +11,10 @@ using SilentOrbit.ProtocolBuffers;
 public partial class GameServer
 {
     public const uint SILVER = 1001, GOLD = 1002, REPUTATION = 1005, EXP = 1006, HERO_EXP = 1007, POWER = 1008;
+    /// <summary>
+    /// The tables of ConfigsData.cfg_Reward, where UIMethod.GetReward finds a reward id.
+    /// </summary>
+    static readonly string[] REWARD_TABLES = { "FB_NormalReward", "FB_EliteReward", "BoxRewards", "GiftBagReward", "ArenaReward", "BossReward" };
 
     /// <summary>
     /// The wire fields of a serialized message whose numbers are given, in their order on the wire.
@@ -263,5 +267,41 @@ public partial class GameServer
     Session Online(uint accid)
     {
         return sessions.FirstOrDefault(x => x.account.Accid == accid);
+    }
+
+    /// <summary>
+    /// The items of a reward group (a row with an id starts it, rows with an empty id add to it) of the tables, as
+    /// UIMethod.GetReward scales them: add type 1 by the player's level, 3 by lv (the section's level).
+    /// </summary>
+    static List<ItemList> Rewards(Account a, uint group, uint lv, params string[] tables)
+    {
+        List<ItemList> items = new List<ItemList>();
+        foreach (string t in tables)
+        {
+            string at = "";
+            foreach (string[] r in Account.Table(t))
+            {
+                at = r[0] == "" ? at : r[0];
+                if (group == 0 || at != group.ToString())
+                    continue;
+                uint num = Account.U(r[4]), add = Account.U(r[7]);
+                items.Add(new ItemList { Id = Account.U(r[2]), Num = num + (r[6] == "1" ? (a.Player.Lv - 1) * add : r[6] == "3" ? (lv - 1) * add : 0) });
+            }
+        }
+        return items;
+    }
+
+    static void Give(Session s, List<ItemList> items)
+    {
+        foreach (ItemList i in items)
+            Give(s, i.Id, i.Num);
+    }
+
+    /// <summary>
+    /// Gives the items of a reward group of the cfg_Reward tables, scaled by the player's level.
+    /// </summary>
+    static void GiveReward(Session s, uint group)
+    {
+        Give(s, Rewards(s.account, group, 1, REWARD_TABLES));
     }
 }

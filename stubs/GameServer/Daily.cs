@@ -93,21 +93,6 @@ public partial class GameServer
     }
 
     /// <summary>
-    /// Gives the items of a reward group of FB_NormalReward (cfg_Reward: a row with an id and the rows without one after it).
-    /// </summary>
-    static void GiveReward(Session s, uint rewardId)
-    {
-        bool on = false;
-        foreach (string[] r in Account.Table("FB_NormalReward"))
-        {
-            if (r[0] != "")
-                on = Row0(r) == rewardId;
-            if (on)
-                Give(s, Account.U(r[2]), Account.U(r[4]));
-        }
-    }
-
-    /// <summary>
     /// Gives the prize pairs of a task or achievement row (columns 9 to 14): items, or for a hero growth task (type 6) the
     /// reward group its screen shows.
     /// </summary>

@@ -134,7 +134,7 @@ public partial class GameServer
         int col = row == null ? 0 : new Dictionary<uint, int> { { 2, 16 }, { 3, 13 }, { 4, 13 }, { 5, 26 } }.GetValueOrDefault(N(row[4]));
         uint made = col == 0 ? 0 : N(row[col + 2]);
         bool hero = col != 0 && N(row[4]) == 4;
-        var rewards = Rewards("CompoundReward", made);
+        List<ItemList> rewards = Rewards(a, made, 1, "CompoundReward");
         if (made == 0 || req.Num == 0 || N(row[col]) == 0 || (hero ? a.Heroes.Hero.Any(h => Account.Table("Hero").First(r => Account.U(r[0]) == h.ActorId)[6] == row[5]) || req.Num > 1 : rewards.Count == 0))
             return;
         if (!Pay(s, (it.ItemId, N(row[col]) * req.Num), (SILVER, N(row[col + 1]) * req.Num)))
@@ -142,25 +142,8 @@ public partial class GameServer
         if (hero)
             AddHero(s, made);
         else
-            foreach (var r in rewards)
-                Give(s, r.id, r.num * req.Num);
-    }
-
-    /// <summary>
-    /// The (item, num) rows of a reward table's group: a row with an id starts a group, rows with none add to it.
-    /// </summary>
-    static List<(uint id, uint num)> Rewards(string table, uint group)
-    {
-        List<(uint, uint)> list = new List<(uint, uint)>();
-        uint cur = 0;
-        foreach (string[] r in Account.Table(table))
-        {
-            if (r[0] != "")
-                cur = Account.U(r[0]);
-            if (cur == group && group != 0)
-                list.Add((Account.U(r[2]), Account.U(r[4])));
-        }
-        return list;
+            foreach (ItemList r in rewards)
+                Give(s, r.Id, r.Num * req.Num);
     }
 
     /// <summary>

@@ -38,7 +38,6 @@ public partial class GameServer
     /// VipInfo's wire fields of the counts these answers change (VipInfo has no FieldID constants).
     /// </summary>
     const int VIP_LVPRIZE = 14, VIP_CYCLENUM = 15;
-    static readonly string[] REWARD_TABLES = { "FB_NormalReward", "FB_EliteReward", "BoxRewards", "GiftBagReward", "ArenaReward", "BossReward" };
 
     /// <summary>
     /// What ID_BuyTime buys by its Type (UISilverTree, UICommonShop; 5–7 are the wanted types 1–3): the VipInfo count
@@ -146,7 +145,7 @@ public partial class GameServer
                 // FirstGift 1: paid and not taken (UIVipShop.SetFristGift); refused before any payment
                 if (p.FirstGift != 1)
                     break;
-                GiveAll(s, RewardList(a, UIConstValue.frisPayPrizeId));
+                GiveReward(s, UIConstValue.frisPayPrizeId);
                 p.FirstGift = 2;
                 SendChange(s, PlayerChange.FirstGiftFieldID);
                 break;
@@ -159,7 +158,7 @@ public partial class GameServer
                     req.Result = vip == null || vip[10] == "0" || req.Type != 2 ? 3u : p.Vip.Lv < req.Lv || p.Vip.Lv == 0 ? 1u : (p.Vip.LvPrize & bit) != 0 ? 2u : 0u;
                     if (req.Result == 0)
                     {
-                        GiveAll(s, RewardList(a, Account.U(vip[10])));
+                        GiveReward(s, Account.U(vip[10]));
                         p.Vip.LvPrize |= bit;
                         SendVip(s, VIP_LVPRIZE);
                     }
@@ -191,7 +190,7 @@ public partial class GameServer
                     b.Post = Math.Min(BOARD_SQUARES, b.Post + (uint)luck.Next(1, Account.Table("CheckerboardAngle").Count + 1));
                     b.Num--;
                     List<ItemList> got = Account.Table("Checkerboard").Where(r => Account.U(r[0]) == b.Post).Select(r => new ItemList { Id = Account.U(r[1]), Num = Account.U(r[2]) }).ToList();
-                    GiveAll(s, got);
+                    Give(s, got);
                     Send(s, MsgId.ID_ChessBoardItems, ChessBoardItems.SerializeToBytes(new ChessBoardItems { Items = got }));
                     Send(s, id, ChessBoard.SerializeToBytes(b));
                 }
@@ -209,8 +208,8 @@ public partial class GameServer
                     else
                         a.Activity.Dategentry = 1;
                     Send(s, MsgId.ID_ActivityInfo, Only(ActivityInfo.SerializeToBytes(a.Activity), open ? ActivityInfo.OpengentryFieldID : ActivityInfo.DategentryFieldID));
-                    req.Items = RewardList(a, Account.U(row[2]));
-                    GiveAll(s, req.Items);
+                    req.Items = Rewards(a, Account.U(row[2]), 1, REWARD_TABLES);
+                    Give(s, req.Items);
                     Send(s, id, BuyGentryShop.SerializeToBytes(req));
                 }
                 break;
@@ -266,33 +265,6 @@ public partial class GameServer
     static void SendVip(Session s, int field)
     {
         Send(s, MsgId.ID_VipInfo, Only(VipInfo.SerializeToBytes(s.account.Player.Vip), field));
-    }
-
-    static void GiveAll(Session s, List<ItemList> items)
-    {
-        foreach (ItemList i in items)
-            Give(s, i.Id, i.Num);
-    }
-
-    /// <summary>
-    /// The items of a reward list as the client's UIMethod.GetReward reads it (the row with the id and the rows with an
-    /// empty id after it; addType 1 adds addFactor for each level of the player's past the first).
-    /// </summary>
-    static List<ItemList> RewardList(Account a, uint id)
-    {
-        List<ItemList> items = new List<ItemList>();
-        foreach (string t in REWARD_TABLES)
-        {
-            bool ours = false;
-            foreach (string[] r in Account.Table(t))
-            {
-                if (r[0] != "")
-                    ours = Account.U(r[0]) == id;
-                if (ours)
-                    items.Add(new ItemList { Id = Account.U(r[2]), Num = Account.U(r[4]) + (r[6] == "1" ? (a.Player.Lv - 1) * Account.U(r[7]) : 0) });
-            }
-        }
-        return items;
     }
 
     /// <summary>

@@ -100,5 +100,6 @@ public partial class Account
             SerialPrize = Table("CtsConsume").Select(r => new SerialCon { Id = U(r[0]) }).ToList(), LoopPrize = Table("LoopPay").Select(r => new LoopPrize { Cn = U(r[0]), NextRmb = U(r[1]) }).ToList(),
             TimeRmb = Table("DayGoldNum").Select(r => new SerialCon { Id = U(r[0]) }).ToList(), CollectNum = (uint)Table("Cornucopia").Count };
         SeedHeroes();
+        SeedBattle();
     }
 }
