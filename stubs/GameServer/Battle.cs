@@ -30,7 +30,6 @@ public partial class Account
 
 public partial class GameServer
 {
-    static readonly Random random = new Random();
 
     bool AnswerBattle(Session s, MsgId id, Stream body)
     {

@@ -14,6 +14,7 @@ public partial class GameServer
     /// <summary>
     /// The tables of ConfigsData.cfg_Reward, where UIMethod.GetReward finds a reward id.
     /// </summary>
+    static readonly Random random = new Random();
     static readonly string[] REWARD_TABLES = { "FB_NormalReward", "FB_EliteReward", "BoxRewards", "GiftBagReward", "ArenaReward", "BossReward" };
 
     /// <summary>

@@ -55,7 +55,6 @@ public partial class GameServer
     /// </summary>
     public const uint LIVENESS_QUIZ = 3, LIVENESS_TASK = 9;
     static readonly string[] TASK_TABLES = { "Task", "HeroGrowUpTask", "MainTaskData", "WeekTask" };
-    static readonly Random random = new Random();
 
     static uint Today()
     {

@@ -11,7 +11,6 @@ public partial class GameServer
     /// The exp one formation slot upgrade (SlotUp) adds; a critical upgrade, one in ten, adds three times as much.
     /// </summary>
     const uint SLOT_UP_EXP = 10;
-    static readonly Random dice = new Random();
 
     bool AnswerHeroes(Session s, MsgId id, Stream body)
     {
@@ -287,7 +286,7 @@ public partial class GameServer
             return;
         if (!Pay(s, (req.Way == 1 ? SILVER : GOLD, N(level(p.Lv)[req.Way == 1 ? 6 : 7]))))
             return;
-        bool cri = dice.Next(10) == 0;
+        bool cri = random.Next(10) == 0;
         p.Exp += cri ? 3 * SLOT_UP_EXP : SLOT_UP_EXP;
         while (level(p.Lv + 1) != null && p.Exp >= N(level(p.Lv)[5]))
             p.Exp -= N(level(p.Lv++)[5]);
@@ -343,10 +342,10 @@ public partial class GameServer
     static Refine NewRefine(uint tier, uint slot)
     {
         List<string[]> rows = Account.Table("Refine_Value").Where(r => Account.U(r[0]) == tier).ToList();
-        int type = dice.Next(rows.Count);
+        int type = random.Next(rows.Count);
         uint[][] ranges = rows[type].Skip(2).Take(5).Where(c => c != "").Select(c => c.Trim('[', ']').Split('，').Select(N).ToArray()).ToArray();
-        int num = dice.Next(ranges.Length);
-        return new Refine { Slot = slot, Type = (uint)type + 1, Num = (uint)num + 1, Value = (uint)dice.Next((int)ranges[num][0], (int)ranges[num][1] + 1) };
+        int num = random.Next(ranges.Length);
+        return new Refine { Slot = slot, Type = (uint)type + 1, Num = (uint)num + 1, Value = (uint)random.Next((int)ranges[num][0], (int)ranges[num][1] + 1) };
     }
 
     /// <summary>

@@ -49,7 +49,6 @@ public partial class GameServer
         { 1, Tuple.Create("Silver", 6, 2, 1) }, { 2, Tuple.Create("Power", 7, 3, 2) }, { 3, Tuple.Create("ArenaNum", 12, 6, 5) },
         { 5, Tuple.Create("SjMon", 11, 5, 4) }, { 6, Tuple.Create("BwMon", 10, 5, 4) }, { 7, Tuple.Create("BsMon", 9, 5, 4) },
     };
-    static readonly Random luck = new Random();
 
     bool AnswerItems(Session s, MsgId id, Stream body)
     {
@@ -174,7 +173,7 @@ public partial class GameServer
                     if (p.Vip.CycleNum == 0)
                         break;
                     List<string[]> rows = Account.Table("LuckyRoller");
-                    string[] row = rows[luck.Next(rows.Count)];
+                    string[] row = rows[random.Next(rows.Count)];
                     p.Vip.CycleNum--;
                     SendVip(s, VIP_CYCLENUM);
                     Give(s, Account.U(row[1]), Account.U(row[2]));
@@ -187,7 +186,7 @@ public partial class GameServer
                     ChessBoard b = a.Board;
                     if (b.Num == 0 || b.Post >= BOARD_SQUARES)
                         break;
-                    b.Post = Math.Min(BOARD_SQUARES, b.Post + (uint)luck.Next(1, Account.Table("CheckerboardAngle").Count + 1));
+                    b.Post = Math.Min(BOARD_SQUARES, b.Post + (uint)random.Next(1, Account.Table("CheckerboardAngle").Count + 1));
                     b.Num--;
                     List<ItemList> got = Account.Table("Checkerboard").Where(r => Account.U(r[0]) == b.Post).Select(r => new ItemList { Id = Account.U(r[1]), Num = Account.U(r[2]) }).ToList();
                     Give(s, got);
@@ -316,7 +315,7 @@ public partial class GameServer
         PlayerData p = s.account.Player;
         List<string[]> rows = Account.Table("ExpLv");
         string[] row = rows.First(r => Account.U(r[0]) == p.SilverLv);
-        Give(s, SILVER, (uint)luck.Next((int)Account.U(row[5]), (int)Account.U(row[6]) + 1));
+        Give(s, SILVER, (uint)random.Next((int)Account.U(row[5]), (int)Account.U(row[6]) + 1));
         p.SilverExp += 10 + (p.MonthTime > Now() ? 10u : 0) + (p.Vip.Lv > 0 ? Account.U(VipRow(p.Vip.Lv)[7]) : 0);
         while ((row = rows.FirstOrDefault(r => Account.U(r[0]) == p.SilverLv)) != null && p.SilverExp >= Account.U(row[4]) && rows.Any(r => Account.U(r[0]) == p.SilverLv + 1))
         {
@@ -377,7 +376,7 @@ public partial class GameServer
         else
             t.Num = next;
         List<string[]> pool = Account.Table("Resolve").Where(r => HeroRow(Account.U(r[0])) != null).ToList();
-        string[] row = !common && next == 0 ? pool.OrderByDescending(r => Account.U(HeroRow(Account.U(r[0]))[8])).First() : pool[luck.Next(pool.Count)];
+        string[] row = !common && next == 0 ? pool.OrderByDescending(r => Account.U(HeroRow(Account.U(r[0]))[8])).First() : pool[random.Next(pool.Count)];
         ItemList got = new ItemList { Id = Account.U(row[0]), Num = 1 };
         if (common && next != 0)
         {

@@ -208,7 +208,7 @@ public partial class GameServer
             default:
                 if (s.account == null || s.account.Player == null)
                     break;
-                if (!(AnswerHeroes(s, id, body) || AnswerItems(s, id, body) || AnswerBattle(s, id, body) || AnswerModes(s, id, body) || AnswerDaily(s, id, body) || AnswerSocial(s, id, body)))
+                if (!(AnswerHeroes(s, id, body) || AnswerItems(s, id, body) || AnswerBattle(s, id, body) || AnswerModes(s, id, body) || AnswerPvp(s, id, body) || AnswerDaily(s, id, body) || AnswerSocial(s, id, body)))
                     Console.WriteLine("GameServer: no answer to " + id);
                 break;
         }

@@ -505,10 +505,10 @@ namespace UnityEngine
 		static void Set(Component c, string field, string value, List<Action> refs, Func<string, GameObject> find)
 		{
 			if (field == "tag") c.go.tag = value;
-			else Set(new object[] { c }.Concat(c.go.comps), field, value, refs, find, c.GetType().Name);
+			else Set(new object[] { c }.Concat(c.go.comps), field, value, refs, find, c.GetType().Name, c.go);
 		}
 
-		static void Set(IEnumerable<object> owners, string field, string value, List<Action> refs, Func<string, GameObject> find, string what)
+		static void Set(IEnumerable<object> owners, string field, string value, List<Action> refs, Func<string, GameObject> find, string what, GameObject go)
 		{
 			var p = field.Split(new[] { '.' }, 3);
 			foreach (var o in owners)
@@ -523,7 +523,7 @@ namespace UnityEngine
 						var l = (IList)f.GetValue(o) ?? (IList)Activator.CreateInstance(ft);
 						f.SetValue(o, l);
 						while (l.Count <= int.Parse(p[1])) l.Add(Activator.CreateInstance(e));
-						Set(new[] { l[int.Parse(p[1])] }, p[2], value, refs, find, e.Name);
+						Set(new[] { l[int.Parse(p[1])] }, p[2], value, refs, find, e.Name, go);
 					}
 					else if (value == "null") nulls.Add((o, f));
 					else if (typeof(Object).IsAssignableFrom(e))
@@ -541,7 +541,7 @@ namespace UnityEngine
 						for (int i = 1; i <= int.Parse(value); i++)
 						{
 							var x = Activator.CreateInstance(e);
-							Fill(x, c.go.tr.Get(field + i, true).go, 1);
+							Fill(x, go.tr.Get(field + i, true).go, 1);
 							l.Add(x);
 						}
 						f.SetValue(o, l);
