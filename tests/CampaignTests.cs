@@ -147,6 +147,7 @@ public class CampaignTests : Play
 		Assert.Contains(UIGlobal.itemData.Items, i => i.ItemId == drop.itemId);
 		Assert.All(CHeroData.GetFormatHeros(), h => Assert.Equal(30u, h.hero.Exp));
 		Assert.NotNull(Section(10002));
+		Assert.Equal(1u, UIGlobal.taskData.Tasks.First(t => t.TaskId == 1001).Num);
 
 		Back();
 		Assert.NotNull(UIMainMessage.instance);

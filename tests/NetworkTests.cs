@@ -31,7 +31,8 @@ public class NetworkTests
     }
 
     /// <summary>
-    /// As after quitting the game: no objects, a new socket, no player nor the pushed data it starts without, no open screens.
+    /// As after quitting the game: no objects, a new socket, no player nor the pushed data it starts without, no open screens
+    /// nor one to return to.
     /// </summary>
     static void Restart()
     {
@@ -50,6 +51,7 @@ public class NetworkTests
         UIGlobal.currentUI = UIGlobal.UI.LOGIN;
         UIGlobal.commonTips.Clear();
         UIGlobal.LoadMap = null;
+        UIBackMainScene.backUI = UIBackMainScene.BackUI.NULL;
     }
 
     internal static void Until(Func<bool> done, string what)

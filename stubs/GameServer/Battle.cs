@@ -133,6 +133,8 @@ public partial class GameServer
             uint next = Account.U(row[13]);
             if (next != 0 && Opened(a, next) == null)
                 Open(s, next);
+            TaskProgress(s, 2, 1, req.Section);
+            LivenessProgress(s, 4, 1);
             foreach (uint rune in Account.Table("OpenRune").Where(r => Account.U(r[0]) == req.Section).Select(r => Account.U(r[1])).Except(a.Runes.Openrune).ToList())
             {
                 a.Runes.Openrune.Add(rune);

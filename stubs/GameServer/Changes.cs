@@ -111,7 +111,8 @@ public partial class GameServer
     }
 
     /// <summary>
-    /// Takes num of a currency or an item and tells the client; false, and nothing taken, when the account has less.
+    /// Takes num of a currency or an item and tells the client (gold taken counts as spent); false, and nothing taken, when
+    /// the account has less.
     /// </summary>
     static bool Take(Session s, uint id, uint num)
     {
@@ -125,6 +126,8 @@ public partial class GameServer
         {
             typeof(PlayerData).GetProperty(field).SetValue(a.Player, Count(a, id) - num);
             SendChange(s, FieldOf(field));
+            if (id == GOLD)
+                Spend(s, num);
             return true;
         }
         List<Item> changed = new List<Item>();
@@ -259,7 +262,10 @@ public partial class GameServer
         if (h.Lv == old)
             SendHero(s, h, Hero.ExpFieldID);
         else
+        {
             SendHero(s, h, Hero.ExpFieldID, Hero.LvFieldID);
+            TaskProgress(s, 9, h.Lv - old);
+        }
     }
 
     /// <summary>

@@ -256,8 +256,6 @@ public partial class GameServer
                         SendChange(s, PlayerChange.AnswerFieldID);
                         if (row != null)
                             Give(s, GOLD, Account.U(row[1]));
-                        if (req.Gold > 0)
-                            Spend(s, req.Gold);
                         TaskProgress(s, EVENT_QUIZ, 1);
                         LivenessProgress(s, LIVENESS_QUIZ, 1);
                     }
@@ -382,7 +380,6 @@ public partial class GameServer
                     p.Growup |= 1u << 15;
                     SendChange(s, PlayerChange.GrowupFieldID);
                     Send(s, id, new byte[0]);
-                    Spend(s, GROWUP_GOLD);
                 }
                 return true;
             case MsgId.ID_GetGrowUpPrize:
@@ -432,7 +429,6 @@ public partial class GameServer
                         i.CollectGold += gain;
                         Send(s, id, CollectGold.SerializeToBytes(new CollectGold { Value = times }));
                         SendActivity(s, ActivityInfo.CollectNumFieldID, ActivityInfo.CollectGoldFieldID);
-                        Spend(s, Account.U(row[1]));
                     }
                 }
                 return true;
@@ -526,7 +522,6 @@ public partial class GameServer
                     a.Activity.CycleNum++;
                     Send(s, id, GoldRoulette.SerializeToBytes(new GoldRoulette { Id = Row0(row) }));
                     SendActivity(s, ActivityInfo.CycleNumFieldID);
-                    Spend(s, ROULETTE_GOLD);
                 }
                 return true;
             case MsgId.ID_GetGoldRoulette:
