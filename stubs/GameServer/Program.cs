@@ -247,6 +247,7 @@ public partial class GameServer
         Send(s, MsgId.ID_Friends, Friends.SerializeToBytes(a.Friends));
         Send(s, MsgId.ID_ActivityInfo, ActivityInfo.SerializeToBytes(a.Activity));
         Send(s, MsgId.ID_Liveness, Liveness.SerializeToBytes(a.Liveness));
+        Send(s, MsgId.ID_Guide, Guide.SerializeToBytes(a.Guides));
         Send(s, MsgId.ID_PlayerData, PlayerData.SerializeToBytes(a.Player));
     }
 }

@@ -84,6 +84,7 @@ public partial class Account
 
         Dungeon = new DungeonData { Chapters = Table("FB_Chapter").Take(1).Select(r => new Chapter { PlayerId = Accid, ChapterId = U(r[0]), State = 2 }).ToList(), Sections = new List<Section>() };
         Mail = new EmailData { Emails = new List<Email> { new Email { EmailId = 1, Rid = Accid, Name = "系统", Title = "欢迎", Content = name + "，欢迎来到游戏！", Createtime = now, Items = new List<ItemList>(), Value = new List<string>() } } };
+        CreateSocial(now);
 
         HashSet<uint> bySection = new HashSet<uint>(Table("OpenRune").Select(r => U(r[1])));
         Runes = new Runes { PlayerId = Accid, Rune = new List<Rune>(), Openrune = Table("RuneSkill").Where(r => U(r[2]) <= Player.Lv && !bySection.Contains(U(r[0]))).Select(r => U(r[0])).Distinct().ToList() };
