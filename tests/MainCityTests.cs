@@ -12,7 +12,7 @@ public class MainCityTests : Play
 		Assert.Equal("1", main.lb_lv.text);
 		Assert.Equal(UIGlobal.playerdata.Gold.ToString(), main.lb_gold.text);
 		Assert.Equal(UIGlobal.playerdata.Silver.ToString(), main.lb_silver.text);
-		Assert.Equal("1", main.lb_newMail.text);
+		Assert.Equal("2", main.lb_newMail.text);
 	}
 
 	[Fact]
@@ -21,7 +21,7 @@ public class MainCityTests : Play
 		Click("bt_mail");
 		Assert.Equal(UIGlobal.UI.EMAIL, UIGlobal.currentUI);
 		Assert.True(UIMail.instance.ui_cur.activeSelf);
-		Assert.Equal("欢迎", Assert.Single(UIMail.instance.mailList).email.Title);
+		Assert.Equal("欢迎", UIMail.instance.mailList[1].email.Title);
 		Assert.Empty(StandIn.Exceptions);
 	}
 

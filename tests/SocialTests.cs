@@ -19,15 +19,21 @@ sealed class Peer : IDisposable
 	readonly List<KeyValuePair<MsgId, byte[]>> got = new List<KeyValuePair<MsgId, byte[]>>();
 	public readonly uint Accid;
 
-	public Peer(GameServer server, string account, string name)
+	/// <summary>
+	/// Signs in (and makes a player of the name for a new account).
+	/// </summary>
+	public Peer(GameServer server, string account, string name, string password = "pw")
 	{
 		tcp = new TcpClient("127.0.0.1", server.GamePort);
 		new Thread(Read) { IsBackground = true }.Start();
-		Send(MsgId.ID_Login, Login.SerializeToBytes(new Login { Uid = account, Tokenkey = "pw" }));
+		Send(MsgId.ID_Login, Login.SerializeToBytes(new Login { Uid = account, Tokenkey = password }));
 		Accid = Login.Deserialize(Wait(MsgId.ID_Login)).Accid;
 		Send(MsgId.ID_PlayerData, PlayerData.SerializeToBytes(new PlayerData { Accid = Accid }));
-		Wait(MsgId.ID_CreatePlayer);
-		Send(MsgId.ID_CreatePlayer, CreatePlayer.SerializeToBytes(new CreatePlayer { Accid = Accid, Name = name, Faction = 2 }));
+		if (name != null)
+		{
+			Wait(MsgId.ID_CreatePlayer);
+			Send(MsgId.ID_CreatePlayer, CreatePlayer.SerializeToBytes(new CreatePlayer { Accid = Accid, Name = name, Faction = 2 }));
+		}
 		Wait(MsgId.ID_PlayerData);
 	}
 
@@ -122,6 +128,8 @@ public class ChatTests : Play
 
 	public ChatTests() : base(2)
 	{
+		UIGlobal.worldData.Clear();
+		UIGlobal.privateData.Clear();
 		eve = new Peer(server, "eve", "伊芙");
 	}
 
@@ -148,8 +156,132 @@ public class ChatTests : Play
 		Click("UIChat/bt_send");
 		Chat heard = Chat.Deserialize(eve.Wait(MsgId.ID_Chat));
 		Assert.Equal(("大卫", "大家好", 1u), (heard.Name, heard.Content, heard.Type));
-		Until(() => UIGlobal.playerdata.TalkNum == free - 1, "a free line taken");
-		Assert.Equal(2, UIChat.instance.msgGrid.GetComponentsInChildren<UIChatMsg>().Length);
+		Until(() => UIChat.instance.msgGrid.GetComponentsInChildren<UIChatMsg>().Length == 2, "the player's line");
+		Assert.Equal(free - 1, UIGlobal.playerdata.TalkNum);
+		Assert.Empty(StandIn.Exceptions);
+	}
+}
+
+// Two players of level 1 (the other one a bare connection) and the friend screen.
+public class FriendTests : Play
+{
+	readonly Peer eve;
+
+	public FriendTests()
+	{
+		eve = new Peer(server, "eve", "伊芙");
+	}
+
+	public override void Dispose()
+	{
+		eve.Dispose();
+		base.Dispose();
+	}
+
+	// J46: the other player's request is accepted in the request tab, the new friend looked up, and the duel asked from
+	// its info accepted by the other player starts a friend duel battle.
+	[Fact]
+	public void AcceptedFriendIsLookedUpAndDuelled()
+	{
+		Click("bt_friend");
+		eve.Send(MsgId.ID_ReqFriend, ReqFriend.SerializeToBytes(new ReqFriend { Fid = UIGlobal.AccID }));
+		Until(() => UIGlobal.freinds.Reqfriends.Count == 1, "eve's request");
+		Click("bt_reqList");
+		Click("go_friendMsg(Clone)");
+		Click("bt_agree");
+		Until(() => UIGlobal.freinds.Myfriends.Count == 1, "friends");
+		Assert.Equal("大卫", AddFriend.Deserialize(eve.Wait(MsgId.ID_AddFriend)).Rfriend.Fname);
+		Click("bt_friendList");
+		Click("go_friendMsg(Clone)");
+		Click("Friend(Clone)/bt_check");
+		Until(() => UIPopupManager.instance.msg_playerInfo.lb_name.text == "伊芙", "eve's info");
+		StandIn.Run(20);	// a duel may be asked 20 s after the last one (or the start)
+		Click("msg_playerInfo/bt_pk");
+		Assert.Equal("大卫", FriendPk.Deserialize(eve.Wait(MsgId.ID_FriendPk)).Name);
+		eve.Send(MsgId.ID_AnsFriendPk, AnsFriendPk.SerializeToBytes(new AnsFriendPk { Res = 1, Id = UIGlobal.AccID }));
+		Assert.Equal(2u, PkFightData.Deserialize(eve.Wait(MsgId.ID_PkFightData)).Slot);
+		Until(() => Application.loadedLevelName == "MainGame", "the duel");
+		Assert.Equal(Mes.WarType.VS_FriendPk, UIGlobal.warType);
+		Assert.Equal("伊芙", UIGlobal.VSHero.Playername);
+	}
+}
+
+// Players of level 10 (the glory of the first to reach it), with another player.
+public class HallOfFameTests : Play
+{
+	public HallOfFameTests() : base(10)
+	{
+	}
+
+	// J47: the glory list names the first player of level 10; the level rank and the hero-count rank list both
+	// players, the one with more heroes first.
+	[Fact]
+	public void GloryAndRanksComeFromThePlayersKept()
+	{
+		using (Peer eve = new Peer(server, "eve", "伊芙"))
+		{
+			eve.Send(MsgId.ID_GetGiftWord, GetGiftWord.SerializeToBytes(new GetGiftWord { Word = "YINGXIONG666" }));
+			eve.Wait(MsgId.ID_Hero);
+			Click("bt_hallOfFame");
+			Until(() => Text("glory2/lb_name") == "大卫", "glory");
+			Click("bt_heroNum");
+			Until(() => UIHallofFame.instance.curRankDatas.Count == 2, "hero-count rank");
+			UIRankMsgBase[] rows = UIHallofFame.instance.grid.GetComponentsInChildren<UIRankMsgBase>();
+			Assert.Equal(new[] { ("1", "伊芙", "4"), ("2", "大卫", "3") }, rows.Select(r => (r.lb_no.text, r.lb_name.text, r.lb_other.text)));
+			Assert.Contains("我的排名 2", UIHallofFame.instance.lb_myRank.text);
+			Assert.Empty(StandIn.Exceptions);
+		}
+	}
+}
+
+// The settings panel of the main city.
+public class SettingTests : Play
+{
+	// J49: an e-mail account registered and a new password (the first commit's "654321") are saved and sign in to
+	// the same player; a gift code's silver and items come in once; the sliders keep the volumes.
+	[Fact]
+	public void AccountPasswordGiftCodeAndVolumesAreKept()
+	{
+		uint silver = UIGlobal.playerdata.Silver;
+		Type("input_account", "dave@mail.com");
+		Type("input_password", "secret1");
+		Click("bt_register");
+		Until(() => PlayerPrefs.GetString("Account") == "dave@mail.com", "e-mail account");
+		Click("bt_changePw");
+		Until(() => PlayerPrefs.GetString("PassWord") == "654321", "new password");
+		Type("input_cdKey", "XINSHOU888");
+		Click("bt_getGift");
+		Until(() => UIGlobal.playerdata.Silver == silver + 1000, "gift silver");
+		Find("sl_music").GetComponent<UISlider>().value = 0.25f;
+		Find("sl_sound").GetComponent<UISlider>().value = 0.5f;
+		Assert.Equal((0.25f, 0.5f), (PlayerPrefs.GetFloat("Music"), PlayerPrefs.GetFloat("Sound")));
+		using (Peer again = new Peer(server, "dave@mail.com", null, "654321"))
+			Assert.Equal(UIGlobal.AccID, again.Accid);
+		Assert.Empty(StandIn.Exceptions);
+	}
+}
+
+// The connection to the stand-in, stopped and started again.
+public class ReconnectTests : Play
+{
+	// J53: a request shows the mask until its answer; with the stand-in stopped the mask stays and its box offers
+	// reconnect, which signs in again (Rlogin) once the stand-in is back and resends the request, whose answer hides it.
+	[Fact]
+	public void ReconnectSignsInAgainAndResendsTheLastRequest()
+	{
+		GameObject mask = UIBoxManager.instance.reconnectGo;
+		Click("bt_hallOfFame");
+		Assert.False(mask.activeSelf);
+		int gate = server.GatePort, game = server.GamePort;
+		server.Stop();
+		Until(() => !NetworkMgr._online, "offline");
+		Click("bt_allFight", 8);
+		Assert.True(mask.activeSelf);
+		Find("bt_reconnect");
+		server.Start(gate, game);
+		Click("bt_reconnect");
+		Until(() => !mask.activeSelf && UIHallofFame.instance.curRankDatas.Count == 1, "signed in again, rank resent");
+		Assert.True(NetworkMgr._online);
 		Assert.Empty(StandIn.Exceptions);
 	}
 }

@@ -98,6 +98,13 @@ public class NetworkMgr : MonoBehaviour
     /// </summary>
     private void Awake()
     {
+        // Back in the Login scene, the session object kept from the first visit goes on and this
+        // copy of it goes.
+        if (_instance != null)
+        {
+            DestroyImmediate(gameObject);
+            return;
+        }
         _instance = this;
     }
 

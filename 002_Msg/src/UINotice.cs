@@ -19,7 +19,7 @@ public class UINotice : MonoBehaviour {
     public static UINotice instance;
     private List<GameObject> msgList = new List<GameObject>();
 
-    void Start() {
+    void Awake() {
         instance=this;
     }
 

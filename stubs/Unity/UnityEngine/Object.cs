@@ -32,6 +32,7 @@ namespace UnityEngine
 		public static void Destroy(Object obj) { StandIn.Kill(obj, 0); }
 		public static void Destroy(Object obj, float t) { StandIn.Kill(obj, t); }
 		public static void DestroyObject(Object obj) { StandIn.Kill(obj, 0); }
+		public static void DestroyImmediate(Object obj) { StandIn.DestroyNow(obj); }
 		public static Object Instantiate(Object original) { return StandIn.Clone(original); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{

@@ -229,7 +229,7 @@ namespace UnityEngine
 			if (o) doomed.Add(new KeyValuePair<Object, double>(o, Time.t + t));
 		}
 
-		static void DestroyNow(Object o)
+		internal static void DestroyNow(Object o)
 		{
 			if (!o) return;
 			var g = o as GameObject;
