@@ -271,7 +271,7 @@ public class ReconnectTests : Play
 	{
 		GameObject mask = UIBoxManager.instance.reconnectGo;
 		Click("bt_hallOfFame");
-		Assert.False(mask.activeSelf);
+		Until(() => !mask.activeSelf, "glory answered");
 		int gate = server.GatePort, game = server.GamePort;
 		server.Stop();
 		Until(() => !NetworkMgr._online, "offline");
