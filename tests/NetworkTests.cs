@@ -50,6 +50,10 @@ public class NetworkTests
         UIGlobal.currentUI = UIGlobal.UI.LOGIN;
         UIGlobal.commonTips.Clear();
         UIGlobal.LoadMap = null;
+        UIGlobal.isChechGuide = true;
+        UIGlobal.curGuideId = 0;
+        UIGlobal.isGuideDialouge = false;
+        UIGlobal.isLvUpNow = false;
     }
 
     internal static void Until(Func<bool> done, string what)

@@ -6,18 +6,20 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// A job's test: the server stand-in and a new player (of the given level and VIP level) in the main city, played
-/// as the example plays it: clicks and typing on the active objects, frames in between.
+/// A job's test: the server stand-in and a new player (of the given level and VIP level, with the guides still to do
+/// only when asked) in the main city, played as the example plays it: clicks and typing on the active objects, frames
+/// in between.
 /// </summary>
 public abstract class Play : IDisposable
 {
 	protected readonly GameServer server = new GameServer();
 
-	protected Play(uint level = 1, uint vip = 0)
+	protected Play(uint level = 1, uint vip = 0, bool guides = false)
 	{
 		NetworkTests.Fresh();
 		Account.NewLevel = level;
 		Account.NewVip = vip;
+		Account.NewGuides = guides;
 		server.Start(0, 0);
 		NetworkTests.EnterMainCity(server, "dave", "大卫");
 	}
@@ -27,6 +29,7 @@ public abstract class Play : IDisposable
 		server.Stop();
 		Account.NewLevel = 1;
 		Account.NewVip = 0;
+		Account.NewGuides = true;
 	}
 
 	static bool On(GameObject g)

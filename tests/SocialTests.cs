@@ -97,6 +97,20 @@ sealed class Peer : IDisposable
 	}
 }
 
+static class Relogin
+{
+	/// <summary>
+	/// From the Login scene, signs in again with the saved account to the main city.
+	/// </summary>
+	public static void ToMainCity()
+	{
+		NetworkTests.Until(() => LoginManager.instance && LoginManager.instance.autoBase != null && LoginManager.instance.autoBase.serverList.Count == 1, "server list");
+		StandIn.Frame();
+		LoginManager.instance.autoBase.bt_selectServer.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		NetworkTests.Until(() => UIMainMessage.instance && LocalData.instance.LoadRun && UIGlobal.currentUI == UIGlobal.UI.MAIN, "main city");
+	}
+}
+
 // J44–J47, J49–J54: the social and system screens of the main city, with the player of the server stand-in.
 public class SocialTests : Play
 {
@@ -282,6 +296,78 @@ public class ReconnectTests : Play
 		Click("bt_reconnect");
 		Until(() => !mask.activeSelf && UIHallofFame.instance.curRankDatas.Count == 1, "signed in again, rank resent");
 		Assert.True(NetworkMgr._online);
+		Assert.Empty(StandIn.Exceptions);
+	}
+}
+
+// A new player with the guides to do.
+public class GuideTests : Play
+{
+	public GuideTests() : base(1, 0, true)
+	{
+	}
+
+	// J52: the first guide's step finished (ID_FinishGuide) brings its hero on the guide's card, then the next guide;
+	// after signing in again, the stand-in's ID_Guide resumes at that next guide.
+	[Fact]
+	public void FinishedStepsAreKeptAndTheNextLoginResumes()
+	{
+		Until(() => Text("UIGuide/lb_desc").Contains("引导对话3001001"), "the first guide");
+		int heroes = UIGlobal.heroData.Hero.Count;
+		StandIn.Run(3);
+		Click("bt_dialogueExit");
+		Until(() => !UIGlobal.UIGuideId.Contains(3001), "guide 3001 finished");
+		Assert.True(UIGuide.instance.heroCard.gameObject.activeSelf);
+		Assert.Equal(heroes + 1, UIGlobal.heroData.Hero.Count);
+		Click("bt_heroButton");
+		Until(() => Text("UIGuide/lb_desc").Contains("引导对话3002001"), "the next guide");
+		UIMethod.ResetLoing();
+		UIGlobal.isChechGuide = true;	// as at a new start of the game
+		Relogin.ToMainCity();
+		Until(() => Text("UIGuide/lb_desc").Contains("引导对话3002001"), "the guide resumed");
+		Assert.Equal(3002u, UIGlobal.UIGuideId.First());
+		Assert.Empty(StandIn.Exceptions);
+	}
+
+	// UIGuide.CheckIDxxxx on a level-up: with the first guides done, the level of the enhancing guide (OpenLv action 2,
+	// its guide level 3) starts it once the level-up box is closed.
+	[Fact]
+	public void ALevelUpStartsTheGuideOfThatLevel()
+	{
+		foreach (uint id in new uint[] { 3001, 3002, 3003, 3008, 3009 })
+			NetworkMgr.m_pSend.SEND_CG_REQ_REQ_FINISH_GUIDE(id);
+		Until(() => !UIGlobal.UIGuideId.Contains(3009), "the first guides done");
+		Type("input_cdKey", "YINGXIONG666");
+		Click("bt_getGift");
+		Until(() => UIGlobal.playerdata.Lv == 3, "level 3");
+		StandIn.Run(0.5f);
+		Assert.Equal("lv3", Text("PlayerLvUp(Clone)/lb_lv_af"));
+		Click("PlayerLvUp(Clone)/bt_exit");
+		Until(() => Text("UIGuide/lb_desc").Contains("引导对话3010001"), "the enhancing guide");
+	}
+}
+
+// The player info panel of the main city, and its heads: one per hero type the player has (HeadIcon; the third of a
+// VIP level the player lacks).
+public class PlayerInfoTests : Play
+{
+	// J50: the player's name, VIP and exp; a head of its heroes becomes the avatar, on the panel and the main city.
+	[Fact]
+	public void InfoShowsThePlayerAndAHeadOfItsHeroesBecomesTheAvatar()
+	{
+		Click("UIPlayerInfoMessage/bt_enter");
+		UIPlayerInfoMessage info = UIPlayerInfoMessage.instance;
+		Assert.Equal(("大卫", "Vip 0"), (info.lb_name.text, info.lb_vip.text));
+		Assert.Equal((float)UIGlobal.playerdata.Exp / ConfigsData.cfg_Exp[UIGlobal.playerdata.Lv].playerExp, info.sl_exp.value);
+		UIHeadMsg[] heads = info.grid.GetComponentsInChildren<UIHeadMsg>();
+		Assert.Equal(3, heads.Length);
+		heads[1].SendMessage("OnClick");
+		Until(() => UIGlobal.playerdata.HeadIcon == 2030, "new head");
+		Assert.Equal("hero_icon_2030", info.sp_curHead.spriteName);
+		Assert.Equal("hero_icon_2030", UIMainMessage.instance.sp_head.spriteName);
+		heads[2].SendMessage("OnClick");
+		Until(() => UIGlobal.commonTips.Contains("提示14609：该头像需要VIP1") || Find("UIMessageBox/BoxPanel").GetComponentsInChildren<UILabel>().Any(l => l.text == "提示14609：该头像需要VIP1"), "the VIP tip");
+		Assert.Equal(2030u, UIGlobal.playerdata.HeadIcon);
 		Assert.Empty(StandIn.Exceptions);
 	}
 }

@@ -13,6 +13,10 @@ public partial class Account
     /// World-chat lines a new player has free; past them a line takes a small horn (VirtualItem 1003).
     /// </summary>
     const uint FREE_TALK = 10;
+    /// <summary>
+    /// Whether a new player has the guides still to do (tests of other screens start past them).
+    /// </summary>
+    public static bool NewGuides = true;
     public string Email;
     public Guide Guides;
     public readonly HashSet<string> UsedCodes = new HashSet<string>();
@@ -26,7 +30,7 @@ public partial class Account
 
     /// <summary>
     /// The social parts of a new player: its mails unread, a newer mail with items, the free chat lines, and every
-    /// guide of GuideDialouge (rows id*1000+n) pending.
+    /// guide of GuideDialouge (rows id*1000+n) to do.
     /// </summary>
     void CreateSocial(uint now)
     {
