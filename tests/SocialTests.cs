@@ -366,8 +366,76 @@ public class PlayerInfoTests : Play
 		Assert.Equal("hero_icon_2030", info.sp_curHead.spriteName);
 		Assert.Equal("hero_icon_2030", UIMainMessage.instance.sp_head.spriteName);
 		heads[2].SendMessage("OnClick");
-		Until(() => UIGlobal.commonTips.Contains("提示14609：该头像需要VIP1") || Find("UIMessageBox/BoxPanel").GetComponentsInChildren<UILabel>().Any(l => l.text == "提示14609：该头像需要VIP1"), "the VIP tip");
+		Until(() => Find("UIMessageBox/BoxPanel").GetComponentsInChildren<UILabel>().Any(l => l.text == "提示14609：该头像需要VIP1"), "the VIP tip");
 		Assert.Equal(2030u, UIGlobal.playerdata.HeadIcon);
 		Assert.Empty(StandIn.Exceptions);
+	}
+}
+
+// What the stand-in announces to every player signed in, its tips, and the notices of the Login scene.
+public class NoticeTests : Play
+{
+	static string[] Labels(string name)
+	{
+		return StandIn.Objects.Where(g => g.name == name).Select(g => g.GetComponent<UILabel>().text).ToArray();
+	}
+
+	// J51: two players' gift heroes are broadcast one at a time, 10 s each; a refused duel comes back as the stand-in's
+	// tip; at the next start of the game the notices are listed once the config has loaded.
+	[Fact]
+	public void BroadcastsShowOneAtATimeThenTipsAndNotices()
+	{
+		using (Peer eve = new Peer(server, "eve", "伊芙"))
+		using (Peer fay = new Peer(server, "fay", "菲菲"))
+		{
+			eve.Send(MsgId.ID_GetGiftWord, GetGiftWord.SerializeToBytes(new GetGiftWord { Word = "YINGXIONG666" }));
+			Until(() => Labels("BroadcastLabel(Clone)").Length == 1, "the first broadcast");
+			fay.Send(MsgId.ID_GetGiftWord, GetGiftWord.SerializeToBytes(new GetGiftWord { Word = "YINGXIONG666" }));
+			Until(() => UIGlobal.broadcastList.Count == 1, "the second broadcast waiting");
+			Assert.Equal(new[] { "伊芙 领取礼包获得了英雄 石甲卫" }, Labels("BroadcastLabel(Clone)"));
+			StandIn.Run(10);
+			Assert.Equal(new[] { "菲菲 领取礼包获得了英雄 石甲卫" }, Labels("BroadcastLabel(Clone)"));
+			NetworkMgr.m_pSend.SEND_CG_REQ_REQ_FRIEND_PK(eve.Accid);
+			eve.Send(MsgId.ID_AnsFriendPk, AnsFriendPk.SerializeToBytes(new AnsFriendPk { Res = 2, Id = FriendPk.Deserialize(eve.Wait(MsgId.ID_FriendPk)).Id }));
+			Until(() => Labels("commonTips(Clone)").Contains("提示14608：伊芙拒绝了切磋"), "the tip");
+		}
+		ConfigsData.init_ok = false;	// as at a new start of the game
+		UIMethod.ResetLoing();
+		Until(() => UINotice.instance && UINotice.instance.grid.GetComponentsInChildren<UINoticeMsg>().Length == 2, "notices");
+		Assert.Equal("[000000]开服公告", UINotice.instance.lb_title.text);
+		Assert.Empty(StandIn.Exceptions);
+	}
+}
+
+// The shared popups, with another player signed in.
+public class PopupTests : Play
+{
+	// J54: the items of a mail come in the items-received popup; a hero that comes while the hero screen is open shows
+	// on the new-hero card; a duel invitation's confirm box is refused once (cancel), then accepted.
+	[Fact]
+	public void ItemsPopupHeroCardAndConfirmBox()
+	{
+		using (Peer eve = new Peer(server, "eve", "伊芙"))
+		{
+			Click("bt_mail");
+			Click("go_mail(Clone)");
+			Click("bt_getItem");
+			Until(() => UIPopupManager.instance.ui_showGetItems.grid.GetComponentsInChildren<UIItemBase>().Any(i => i.itemId == 121001), "items popup");
+			Click("bt_hero");
+			Type("input_cdKey", "YINGXIONG666");
+			Click("bt_getGift");
+			Until(() => UIPopupManager.instance.heroCard.lb_name.text.Contains("石甲卫"), "the new hero's card");
+			UIConfirmTips confirm = UIPopupManager.instance.confirmTips;
+			eve.Send(MsgId.ID_FriendPk, FriendPk.SerializeToBytes(new FriendPk { Id = UIGlobal.AccID }));
+			Until(() => confirm.lb_content.text == "伊芙申请和你切磋，是否同意？", "the invitation");
+			Click("confirmTips/bt_exit");
+			Assert.Equal(new[] { 14607u, 14608u }, new[] { eve.Wait(MsgId.ID_MsgTip), eve.Wait(MsgId.ID_MsgTip) }.Select(m => MsgTip.Deserialize(m).Tip));
+			confirm.lb_content.text = "";
+			eve.Send(MsgId.ID_FriendPk, FriendPk.SerializeToBytes(new FriendPk { Id = UIGlobal.AccID }));
+			Until(() => confirm.lb_content.text == "伊芙申请和你切磋，是否同意？", "the invitation again");
+			Click("confirmTips/bt_confirm");
+			Assert.Equal(1u, PkFightData.Deserialize(eve.Wait(MsgId.ID_PkFightData)).Slot);
+			Until(() => UIGlobal.warType == Mes.WarType.VS_FriendPk, "the duel");
+		}
 	}
 }

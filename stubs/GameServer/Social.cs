@@ -38,7 +38,7 @@ public partial class Account
             Items = Table("Consume").Take(1).Select(r => new ItemList { Id = Account.U(r[0]), Num = 2 }).Concat(new[] { new ItemList { Id = GameServer.SILVER, Num = 500 } }).ToList(), Value = new List<string>() });
         Mail.Emails.ForEach(e => e.State = 1);
         Player.TalkNum = FREE_TALK;
-        Guides = new Guide { PlayerId = Accid, Guides = Table("GuideDialouge").Select(r => Account.U(r[0]) / 1000).Distinct().OrderBy(g => g).ToList() };
+        Guides = new Guide { PlayerId = Accid, Guides = Table("GuideDialouge").Where(r => NewGuides).Select(r => Account.U(r[0]) / 1000).Distinct().OrderBy(g => g).ToList() };
     }
 }
 
