@@ -133,6 +133,62 @@ public class SocialTests : Play
 		Assert.Single(UIMail.instance.mailList);
 		Assert.Empty(StandIn.Exceptions);
 	}
+
+	static bool Shown(string tip)
+	{
+		return Find("UIMessageBox/BoxPanel").GetComponentsInChildren<UILabel>().Any(l => l.text == tip);
+	}
+
+	// Chat: a world line below the world channel's level (OpenLv action 33: 2), a private line without a name (the
+	// client's tip) and one to a name nobody has are refused with their tips, and nothing is said.
+	[Fact]
+	public void ChatRefusesLinesBelowItsLevelOrWithoutSomeoneToHearThem()
+	{
+		uint free = UIGlobal.playerdata.TalkNum;
+		Click("UIChat/bt_enter");
+		Type("UIChat/input_content", "你好");
+		Click("UIChat/bt_send");
+		Until(() => Shown("提示14603：世界频道2级开放"), "level tip");
+		Click("UIChat/bt_private");
+		Type("UIChat/input_content_private", "你好");
+		Click("UIChat/bt_send");
+		Until(() => Shown("提示12064"), "no name tip");
+		Type("UIChat/input_name", "无名");
+		Click("UIChat/bt_send");
+		Until(() => Shown("提示14601：找不到玩家无名"), "no such player tip");
+		Assert.Equal(free, UIGlobal.playerdata.TalkNum);
+		Assert.Empty(UIChat.instance.msgGrid.GetComponentsInChildren<UIChatMsg>());
+	}
+
+	// Settings: a malformed address or a short password never leaves the client; an unknown or used gift code and a
+	// taken e-mail name are refused by the stand-in.
+	[Fact]
+	public void SettingsRefuseBadAddressesPasswordsCodesAndTakenNames()
+	{
+		Type("input_account", "dave@mail");
+		Type("input_password", "secret1");
+		Click("bt_register");
+		Until(() => Shown("提示10013"), "address tip");
+		Type("input_account", "dave@mail.com");
+		Type("input_password", "short");
+		Click("bt_register");
+		Until(() => Shown("提示10015"), "password tip");
+		Type("input_cdKey", "NOSUCHCODE");
+		Click("bt_getGift");
+		Until(() => Shown("提示14610：礼包码NOSUCHCODE无效"), "code tip");
+		Type("input_cdKey", "XINSHOU888");
+		Click("bt_getGift");
+		Click("bt_getGift");
+		Until(() => Shown("提示14611：礼包码XINSHOU888已经领取过"), "used code tip");
+		Type("input_account", "dave1@mail.com");
+		Type("input_password", "secret1");
+		using (Peer eve = new Peer(server, "dave1@mail.com", "伊芙"))
+		{
+			Click("bt_register");
+			Until(() => Shown("邮箱已被使用"), "taken name tip");
+		}
+		Assert.Equal("dave", PlayerPrefs.GetString("Account"));
+	}
 }
 
 // Players of level 2, who may speak in the world channel (OpenLv action 33), with another player signed in.
@@ -173,6 +229,38 @@ public class ChatTests : Play
 		Until(() => UIChat.instance.msgGrid.GetComponentsInChildren<UIChatMsg>().Length == 2, "the player's line");
 		Assert.Equal(free - 1, UIGlobal.playerdata.TalkNum);
 		Assert.Empty(StandIn.Exceptions);
+	}
+
+	// A private line from the friend screen (UIChat.EnterPrivateChat) reaches that friend; past the free lines a world
+	// line needs a small horn.
+	[Fact]
+	public void PrivateLineFromTheFriendScreenAndNoWorldLinePastTheFreeOnes()
+	{
+		eve.Send(MsgId.ID_ReqFriend, ReqFriend.SerializeToBytes(new ReqFriend { Fid = UIGlobal.AccID }));
+		Until(() => UIGlobal.freinds.Reqfriends.Count == 1, "eve's request");
+		Click("bt_friend");
+		Click("bt_reqList");
+		Click("go_friendMsg(Clone)");
+		Click("bt_agree");
+		Click("bt_friendList");
+		Click("go_friendMsg(Clone)");
+		Click("Friend(Clone)/bt_chat");
+		Assert.Equal((UIChat.ChayType.PRIVATE, "伊芙"), (UIChat.instance.curType, UIChat.instance.input_name.value));
+		Type("UIChat/input_content_private", "悄悄话");
+		Click("UIChat/bt_send");
+		Chat heard = Chat.Deserialize(eve.Wait(MsgId.ID_Chat));
+		Assert.Equal((3u, "悄悄话", eve.Accid), (heard.Type, heard.Content, heard.Tid));
+		Click("UIChat/bt_world");
+		for (uint n = UIGlobal.playerdata.TalkNum; n > 0; n--)
+		{
+			Type("UIChat/input_content", "第" + n + "句");
+			Click("UIChat/bt_send");
+			Until(() => UIGlobal.playerdata.TalkNum == n - 1, "a free line");
+		}
+		Type("UIChat/input_content", "还有一句");
+		Click("UIChat/bt_send");
+		Until(() => Find("UIMessageBox/BoxPanel").GetComponentsInChildren<UILabel>().Any(l => l.text == "提示14604：免费发言次数已用完，需要小喇叭"), "horn tip");
+		Assert.DoesNotContain(UIGlobal.worldData, c => c.Content == "还有一句");
 	}
 }
 
@@ -217,6 +305,53 @@ public class FriendTests : Play
 		Until(() => Application.loadedLevelName == "MainGame", "the duel");
 		Assert.Equal(Mes.WarType.VS_FriendPk, UIGlobal.warType);
 		Assert.Equal("伊芙", UIGlobal.VSHero.Playername);
+		eve.Send(MsgId.ID_PkFightStart, new byte[0]);
+		if (PkFightStart.Deserialize(eve.Wait(MsgId.ID_PkFightStart)).Type == 0)
+			Assert.Equal(1u, PkFightStart.Deserialize(eve.Wait(MsgId.ID_PkFightStart)).Type);
+		Until(() => HolyManager._instance.begin, "both sides ready");
+		eve.Wait(MsgId.ID_SyncPkFight);
+	}
+
+	static bool Shown(string tip)
+	{
+		return Find("UIMessageBox/BoxPanel").GetComponentsInChildren<UILabel>().Any(l => l.text == tip);
+	}
+
+	// Friends: an unknown name is not found; a request goes once; a friend deleted is gone on both sides; a blocked
+	// player's request is refused until the block is lifted.
+	[Fact]
+	public void SearchAskDeleteAndBlock()
+	{
+		Click("bt_friend");
+		Click("Friend(Clone)/bt_add");
+		Type("Friend(Clone)/input_name", "无名");
+		Click("bt_search");
+		Until(() => Shown("提示14601：找不到玩家无名"), "no such player");
+		Type("Friend(Clone)/input_name", "伊芙");
+		Click("bt_search");
+		Click("go_friendMsg(Clone)/bt_add");
+		Click("go_friendMsg(Clone)/bt_add");
+		Until(() => Shown("已经申请"), "asked once");
+		Assert.Equal("大卫", ReqFriend.Deserialize(eve.Wait(MsgId.ID_ReqFriend)).Rfriend.Fname);
+		eve.Send(MsgId.ID_AddFriend, AddFriend.SerializeToBytes(new AddFriend { Fid = UIGlobal.AccID, Flag = 1 }));
+		Until(() => UIGlobal.freinds.Myfriends.Count == 1, "friends");
+		Click("bt_friendList");
+		Click("go_friendMsg(Clone)");
+		Click("bt_delete");
+		Until(() => UIGlobal.freinds.Myfriends.Count == 0, "deleted");
+		Assert.Equal(UIGlobal.AccID, DelFriend.Deserialize(eve.Wait(MsgId.ID_DelFriend)).Id);
+		eve.Send(MsgId.ID_ReqFriend, ReqFriend.SerializeToBytes(new ReqFriend { Fid = UIGlobal.AccID }));
+		Until(() => UIGlobal.freinds.Reqfriends.Count == 1, "asked again");
+		Click("bt_reqList");
+		Click("go_friendMsg(Clone)");
+		Click("Friend(Clone)/bt_ban");
+		Until(() => UIGlobal.freinds.Banfriends.Count == 1 && UIGlobal.freinds.Reqfriends.Count == 0, "blocked");
+		eve.Send(MsgId.ID_ReqFriend, ReqFriend.SerializeToBytes(new ReqFriend { Fid = UIGlobal.AccID }));
+		Assert.Equal(new uint[] { 0, 3 }, Enumerable.Range(0, 2).Select(i => ReqFriend.Deserialize(eve.Wait(MsgId.ID_ReqFriend)).Result));
+		Click("bt_banList");
+		Click("go_friendMsg(Clone)");
+		Click("bt_deleBan");
+		Until(() => UIGlobal.freinds.Banfriends.Count == 0, "block lifted");
 	}
 }
 
@@ -297,6 +432,30 @@ public class ReconnectTests : Play
 		Until(() => !mask.activeSelf && UIHallofFame.instance.curRankDatas.Count == 1, "signed in again, rank resent");
 		Assert.True(NetworkMgr._online);
 		Assert.Empty(StandIn.Exceptions);
+	}
+
+	// "Back to login" of the reconnect box and "change server" of the settings go back to the Login scene with its one
+	// session object: the first signs in again to the same player, the second as the new account that the settings
+	// make up, which starts with the tutorial.
+	[Fact]
+	public void BackToLoginAndChangeServer()
+	{
+		int gate = server.GatePort, game = server.GamePort;
+		server.Stop();
+		Until(() => !NetworkMgr._online, "offline");
+		Click("bt_hallOfFame", 8);
+		server.Start(gate, game);
+		Click("bt_backLogin");
+		Assert.Equal("Login", Application.loadedLevelName);
+		Assert.Single(StandIn.Objects, g => g.name == "UIMessageBox");
+		Relogin.ToMainCity();
+		Assert.Equal("大卫", UIMainMessage.instance.lb_name.text);
+		Click("bt_changeServer");
+		Assert.Single(StandIn.Objects, g => g.name == "UIMessageBox");
+		NetworkTests.Until(() => LoginManager.instance && LoginManager.instance.autoBase != null && LoginManager.instance.autoBase.serverList.Count == 1, "server list");
+		Click("bt_selectServer");
+		Until(() => UIGlobal.LoadMap == "GuideGame", "the new account's tutorial");
+		Assert.NotEqual("dave", PlayerPrefs.GetString("Account"));
 	}
 }
 

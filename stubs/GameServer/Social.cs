@@ -116,7 +116,9 @@ public partial class GameServer
                     }
                     else if (req.Flag == 1 && o != null && o != a && !a.Friends.Banfriends.Any(f => f.Fid == req.Fid))
                     {
-                        a.Friends.Reqfriends.RemoveAll(f => f.Fid == req.Fid);
+                        // a request of the blocked player goes, as a refused one
+                        if (a.Friends.Reqfriends.RemoveAll(f => f.Fid == req.Fid) > 0)
+                            Send(s, MsgId.ID_AddFriend, Only(AddFriend.SerializeToBytes(new AddFriend { Fid = req.Fid, Flag = 2 }), AddFriend.FidFieldID, AddFriend.FlagFieldID));
                         a.Friends.Banfriends.Add(FriendOf(o));
                         Send(s, id, Only(BanFriend.SerializeToBytes(new BanFriend { Rfriend = FriendOf(o), Flag = 1 }), BanFriend.RfriendFieldID, BanFriend.FlagFieldID));
                     }
