@@ -31,7 +31,8 @@ public class NetworkTests
     }
 
     /// <summary>
-    /// As after quitting the game: no objects, a new socket, no player nor the pushed data it starts without, no open screens.
+    /// As after quitting the game: no objects, a new socket, no player nor the pushed data it starts without, no open screens,
+    /// no chat lines, the guide check armed.
     /// </summary>
     static void Restart()
     {
@@ -54,6 +55,8 @@ public class NetworkTests
         UIGlobal.curGuideId = 0;
         UIGlobal.isGuideDialouge = false;
         UIGlobal.isLvUpNow = false;
+        foreach (List<Chat> chat in new[] { UIGlobal.worldData, UIGlobal.privateData, UIGlobal.pvpData, UIGlobal.systemData, UIGlobal.roomData })
+            chat.Clear();
     }
 
     internal static void Until(Func<bool> done, string what)

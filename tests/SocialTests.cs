@@ -198,8 +198,6 @@ public class ChatTests : Play
 
 	public ChatTests() : base(2)
 	{
-		UIGlobal.worldData.Clear();
-		UIGlobal.privateData.Clear();
 		eve = new Peer(server, "eve", "伊芙");
 	}
 
