@@ -43,13 +43,15 @@ static class Program
 				}
 			else if (p[0] == "click" && p.Length > 1 || p[0] == "type" && p.Length == 3)
 			{
-				var g = Active().FirstOrDefault(x => x.name == p[1] || Path(x) == p[1] || Path(x).EndsWith("/" + p[1]));
+				var n = p[1].Split('#');	// NAME#N: the Nth match
+				var g = Active().Where(x => x.name == n[0] || Path(x) == n[0] || Path(x).EndsWith("/" + n[0])).Skip(n.Length > 1 ? int.Parse(n[1]) - 1 : 0).FirstOrDefault();
 				if (g == null) Console.WriteLine("no active object " + p[1]);
 				else if (p[0] == "click") g.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+				else if (g.GetComponents<UISlider>().Length > 0) g.GetComponents<UISlider>()[0].value = float.Parse(p[2], System.Globalization.CultureInfo.InvariantCulture);
 				else if (g.GetComponents<UIInput>().Length == 0) Console.WriteLine(p[1] + " is no UIInput");
 				else g.GetComponents<UIInput>()[0].value = p[2];
 			}
-			else Console.WriteLine("commands: show [NAME], click NAME, type NAME TEXT, wait SECONDS, quit");
+			else Console.WriteLine("commands: show [NAME], click NAME[#N], type NAME TEXT, wait SECONDS, quit");
 		}
 	}
 
