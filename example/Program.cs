@@ -39,7 +39,8 @@ static class Program
 				{
 					var l = g.GetComponents<UILabel>().FirstOrDefault();
 					var i = g.GetComponents<UIInput>().FirstOrDefault();
-					Console.WriteLine(Path(g) + (l != null ? "  \"" + l.text + "\"" : "") + (i != null ? "  [" + i.value + "]" : ""));
+					var s = g.GetComponents<UISprite>().FirstOrDefault(x => !string.IsNullOrEmpty(x.spriteName));
+					Console.WriteLine(Path(g) + (l != null ? "  \"" + l.text + "\"" : "") + (i != null ? "  [" + i.value + "]" : "") + (s != null ? "  <" + s.spriteName + ">" : ""));
 				}
 			else if (p[0] == "click" && p.Length > 1 || p[0] == "type" && p.Length == 3)
 			{

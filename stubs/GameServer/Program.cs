@@ -85,7 +85,7 @@ public partial class GameServer
         return l;
     }
 
-    internal class Session
+    internal partial class Session
     {
         public Stream stream;
         public Account account;

@@ -20,13 +20,6 @@ public partial class Account
     public string Email;
     public Guide Guides;
     public readonly HashSet<string> UsedCodes = new HashSet<string>();
-    /// <summary>
-    /// The player who asked this one for a friend duel; the other side of the PvP fight in progress, and whether this
-    /// side's PkFightStart has come.
-    /// </summary>
-    internal uint PkAsker;
-    internal Account Foe;
-    internal bool PkReady;
 
     /// <summary>
     /// The social parts of a new player: its mails unread, a newer mail with items, the free chat lines, and every
@@ -44,6 +37,17 @@ public partial class Account
 
 public partial class GameServer
 {
+    internal partial class Session
+    {
+        /// <summary>
+        /// The player who asked this session's player for a friend duel; the other side of its PvP fight, and whether
+        /// this side's PkFightStart has come. They go with the connection.
+        /// </summary>
+        internal uint PkAsker;
+        internal Session Foe;
+        internal bool PkReady;
+    }
+
     const uint HORN = 1003, CHAT_ACTION = 33, GUIDE_HERO = 3001;
     // Msgtip rows of the social answers
     const uint TIP_NO_PLAYER = 14601, TIP_OFFLINE = 14602, TIP_CHAT_LV = 14603, TIP_NO_HORN = 14604, TIP_BANNED = 14605,
@@ -161,11 +165,11 @@ public partial class GameServer
                         SendTip(s, TIP_OFFLINE);
                     else if (o.account.Friends.Banfriends.Any(f => f.Fid == a.Accid))
                         SendTip(s, TIP_BANNED);
-                    else if (o.account.Foe != null || a.Foe != null)
+                    else if (Fighting(o) || Fighting(s))
                         SendTip(s, TIP_BUSY, o.account.Player.Nickname);
                     else
                     {
-                        o.account.PkAsker = a.Accid;
+                        o.PkAsker = a.Accid;
                         Send(o, id, FriendPk.SerializeToBytes(new FriendPk { Id = a.Accid, Name = a.Player.Nickname }));
                         SendTip(s, TIP_PK_SENT, o.account.Player.Nickname);
                     }
@@ -175,13 +179,13 @@ public partial class GameServer
                 {
                     AnsFriendPk req = AnsFriendPk.Deserialize(body);
                     Session o = Online(req.Id);
-                    bool asked = a.PkAsker == req.Id;
-                    a.PkAsker = 0;
+                    bool asked = s.PkAsker == req.Id;
+                    s.PkAsker = 0;
                     if (o == null || !asked)
                         SendTip(s, TIP_OFFLINE);
                     else if (req.Res != 1)
                         SendTip(o, TIP_PK_REFUSED, a.Player.Nickname);
-                    else if (o.account.Foe != null)
+                    else if (Fighting(o))
                         SendTip(s, TIP_BUSY, o.account.Player.Nickname);
                     else
                         StartPk(o, s, 2);
@@ -189,31 +193,25 @@ public partial class GameServer
                 return true;
             case MsgId.ID_PkFightStart:
                 {
-                    a.PkReady = true;
-                    Session o = a.Foe == null ? null : Online(a.Foe.Accid);
-                    bool both = o != null && a.Foe.PkReady;
+                    s.PkReady = true;
+                    bool both = Fighting(s) && s.Foe.PkReady;
                     Send(s, id, PkFightStart.SerializeToBytes(new PkFightStart { Type = both ? 1u : 0 }));
                     if (both)
-                        Send(o, id, PkFightStart.SerializeToBytes(new PkFightStart { Type = 1 }));
+                        Send(s.Foe, id, PkFightStart.SerializeToBytes(new PkFightStart { Type = 1 }));
                 }
                 return true;
             case MsgId.ID_SyncPkFight:
-                {
-                    Session o = a.Foe == null ? null : Online(a.Foe.Accid);
-                    if (o != null)
-                        Send(o, id, ((MemoryStream)body).ToArray());
-                }
+                if (Fighting(s))
+                    Send(s.Foe, id, ((MemoryStream)body).ToArray());
                 return true;
             case MsgId.ID_PkFightResult:
                 {
                     PkFightResult req = PkFightResult.Deserialize(body);
                     Send(s, id, PkFightResult.SerializeToBytes(new PkFightResult { Type = req.Type, Result = req.Result, Items = new List<ItemList>() }));
-                    if (a.Foe != null && req.Result == 1)
-                        Announce(a.Player.Nickname + " 在切磋中战胜了 " + a.Foe.Player.Nickname);
-                    if (a.Foe != null && a.Foe.Foe == a)
-                        a.Foe.Foe = null;
-                    a.Foe = null;
-                    a.PkReady = false;
+                    if (s.Foe != null && req.Result == 1)
+                        Announce(a.Player.Nickname + " 在切磋中战胜了 " + s.Foe.account.Player.Nickname);
+                    s.Foe = null;
+                    s.PkReady = false;
                 }
                 return true;
             case MsgId.ID_RankDatas:
@@ -475,11 +473,19 @@ public partial class GameServer
     /// </summary>
     internal void StartPk(Session a, Session b, uint type)
     {
-        a.account.Foe = b.account;
-        b.account.Foe = a.account;
-        a.account.PkReady = b.account.PkReady = false;
+        a.Foe = b;
+        b.Foe = a;
+        a.PkReady = b.PkReady = false;
         Send(a, MsgId.ID_PkFightData, PkFightData.SerializeToBytes(new PkFightData { Type = type, Slot = 1, Data = FightOf(b.account) }));
         Send(b, MsgId.ID_PkFightData, PkFightData.SerializeToBytes(new PkFightData { Type = type, Slot = 2, Data = FightOf(a.account) }));
+    }
+
+    /// <summary>
+    /// Whether a session is in a PvP fight whose other side is still signed in and in it.
+    /// </summary>
+    bool Fighting(Session s)
+    {
+        return s.Foe != null && s.Foe.Foe == s && sessions.Contains(s.Foe);
     }
 
     static FightData FightOf(Account o)
