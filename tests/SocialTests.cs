@@ -279,7 +279,8 @@ public class FriendTests : Play
 	}
 
 	// J46: the other player's request is accepted in the request tab, the new friend looked up, and the duel asked from
-	// its info accepted by the other player starts a friend duel battle.
+	// its info accepted by the other player starts a friend duel battle whose turns reach the other player; the
+	// winner's result is broadcast.
 	[Fact]
 	public void AcceptedFriendIsLookedUpAndDuelled()
 	{
@@ -308,6 +309,9 @@ public class FriendTests : Play
 			Assert.Equal(1u, PkFightStart.Deserialize(eve.Wait(MsgId.ID_PkFightStart)).Type);
 		Until(() => HolyManager._instance.begin, "both sides ready");
 		eve.Wait(MsgId.ID_SyncPkFight);
+		eve.Send(MsgId.ID_PkFightResult, PkFightResult.SerializeToBytes(new PkFightResult { Result = 1, Type = 2 }));
+		Assert.Equal(1u, PkFightResult.Deserialize(eve.Wait(MsgId.ID_PkFightResult)).Result);
+		Until(() => StandIn.Objects.Any(g => g.name == "BroadcastLabel(Clone)" && g.GetComponent<UILabel>().text == "伊芙 在切磋中战胜了 大卫"), "the winner's broadcast");
 	}
 
 	static bool Shown(string tip)
