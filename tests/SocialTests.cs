@@ -389,7 +389,8 @@ public class HallOfFameTests : Play
 public class SettingTests : Play
 {
 	// J49: an e-mail account registered and a new password (the first commit's "654321") are saved and sign in to
-	// the same player; a gift code's silver and items come in once; the sliders keep the volumes.
+	// the same player, which sends this game back to the Login scene; a gift code's silver and items come in once;
+	// the sliders keep the volumes.
 	[Fact]
 	public void AccountPasswordGiftCodeAndVolumesAreKept()
 	{
@@ -407,7 +408,11 @@ public class SettingTests : Play
 		Find("sl_sound").GetComponent<UISlider>().value = 0.5f;
 		Assert.Equal((0.25f, 0.5f), (PlayerPrefs.GetFloat("Music"), PlayerPrefs.GetFloat("Sound")));
 		using (Peer again = new Peer(server, "dave@mail.com", null, "654321"))
+		{
 			Assert.Equal(UIGlobal.AccID, again.Accid);
+			Until(() => Application.loadedLevelName == "Login", "signed in elsewhere: back to login (ChangeServer)");
+		}
+		Assert.Single(StandIn.Objects, g => g.name == "UIMessageBox");
 		Assert.Empty(StandIn.Exceptions);
 	}
 }

@@ -167,6 +167,7 @@ public partial class GameServer
                     {
                         s.account = a;
                         sessions.Remove(s);
+                        SignedInElsewhere(s);
                         sessions.Add(s);
                     }
                     Send(s, id, Login.SerializeToBytes(new Login { Result = result, Accid = a.Accid, Uid = req.Uid }));

@@ -72,8 +72,7 @@ public partial class GameServer
                 AnswerMail(s, CmdEmail.Deserialize(body));
                 return true;
             case MsgId.ID_Chat:
-                AnswerChat(s, Chat.Deserialize(body));
-                return true;
+                return AnswerChat(s, Chat.Deserialize(body));
             case MsgId.ID_SearchFriend:
                 {
                     string name = SearchFriend.Deserialize(body).Sname;
@@ -170,7 +169,7 @@ public partial class GameServer
                     else
                     {
                         o.PkAsker = a.Accid;
-                        Send(o, id, FriendPk.SerializeToBytes(new FriendPk { Id = a.Accid, Name = a.Player.Nickname }));
+                        SendTo(o, id, FriendPk.SerializeToBytes(new FriendPk { Id = a.Accid, Name = a.Player.Nickname }));
                         SendTip(s, TIP_PK_SENT, o.account.Player.Nickname);
                     }
                 }
@@ -197,12 +196,12 @@ public partial class GameServer
                     bool both = Fighting(s) && s.Foe.PkReady;
                     Send(s, id, PkFightStart.SerializeToBytes(new PkFightStart { Type = both ? 1u : 0 }));
                     if (both)
-                        Send(s.Foe, id, PkFightStart.SerializeToBytes(new PkFightStart { Type = 1 }));
+                        SendTo(s.Foe, id, PkFightStart.SerializeToBytes(new PkFightStart { Type = 1 }));
                 }
                 return true;
             case MsgId.ID_SyncPkFight:
                 if (Fighting(s))
-                    Send(s.Foe, id, ((MemoryStream)body).ToArray());
+                    SendTo(s.Foe, id, ((MemoryStream)body).ToArray());
                 return true;
             case MsgId.ID_PkFightResult:
                 {
@@ -338,7 +337,20 @@ public partial class GameServer
 
     static void SendTip(Session s, uint tip, params string[] values)
     {
-        Send(s, MsgId.ID_MsgTip, MsgTip.SerializeToBytes(new MsgTip { Tip = tip, Value = values.ToList() }));
+        SendTo(s, MsgId.ID_MsgTip, MsgTip.SerializeToBytes(new MsgTip { Tip = tip, Value = values.ToList() }));
+    }
+
+    /// <summary>
+    /// Sends to a session that may be another player's: one whose connection has gone is left to its reader to drop.
+    /// </summary>
+    static void SendTo(Session x, MsgId id, byte[] pb)
+    {
+        try
+        {
+            Send(x, id, pb);
+        }
+        catch (IOException) { }
+        catch (ObjectDisposedException) { }
     }
 
     /// <summary>
@@ -348,7 +360,19 @@ public partial class GameServer
     {
         Session x = Online(o.Accid);
         if (x != null)
-            Send(x, id, pb);
+            SendTo(x, id, pb);
+    }
+
+    /// <summary>
+    /// An account signed in again: its older session is sent back to the gate and the Login scene (ChangeServer).
+    /// </summary>
+    void SignedInElsewhere(Session s)
+    {
+        foreach (Session old in sessions.Where(x => x.account == s.account).ToList())
+        {
+            sessions.Remove(old);
+            SendTo(old, MsgId.ID_ChangeServer, new byte[0]);
+        }
     }
 
     /// <summary>
@@ -358,7 +382,7 @@ public partial class GameServer
     internal void Announce(string content, uint type = 0)
     {
         foreach (Session x in sessions.ToList())
-            Send(x, MsgId.ID_BroadCast, BroadCast.SerializeToBytes(new BroadCast { Type = type, Content = content }));
+            SendTo(x, MsgId.ID_BroadCast, BroadCast.SerializeToBytes(new BroadCast { Type = type, Content = content }));
     }
 
     /// <summary>
@@ -399,10 +423,12 @@ public partial class GameServer
     /// <summary>
     /// A world line (type 1) reaches every signed-in player who has not blocked the speaker; it needs the level of OpenLv
     /// action 33 and takes a free line (TalkNum) or else a small horn. A private line (type 3) reaches the player named
-    /// in Tname and the speaker.
+    /// in Tname and the speaker. A team PvP room's line (type 5) is not answered here (the room is the modes' part).
     /// </summary>
-    void AnswerChat(Session s, Chat req)
+    bool AnswerChat(Session s, Chat req)
     {
+        if (req.Type != 1 && req.Type != 3)
+            return false;
         PlayerData p = s.account.Player;
         Chat line = new Chat { Type = req.Type, Name = p.Nickname, Id = s.account.Accid, Vip = p.Vip.Lv, Camp = p.Faction, Content = req.Content, Lv = p.Lv, Head = p.HeadIcon };
         if (req.Type == 3)
@@ -418,15 +444,15 @@ public partial class GameServer
                 line.Tname = req.Tname;
                 line.Tid = o.Accid;
                 foreach (Session x in new[] { to, s }.Distinct())
-                    Send(x, MsgId.ID_Chat, Chat.SerializeToBytes(line));
+                    SendTo(x, MsgId.ID_Chat, Chat.SerializeToBytes(line));
             }
-            return;
+            return true;
         }
         uint lv = Account.Table("OpenLv").Where(r => Account.U(r[0]) == CHAT_ACTION).Select(r => Account.U(r[1])).FirstOrDefault();
         if (p.Lv < lv)
         {
             SendTip(s, TIP_CHAT_LV, lv.ToString());
-            return;
+            return true;
         }
         if (p.TalkNum > 0)
         {
@@ -436,10 +462,11 @@ public partial class GameServer
         else if (!Take(s, HORN, 1))
         {
             SendTip(s, TIP_NO_HORN);
-            return;
+            return true;
         }
         foreach (Session x in sessions.Where(x => x.account.Player != null && (x == s || !x.account.Friends.Banfriends.Any(f => f.Fid == s.account.Accid))).ToList())
-            Send(x, MsgId.ID_Chat, Chat.SerializeToBytes(line));
+            SendTo(x, MsgId.ID_Chat, Chat.SerializeToBytes(line));
+        return true;
     }
 
     /// <summary>
@@ -476,8 +503,8 @@ public partial class GameServer
         a.Foe = b;
         b.Foe = a;
         a.PkReady = b.PkReady = false;
-        Send(a, MsgId.ID_PkFightData, PkFightData.SerializeToBytes(new PkFightData { Type = type, Slot = 1, Data = FightOf(b.account) }));
-        Send(b, MsgId.ID_PkFightData, PkFightData.SerializeToBytes(new PkFightData { Type = type, Slot = 2, Data = FightOf(a.account) }));
+        SendTo(a, MsgId.ID_PkFightData, PkFightData.SerializeToBytes(new PkFightData { Type = type, Slot = 1, Data = FightOf(b.account) }));
+        SendTo(b, MsgId.ID_PkFightData, PkFightData.SerializeToBytes(new PkFightData { Type = type, Slot = 2, Data = FightOf(a.account) }));
     }
 
     /// <summary>
