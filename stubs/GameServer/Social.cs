@@ -94,7 +94,7 @@ public partial class GameServer
                     if (asked == null || o == null)
                     {
                         SendTip(s, TIP_NO_PLAYER, req.Fid.ToString());
-                        break;
+                        return true;
                     }
                     a.Friends.Reqfriends.Remove(asked);
                     if (req.Flag == 1 && a.Friends.Myfriends.Count < MAX_FRIENDS && o.Friends.Myfriends.Count < MAX_FRIENDS)
@@ -138,7 +138,7 @@ public partial class GameServer
                     if (a.Friends.Myfriends.RemoveAll(f => f.Fid == fid) == 0 || o == null)
                     {
                         SendTip(s, TIP_NO_PLAYER, fid.ToString());
-                        break;
+                        return true;
                     }
                     o.Friends.Myfriends.RemoveAll(f => f.Fid == a.Accid);
                     Send(s, id, DelFriend.SerializeToBytes(new DelFriend { Id = fid }));
@@ -275,11 +275,10 @@ public partial class GameServer
                 {
                     uint head = ChangeHead.Deserialize(body).Id;
                     string[] row = Account.Table("HeadIcon").FirstOrDefault(r => Account.U(r[0]) == head);
-                    HashSet<uint> types = new HashSet<uint>(Account.Table("Hero").Where(r => a.Heroes.Hero.Any(h => h.ActorId == Account.U(r[0]))).Select(r => Account.U(r[6])));
-                    if (row == null || !types.Contains(head) || Account.U(row[1]) > a.Player.Vip.Lv)
+                    if (row == null || !HeroTypes(a, Account.Table("Hero")).Contains(row[0]) || Account.U(row[1]) > a.Player.Vip.Lv)
                     {
                         SendTip(s, TIP_HEAD, row == null ? "0" : row[1]);
-                        break;
+                        return true;
                     }
                     a.Player.HeadIcon = head;
                     Send(s, id, ChangeHead.SerializeToBytes(new ChangeHead { Id = head, Result = 0 }));
@@ -290,11 +289,15 @@ public partial class GameServer
                     uint guide = FinishGuide.Deserialize(body).Id;
                     if (guide == GUIDE_HERO && a.Guides.Guides.Contains(guide))
                     {
-                        string[] row = Account.Table("Hero").FirstOrDefault(r => !a.Heroes.Hero.Any(h => Account.Table("Hero").Any(x => Account.U(x[0]) == h.ActorId && x[6] == r[6]))) ?? Account.Table("Hero").First();
-                        AddHero(s, Account.U(row[0]));
-                        Send(s, MsgId.ID_AddHeros, AddHeros.SerializeToBytes(new AddHeros { Heros = new List<uint> { Account.U(row[0]) } }));
+                        // the guide's hero (shown on its card while the guide is still pending): one of a type the player lacks
+                        List<string[]> heroes = Account.Table("Hero");
+                        HashSet<string> owned = HeroTypes(a, heroes);
+                        uint actor = Account.U((heroes.FirstOrDefault(r => !owned.Contains(r[6])) ?? heroes.First())[0]);
+                        AddHero(s, actor);
+                        Send(s, MsgId.ID_AddHeros, AddHeros.SerializeToBytes(new AddHeros { Heros = new List<uint> { actor } }));
                     }
-                    Finish(s, guide);
+                    if (!Finish(s, guide))
+                        Send(s, id, FinishGuide.SerializeToBytes(new FinishGuide { Id = guide }));
                 }
                 return true;
         }
@@ -317,6 +320,14 @@ public partial class GameServer
     Friend FriendOf(Account o)
     {
         return new Friend { Fid = o.Accid, Fname = o.Player.Nickname, Head = o.Player.HeadIcon, Lv = o.Player.Lv, Fight = Fight(o), State = Online(o.Accid) != null ? 1u : 0 };
+    }
+
+    /// <summary>
+    /// The Hero table types (column 6) of a player's heroes: its heads (HeadIcon ids).
+    /// </summary>
+    static HashSet<string> HeroTypes(Account o, List<string[]> heroes)
+    {
+        return new HashSet<string>(heroes.Where(r => o.Heroes.Hero.Any(h => h.ActorId == Account.U(r[0]))).Select(r => r[6]));
     }
 
     /// <summary>
@@ -386,13 +397,16 @@ public partial class GameServer
     }
 
     /// <summary>
-    /// A guide step done: kept out of the pending guides (ID_Guide at the next login) and told to the client. The client
-    /// sends ID_FinishGuide itself for some guides; the answers of the actions a guide teaches call this for the others.
+    /// A guide step done: kept out of the pending guides (ID_Guide at the next login) and told to the client; false if it
+    /// was not pending. The client sends ID_FinishGuide itself for some guides; the answers of the actions a guide
+    /// teaches call this for the others.
     /// </summary>
-    static void Finish(Session s, uint guide)
+    static bool Finish(Session s, uint guide)
     {
-        if (s.account.Guides.Guides.Remove(guide))
-            Send(s, MsgId.ID_FinishGuide, FinishGuide.SerializeToBytes(new FinishGuide { Id = guide }));
+        if (!s.account.Guides.Guides.Remove(guide))
+            return false;
+        Send(s, MsgId.ID_FinishGuide, FinishGuide.SerializeToBytes(new FinishGuide { Id = guide }));
+        return true;
     }
 
     /// <summary>
