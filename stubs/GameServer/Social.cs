@@ -200,8 +200,10 @@ public partial class GameServer
                 }
                 return true;
             case MsgId.ID_SyncPkFight:
+                // to both sides, as to every player of a fight: the side that computes a turn plays it when it comes back
                 if (Fighting(s))
-                    SendTo(s.Foe, id, ((MemoryStream)body).ToArray());
+                    foreach (Session x in new[] { s, s.Foe })
+                        SendTo(x, id, ((MemoryStream)body).ToArray());
                 return true;
             case MsgId.ID_PkFightResult:
                 {
@@ -509,7 +511,7 @@ public partial class GameServer
     /// <summary>
     /// Starts a PvP fight of a PkFightData type (1 arena, 2 friend duel, 3 camp fight) between two signed-in players:
     /// each gets the other's team, a on the left (slot 1, the side that computes the turns), b on the right. Then
-    /// PkFightStart answers Type 1 once both sides have sent it, SyncPkFight goes to the other side as it came, and each
+    /// PkFightStart answers Type 1 once both sides have sent it, SyncPkFight goes to both sides as it came, and each
     /// side's PkFightResult is answered and ends the fight for it.
     /// </summary>
     internal void StartPk(Session a, Session b, uint type)
