@@ -97,6 +97,22 @@ sealed class Peer : IDisposable
 	}
 }
 
+static class Shown
+{
+	/// <summary>
+	/// The texts of the labels of a name: tips are commonTips(Clone), broadcasts BroadcastLabel(Clone).
+	/// </summary>
+	public static string[] Labels(string name)
+	{
+		return StandIn.Objects.Where(g => g.name == name).Select(g => g.GetComponent<UILabel>().text).ToArray();
+	}
+
+	public static bool Tip(string tip)
+	{
+		return Labels("commonTips(Clone)").Contains(tip);
+	}
+}
+
 static class Relogin
 {
 	/// <summary>
@@ -134,11 +150,6 @@ public class SocialTests : Play
 		Assert.Empty(StandIn.Exceptions);
 	}
 
-	static bool Shown(string tip)
-	{
-		return Find("UIMessageBox/BoxPanel").GetComponentsInChildren<UILabel>().Any(l => l.text == tip);
-	}
-
 	// Chat: a world line below the world channel's level (OpenLv action 33: 2), a private line without a name (the
 	// client's tip) and one to a name nobody has are refused with their tips, and nothing is said.
 	[Fact]
@@ -148,14 +159,14 @@ public class SocialTests : Play
 		Click("UIChat/bt_enter");
 		Type("UIChat/input_content", "你好");
 		Click("UIChat/bt_send");
-		Until(() => Shown("提示14603：世界频道2级开放"), "level tip");
+		Until(() => Shown.Tip("提示14603：世界频道2级开放"), "level tip");
 		Click("UIChat/bt_private");
 		Type("UIChat/input_content_private", "你好");
 		Click("UIChat/bt_send");
-		Until(() => Shown("提示12064"), "no name tip");
+		Until(() => Shown.Tip("提示12064"), "no name tip");
 		Type("UIChat/input_name", "无名");
 		Click("UIChat/bt_send");
-		Until(() => Shown("提示14601：找不到玩家无名"), "no such player tip");
+		Until(() => Shown.Tip("提示14601：找不到玩家无名"), "no such player tip");
 		Assert.Equal(free, UIGlobal.playerdata.TalkNum);
 		Assert.Empty(UIChat.instance.msgGrid.GetComponentsInChildren<UIChatMsg>());
 	}
@@ -168,24 +179,24 @@ public class SocialTests : Play
 		Type("input_account", "dave@mail");
 		Type("input_password", "secret1");
 		Click("bt_register");
-		Until(() => Shown("提示10013"), "address tip");
+		Until(() => Shown.Tip("提示10013"), "address tip");
 		Type("input_account", "dave@mail.com");
 		Type("input_password", "short");
 		Click("bt_register");
-		Until(() => Shown("提示10015"), "password tip");
+		Until(() => Shown.Tip("提示10015"), "password tip");
 		Type("input_cdKey", "NOSUCHCODE");
 		Click("bt_getGift");
-		Until(() => Shown("提示14610：礼包码NOSUCHCODE无效"), "code tip");
+		Until(() => Shown.Tip("提示14610：礼包码NOSUCHCODE无效"), "code tip");
 		Type("input_cdKey", "XINSHOU888");
 		Click("bt_getGift");
 		Click("bt_getGift");
-		Until(() => Shown("提示14611：礼包码XINSHOU888已经领取过"), "used code tip");
+		Until(() => Shown.Tip("提示14611：礼包码XINSHOU888已经领取过"), "used code tip");
 		Type("input_account", "dave1@mail.com");
 		Type("input_password", "secret1");
 		using (Peer eve = new Peer(server, "dave1@mail.com", "伊芙"))
 		{
 			Click("bt_register");
-			Until(() => Shown("邮箱已被使用"), "taken name tip");
+			Until(() => Shown.Tip("邮箱已被使用"), "taken name tip");
 		}
 		Assert.Equal("dave", PlayerPrefs.GetString("Account"));
 	}
@@ -257,7 +268,7 @@ public class ChatTests : Play
 		}
 		Type("UIChat/input_content", "还有一句");
 		Click("UIChat/bt_send");
-		Until(() => Find("UIMessageBox/BoxPanel").GetComponentsInChildren<UILabel>().Any(l => l.text == "提示14604：免费发言次数已用完，需要小喇叭"), "horn tip");
+		Until(() => Shown.Tip("提示14604：免费发言次数已用完，需要小喇叭"), "horn tip");
 		Assert.DoesNotContain(UIGlobal.worldData, c => c.Content == "还有一句");
 	}
 }
@@ -311,12 +322,7 @@ public class FriendTests : Play
 		eve.Wait(MsgId.ID_SyncPkFight);
 		eve.Send(MsgId.ID_PkFightResult, PkFightResult.SerializeToBytes(new PkFightResult { Result = 1, Type = 2 }));
 		Assert.Equal(1u, PkFightResult.Deserialize(eve.Wait(MsgId.ID_PkFightResult)).Result);
-		Until(() => StandIn.Objects.Any(g => g.name == "BroadcastLabel(Clone)" && g.GetComponent<UILabel>().text == "伊芙 在切磋中战胜了 大卫"), "the winner's broadcast");
-	}
-
-	static bool Shown(string tip)
-	{
-		return Find("UIMessageBox/BoxPanel").GetComponentsInChildren<UILabel>().Any(l => l.text == tip);
+		Until(() => Shown.Labels("BroadcastLabel(Clone)").Contains("伊芙 在切磋中战胜了 大卫"), "the winner's broadcast");
 	}
 
 	// Friends: an unknown name is not found; a request goes once; a friend deleted is gone on both sides; a blocked
@@ -328,12 +334,12 @@ public class FriendTests : Play
 		Click("Friend(Clone)/bt_add");
 		Type("Friend(Clone)/input_name", "无名");
 		Click("bt_search");
-		Until(() => Shown("提示14601：找不到玩家无名"), "no such player");
+		Until(() => Shown.Tip("提示14601：找不到玩家无名"), "no such player");
 		Type("Friend(Clone)/input_name", "伊芙");
 		Click("bt_search");
 		Click("go_friendMsg(Clone)/bt_add");
 		Click("go_friendMsg(Clone)/bt_add");
-		Until(() => Shown("已经申请"), "asked once");
+		Until(() => Shown.Tip("已经申请"), "asked once");
 		Assert.Equal("大卫", ReqFriend.Deserialize(eve.Wait(MsgId.ID_ReqFriend)).Rfriend.Fname);
 		eve.Send(MsgId.ID_AddFriend, AddFriend.SerializeToBytes(new AddFriend { Fid = UIGlobal.AccID, Flag = 1 }));
 		Until(() => UIGlobal.freinds.Myfriends.Count == 1, "friends");
@@ -532,7 +538,7 @@ public class PlayerInfoTests : Play
 		Assert.Equal("hero_icon_2030", info.sp_curHead.spriteName);
 		Assert.Equal("hero_icon_2030", UIMainMessage.instance.sp_head.spriteName);
 		heads[2].SendMessage("OnClick");
-		Until(() => Find("UIMessageBox/BoxPanel").GetComponentsInChildren<UILabel>().Any(l => l.text == "提示14609：该头像需要VIP1"), "the VIP tip");
+		Until(() => Shown.Tip("提示14609：该头像需要VIP1"), "the VIP tip");
 		Assert.Equal(2030u, UIGlobal.playerdata.HeadIcon);
 		Assert.Empty(StandIn.Exceptions);
 	}
@@ -541,11 +547,6 @@ public class PlayerInfoTests : Play
 // What the stand-in announces to every player signed in, its tips, and the notices of the Login scene.
 public class NoticeTests : Play
 {
-	static string[] Labels(string name)
-	{
-		return StandIn.Objects.Where(g => g.name == name).Select(g => g.GetComponent<UILabel>().text).ToArray();
-	}
-
 	// J51: two players' gift heroes are broadcast one at a time, 10 s each; a refused duel comes back as the stand-in's
 	// tip; at the next start of the game the notices are listed once the config has loaded.
 	[Fact]
@@ -555,15 +556,15 @@ public class NoticeTests : Play
 		using (Peer fay = new Peer(server, "fay", "菲菲"))
 		{
 			eve.Send(MsgId.ID_GetGiftWord, GetGiftWord.SerializeToBytes(new GetGiftWord { Word = "YINGXIONG666" }));
-			Until(() => Labels("BroadcastLabel(Clone)").Length == 1, "the first broadcast");
+			Until(() => Shown.Labels("BroadcastLabel(Clone)").Length == 1, "the first broadcast");
 			fay.Send(MsgId.ID_GetGiftWord, GetGiftWord.SerializeToBytes(new GetGiftWord { Word = "YINGXIONG666" }));
 			Until(() => UIGlobal.broadcastList.Count == 1, "the second broadcast waiting");
-			Assert.Equal(new[] { "伊芙 领取礼包获得了英雄 石甲卫" }, Labels("BroadcastLabel(Clone)"));
+			Assert.Equal(new[] { "伊芙 领取礼包获得了英雄 石甲卫" }, Shown.Labels("BroadcastLabel(Clone)"));
 			StandIn.Run(10);
-			Assert.Equal(new[] { "菲菲 领取礼包获得了英雄 石甲卫" }, Labels("BroadcastLabel(Clone)"));
+			Assert.Equal(new[] { "菲菲 领取礼包获得了英雄 石甲卫" }, Shown.Labels("BroadcastLabel(Clone)"));
 			NetworkMgr.m_pSend.SEND_CG_REQ_REQ_FRIEND_PK(eve.Accid);
 			eve.Send(MsgId.ID_AnsFriendPk, AnsFriendPk.SerializeToBytes(new AnsFriendPk { Res = 2, Id = FriendPk.Deserialize(eve.Wait(MsgId.ID_FriendPk)).Id }));
-			Until(() => Labels("commonTips(Clone)").Contains("提示14608：伊芙拒绝了切磋"), "the tip");
+			Until(() => Shown.Tip("提示14608：伊芙拒绝了切磋"), "the tip");
 		}
 		ConfigsData.init_ok = false;	// as at a new start of the game
 		UIMethod.ResetLoing();
