@@ -116,12 +116,20 @@ static class Shown
 static class Relogin
 {
 	/// <summary>
+	/// The Login scene's server list, come from the gate.
+	/// </summary>
+	public static void ServerList()
+	{
+		NetworkTests.Until(() => LoginManager.instance && LoginManager.instance.autoBase != null && LoginManager.instance.autoBase.serverList.Count == 1, "server list");
+		StandIn.Frame();
+	}
+
+	/// <summary>
 	/// From the Login scene, signs in again with the saved account to the main city.
 	/// </summary>
 	public static void ToMainCity()
 	{
-		NetworkTests.Until(() => LoginManager.instance && LoginManager.instance.autoBase != null && LoginManager.instance.autoBase.serverList.Count == 1, "server list");
-		StandIn.Frame();
+		ServerList();
 		LoginManager.instance.autoBase.bt_selectServer.gameObject.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 		NetworkTests.Until(() => UIMainMessage.instance && LocalData.instance.LoadRun && UIGlobal.currentUI == UIGlobal.UI.MAIN, "main city");
 	}
@@ -465,7 +473,7 @@ public class ReconnectTests : Play
 		Assert.Equal("大卫", UIMainMessage.instance.lb_name.text);
 		Click("bt_changeServer");
 		Assert.Single(StandIn.Objects, g => g.name == "UIMessageBox");
-		NetworkTests.Until(() => LoginManager.instance && LoginManager.instance.autoBase != null && LoginManager.instance.autoBase.serverList.Count == 1, "server list");
+		Relogin.ServerList();
 		Click("bt_selectServer");
 		Until(() => UIGlobal.LoadMap == "GuideGame", "the new account's tutorial");
 		Assert.NotEqual("dave", PlayerPrefs.GetString("Account"));
