@@ -39,7 +39,8 @@ static class Program
 				{
 					var l = g.GetComponents<UILabel>().FirstOrDefault();
 					var i = g.GetComponents<UIInput>().FirstOrDefault();
-					Console.WriteLine(Path(g) + (l != null ? "  \"" + l.text + "\"" : "") + (i != null ? "  [" + i.value + "]" : ""));
+					var s = g.GetComponents<UISprite>().FirstOrDefault(x => !string.IsNullOrEmpty(x.spriteName));
+					Console.WriteLine(Path(g) + (l != null ? "  \"" + l.text + "\"" : "") + (i != null ? "  [" + i.value + "]" : "") + (s != null ? "  <" + s.spriteName + ">" : ""));
 				}
 			else if (p[0] == "click" && p.Length > 1 || p[0] == "type" && p.Length == 3 || p[0] == "drag" && p.Length == 3)
 			{
@@ -48,6 +49,7 @@ static class Program
 				if (g == null || t == null) Console.WriteLine("no active object " + (g == null ? p[1] : p[2]));
 				else if (p[0] == "click") g.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 				else if (p[0] == "drag") Drag(g, t);
+				else if (g.GetComponents<UISlider>().Length > 0) g.GetComponents<UISlider>()[0].value = float.Parse(p[2], System.Globalization.CultureInfo.InvariantCulture);
 				else if (g.GetComponents<UIInput>().Length == 0) Console.WriteLine(p[1] + " is no UIInput");
 				else g.GetComponents<UIInput>()[0].value = p[2];
 			}

@@ -32,7 +32,7 @@ public class NetworkTests
 
     /// <summary>
     /// As after quitting the game: no objects, a new socket, no player nor the pushed data it starts without, no open screens
-    /// nor one to return to.
+    /// nor one to return to, no chat lines, the guide check armed.
     /// </summary>
     static void Restart()
     {
@@ -52,6 +52,13 @@ public class NetworkTests
         UIGlobal.commonTips.Clear();
         UIGlobal.LoadMap = null;
         UIBackMainScene.backUI = UIBackMainScene.BackUI.NULL;
+        UIGlobal.isChechGuide = true;
+        UIGlobal.curGuideId = 0;
+        UIGlobal.isGuideDialouge = false;
+        UIGlobal.isLvUpNow = false;
+        UIGlobal.isAltarNow = false;
+        foreach (List<Chat> chat in new[] { UIGlobal.worldData, UIGlobal.privateData, UIGlobal.pvpData, UIGlobal.systemData, UIGlobal.roomData })
+            chat.Clear();
     }
 
     internal static void Until(Func<bool> done, string what)

@@ -88,7 +88,7 @@ public class ShopTests : Play
 	public void TheVipScreenGivesItsGiftOnceAndSellsForGold()
 	{
 		Click("bt_vipShop");
-		Click("bt_getGift");
+		Click("Vip(Clone)/bt_getGift");
 		Until(() => UIGlobal.playerdata.Vip.LvPrize == 1, "the VIP gift");
 		Assert.Equal(150u, UIGlobal.playerdata.Gold);
 		Assert.True(UIVipShop.instance.go_hasGetGift.activeSelf);
