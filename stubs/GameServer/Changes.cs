@@ -269,6 +269,14 @@ public partial class GameServer
     }
 
     /// <summary>
+    /// A tip of the Msgtip table (cfg_boxTip) with its values, as the client shows a refusal.
+    /// </summary>
+    static void Tip(Session s, uint tip, params string[] values)
+    {
+        Send(s, MsgId.ID_MsgTip, MsgTip.SerializeToBytes(new MsgTip { Tip = tip, Value = values.ToList() }));
+    }
+
+    /// <summary>
     /// The signed-in session of an account, or null.
     /// </summary>
     Session Online(uint accid)

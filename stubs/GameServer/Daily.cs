@@ -81,11 +81,6 @@ public partial class GameServer
         return TASK_TABLES.Select(t => Row(t, id)).FirstOrDefault(r => r != null);
     }
 
-    static void Tip(Session s, uint tip)
-    {
-        Send(s, MsgId.ID_MsgTip, MsgTip.SerializeToBytes(new MsgTip { Tip = tip, Value = new List<string>() }));
-    }
-
     static void SendActivity(Session s, params int[] fields)
     {
         Send(s, MsgId.ID_ActivityInfo, Only(ActivityInfo.SerializeToBytes(s.account.Activity), fields));

@@ -78,7 +78,7 @@ public partial class GameServer
                     string name = SearchFriend.Deserialize(body).Sname;
                     List<Friend> found = Players().Where(o => o != a && o.Player.Nickname == name).Select(FriendOf).ToList();
                     if (found.Count == 0)
-                        SendTip(s, TIP_NO_PLAYER, name);
+                        Tip(s, TIP_NO_PLAYER, name);
                     else
                         Send(s, id, SearchFriend.SerializeToBytes(new SearchFriend { Sfriend = found }));
                 }
@@ -93,7 +93,7 @@ public partial class GameServer
                     Account o = PlayerById(req.Fid);
                     if (asked == null || o == null)
                     {
-                        SendTip(s, TIP_NO_PLAYER, req.Fid.ToString());
+                        Tip(s, TIP_NO_PLAYER, req.Fid.ToString());
                         return true;
                     }
                     a.Friends.Reqfriends.Remove(asked);
@@ -128,7 +128,7 @@ public partial class GameServer
                     else if (req.Flag == 2 && a.Friends.Banfriends.RemoveAll(f => f.Fid == req.Fid) > 0)
                         Send(s, id, Only(BanFriend.SerializeToBytes(new BanFriend { Fid = req.Fid, Flag = 2 }), BanFriend.FidFieldID, BanFriend.FlagFieldID));
                     else
-                        SendTip(s, TIP_NO_PLAYER, req.Fid.ToString());
+                        Tip(s, TIP_NO_PLAYER, req.Fid.ToString());
                 }
                 return true;
             case MsgId.ID_DelFriend:
@@ -137,7 +137,7 @@ public partial class GameServer
                     Account o = PlayerById(fid);
                     if (a.Friends.Myfriends.RemoveAll(f => f.Fid == fid) == 0 || o == null)
                     {
-                        SendTip(s, TIP_NO_PLAYER, fid.ToString());
+                        Tip(s, TIP_NO_PLAYER, fid.ToString());
                         return true;
                     }
                     o.Friends.Myfriends.RemoveAll(f => f.Fid == a.Accid);
@@ -150,7 +150,7 @@ public partial class GameServer
                     uint pid = LookUpInfo.Deserialize(body).Id;
                     Account o = PlayerById(pid);
                     if (o == null)
-                        SendTip(s, TIP_NO_PLAYER, pid.ToString());
+                        Tip(s, TIP_NO_PLAYER, pid.ToString());
                     else
                         Send(s, id, LookUpInfo.SerializeToBytes(new LookUpInfo { Id = pid, Info = new Pinfo { PlayerId = pid, Name = o.Player.Nickname, Lv = o.Player.Lv,
                             HeadIcon = o.Player.HeadIcon, Camp = o.Player.Faction, FightScore = Fight(o), Vip = o.Player.Vip.Lv },
@@ -161,16 +161,16 @@ public partial class GameServer
                 {
                     Session o = Online(FriendPk.Deserialize(body).Id);
                     if (o == null || o == s)
-                        SendTip(s, TIP_OFFLINE);
+                        Tip(s, TIP_OFFLINE);
                     else if (o.account.Friends.Banfriends.Any(f => f.Fid == a.Accid))
-                        SendTip(s, TIP_BANNED);
+                        Tip(s, TIP_BANNED);
                     else if (Fighting(o) || Fighting(s))
-                        SendTip(s, TIP_BUSY, o.account.Player.Nickname);
+                        Tip(s, TIP_BUSY, o.account.Player.Nickname);
                     else
                     {
                         o.PkAsker = a.Accid;
                         SendTo(o, id, FriendPk.SerializeToBytes(new FriendPk { Id = a.Accid, Name = a.Player.Nickname }));
-                        SendTip(s, TIP_PK_SENT, o.account.Player.Nickname);
+                        Tip(s, TIP_PK_SENT, o.account.Player.Nickname);
                     }
                 }
                 return true;
@@ -181,11 +181,11 @@ public partial class GameServer
                     bool asked = s.PkAsker == req.Id;
                     s.PkAsker = 0;
                     if (o == null || !asked)
-                        SendTip(s, TIP_OFFLINE);
+                        Tip(s, TIP_OFFLINE);
                     else if (req.Res != 1)
-                        SendTip(o, TIP_PK_REFUSED, a.Player.Nickname);
+                        Tip(o, TIP_PK_REFUSED, a.Player.Nickname);
                     else if (Fighting(o))
-                        SendTip(s, TIP_BUSY, o.account.Player.Nickname);
+                        Tip(s, TIP_BUSY, o.account.Player.Nickname);
                     else
                         StartPk(o, s, 2);
                 }
@@ -260,9 +260,9 @@ public partial class GameServer
                     string word = GetGiftWord.Deserialize(body).Word;
                     uint[] gift;
                     if (!GIFT_CODES.TryGetValue(word, out gift))
-                        SendTip(s, TIP_CODE, word);
+                        Tip(s, TIP_CODE, word);
                     else if (!a.UsedCodes.Add(word))
-                        SendTip(s, TIP_CODE_USED, word);
+                        Tip(s, TIP_CODE_USED, word);
                     else
                         for (int i = 0; i < gift.Length; i += 2)
                         {
@@ -279,7 +279,7 @@ public partial class GameServer
                     string[] row = Account.Table("HeadIcon").FirstOrDefault(r => Account.U(r[0]) == head);
                     if (row == null || !HeroTypes(a, Account.Table("Hero")).Contains(row[0]) || Account.U(row[1]) > a.Player.Vip.Lv)
                     {
-                        SendTip(s, TIP_HEAD, row == null ? "0" : row[1]);
+                        Tip(s, TIP_HEAD, row == null ? "0" : row[1]);
                         return true;
                     }
                     a.Player.HeadIcon = head;
@@ -346,11 +346,6 @@ public partial class GameServer
     static bool Cleared(Account o, uint chapter)
     {
         return Account.Table("FB_Section").Where(r => Account.U(r[3]) == chapter).All(r => o.Dungeon.Sections.Any(x => x.SectionId == Account.U(r[0]) && x.Score > 0));
-    }
-
-    static void SendTip(Session s, uint tip, params string[] values)
-    {
-        SendTo(s, MsgId.ID_MsgTip, MsgTip.SerializeToBytes(new MsgTip { Tip = tip, Value = values.ToList() }));
     }
 
     /// <summary>
@@ -420,7 +415,7 @@ public partial class GameServer
         Email mail = s.account.Mail.Emails.FirstOrDefault(e => e.EmailId == req.Id);
         if (mail == null || req.Cmd == 2 && mail.Items.Count == 0)
         {
-            SendTip(s, TIP_NO_ITEMS);
+            Tip(s, TIP_NO_ITEMS);
             return;
         }
         if (req.Cmd == 1)
@@ -452,9 +447,9 @@ public partial class GameServer
             Account o = Players().FirstOrDefault(x => x.Player.Nickname == req.Tname);
             Session to = o == null ? null : Online(o.Accid);
             if (to == null)
-                SendTip(s, o == null ? TIP_NO_PLAYER : TIP_OFFLINE, req.Tname);
+                Tip(s, o == null ? TIP_NO_PLAYER : TIP_OFFLINE, req.Tname);
             else if (o.Friends.Banfriends.Any(f => f.Fid == s.account.Accid))
-                SendTip(s, TIP_BANNED);
+                Tip(s, TIP_BANNED);
             else
             {
                 line.Tname = req.Tname;
@@ -467,7 +462,7 @@ public partial class GameServer
         uint lv = Account.Table("OpenLv").Where(r => Account.U(r[0]) == CHAT_ACTION).Select(r => Account.U(r[1])).FirstOrDefault();
         if (p.Lv < lv)
         {
-            SendTip(s, TIP_CHAT_LV, lv.ToString());
+            Tip(s, TIP_CHAT_LV, lv.ToString());
             return true;
         }
         if (p.TalkNum > 0)
@@ -477,7 +472,7 @@ public partial class GameServer
         }
         else if (!Take(s, HORN, 1))
         {
-            SendTip(s, TIP_NO_HORN);
+            Tip(s, TIP_NO_HORN);
             return true;
         }
         foreach (Session x in sessions.Where(x => x.account.Player != null && (x == s || !x.account.Friends.Banfriends.Any(f => f.Fid == s.account.Accid))).ToList())
