@@ -220,6 +220,7 @@ public class HeroTestsAtLevel10 : Play
 		Assert.Equal(9000u, UIGlobal.playerdata.Silver);
 		Assert.Equal("[808080]黑铁+2", Text("HeroAdvanced(Clone)/lb_l_name"));
 		Assert.Equal("[00ff00]风行者[-]", Text("advancedCard/lb_name"));
+		Until(() => Shown.Labels("BroadcastLabel(Clone)").Contains("大卫 的英雄进阶为 风行者"), "the advance broadcast");
 		Assert.Empty(StandIn.Exceptions);
 	}
 

@@ -135,6 +135,7 @@ public partial class GameServer
                 Open(s, next);
             TaskProgress(s, 2, 1, req.Section);
             LivenessProgress(s, 4, 1);
+            Finish(s, GUIDE_DUNGEON);
             foreach (uint rune in Account.Table("OpenRune").Where(r => Account.U(r[0]) == req.Section).Select(r => Account.U(r[1])).Except(a.Runes.Openrune).ToList())
             {
                 a.Runes.Openrune.Add(rune);
@@ -192,6 +193,7 @@ public partial class GameServer
                     answer.Rewards.Add(new CleanReward { Num = n, Items = SectionPrize(s, row) });
                 se.Time += num;
                 Send(s, MsgId.ID_Section, Section.SerializeToBytes(se));
+                Finish(s, GUIDE_SWEEP);
             }
         }
         return answer;
@@ -254,6 +256,7 @@ public partial class GameServer
             Give(s, Rewards(a, Account.U(row[9]), 1, "ChallengeFbReward"));
             answer.Items = Rewards(a, Account.U(row[10]), 1, "ChallengeFbReward").OrderBy(i => random.Next()).Take((int)answer.Star + 2).ToList();
             Give(s, answer.Items);
+            Finish(s, GUIDE_ACTIVITY_FB);
         }
         Send(s, MsgId.ID_ActivityFBResult, ActivityFBResult.SerializeToBytes(answer));
     }

@@ -139,7 +139,10 @@ public partial class GameServer
         if (!Pay(s, (it.ItemId, N(row[col]) * req.Num), (SILVER, N(row[col + 1]) * req.Num)))
             return;
         if (hero)
+        {
             AddHero(s, made);
+            Finish(s, GUIDE_SUMMON);
+        }
         else
             foreach (ItemList r in rewards)
                 Give(s, r.Id, r.Num * req.Num);
@@ -149,7 +152,7 @@ public partial class GameServer
     /// The hero becomes the Hero row of its type with the next quality, once its level reaches advanced_Lv (column 39), for
     /// advanced_money silver (40) and the advanced_items (41–46).
     /// </summary>
-    static void Advance(Session s, uint cid)
+    void Advance(Session s, uint cid)
     {
         Hero h = HeroOf(s.account, cid);
         List<string[]> heroes = Account.Table("Hero");
@@ -162,6 +165,7 @@ public partial class GameServer
         h.ActorId = Account.U(next[0]);
         h.Quality = Account.U(next[7]);
         SendHero(s, h, Hero.QualityFieldID, Hero.ActorIdFieldID);
+        Announce(s.account.Player.Nickname + " 的英雄进阶为 " + next[1]);
     }
 
     /// <summary>
@@ -324,6 +328,7 @@ public partial class GameServer
             return;
         e.Eq.Lv = lv;
         SendSlot(s, SlotOf(a, req.Slot), TeamData.EqFieldID);
+        Finish(s, GUIDE_STRENGTHEN);
     }
 
     /// <summary>
@@ -403,6 +408,7 @@ public partial class GameServer
             return;
         e.Eq.Id = N(row[27]);
         SendSlot(s, SlotOf(s.account, req.Tslot), TeamData.EqFieldID);
+        Finish(s, GUIDE_EVOLVE);
     }
 
     /// <summary>
@@ -416,6 +422,7 @@ public partial class GameServer
             return;
         runes.Rune.RemoveAll(r => r.Slot == req.Slot || r.Id == req.Id);
         runes.Rune.Add(new Rune { Slot = req.Slot, Id = req.Id });
+        Finish(s, GUIDE_RUNE);
     }
 
     /// <summary>

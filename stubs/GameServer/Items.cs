@@ -394,6 +394,7 @@ public partial class GameServer
             AddHero(s, got.Id);
         }
         Send(s, MsgId.ID_Altar, Altar.SerializeToBytes(t));
+        Finish(s, common ? GUIDE_COMMON_RECRUIT : GUIDE_ADVANCED_RECRUIT);
         req.Items = new List<ItemList> { got };
         Send(s, MsgId.ID_AltarReward, AltarReward.SerializeToBytes(req));
     }

@@ -49,6 +49,11 @@ public partial class GameServer
     }
 
     const uint HORN = 1003, CHAT_ACTION = 33, GUIDE_HERO = 3001;
+    /// <summary>
+    /// The guides (UIGuide.IDxxxx) that the client never finishes itself, finished by the answers of the actions they teach.
+    /// </summary>
+    const uint GUIDE_COMMON_RECRUIT = 3002, GUIDE_ADVANCED_RECRUIT = 3003, GUIDE_DUNGEON = 3008, GUIDE_EVOLVE = 3009, GUIDE_STRENGTHEN = 3010,
+        GUIDE_SUMMON = 3017, GUIDE_RUNE = 3018, GUIDE_ACTIVITY_FB = 3019, GUIDE_SWEEP = 3024;
     // Msgtip rows of the social answers
     const uint TIP_NO_PLAYER = 14601, TIP_OFFLINE = 14602, TIP_CHAT_LV = 14603, TIP_NO_HORN = 14604, TIP_BANNED = 14605,
         TIP_NO_ITEMS = 14606, TIP_PK_SENT = 14607, TIP_PK_REFUSED = 14608, TIP_HEAD = 14609, TIP_CODE = 14610, TIP_CODE_USED = 14611, TIP_BUSY = 14612;
