@@ -43,7 +43,8 @@ public abstract class Play : IDisposable
 	}
 
 	/// <summary>
-	/// The first active object of a name or a path (or the end of one), or with NAME#N the Nth, as the example finds it.
+	/// The first active object of a name or a path (or the end of one), or with NAME#N the Nth, as the example finds it;
+	/// the game runs until it is there (an answer of the server may bring it).
 	/// </summary>
 	protected static GameObject Find(string name)
 	{
@@ -52,8 +53,8 @@ public abstract class Play : IDisposable
 			n = 1;
 		else
 			name = name.Substring(0, k);
-		GameObject g = StandIn.Objects.Where(On).Where(x => x.name == name || Path(x) == name || Path(x).EndsWith("/" + name)).Skip(n - 1).FirstOrDefault();
-		Assert.True(g != null, "no active object " + name);
+		GameObject g = null;
+		Until(() => (g = StandIn.Objects.Where(On).Where(x => x.name == name || Path(x) == name || Path(x).EndsWith("/" + name)).Skip(n - 1).FirstOrDefault()) != null, "no active object " + name);
 		return g;
 	}
 
