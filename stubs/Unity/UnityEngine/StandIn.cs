@@ -501,7 +501,8 @@ namespace UnityEngine
 
 		// a reference field (or array/list of them) takes paths of objects of the same line, or paths of prefabs, separated by commas;
 		// a list of serializable class instances takes their number, each filled below its own child (field name and 1, 2, ...);
-		// List.N.Field sets a field of the Nth element (made as needed) of a list of serializable objects; tag sets the object's tag
+		// List.N.Field sets a field of the Nth element (made as needed) of a list of serializable objects, Field.Sub a field of the
+		// serializable object in a field (its lists' elements below the object's child of the field's name); tag sets the object's tag
 		static void Set(Component c, string field, string value, List<Action> refs, Func<string, GameObject> find)
 		{
 			if (field == "tag") c.go.tag = value;
@@ -518,7 +519,13 @@ namespace UnityEngine
 					if (f == null) continue;
 					var ft = f.FieldType;
 					var e = ft.IsArray ? ft.GetElementType() : ft.IsGenericType ? ft.GetGenericArguments()[0] : ft;
-					if (p.Length == 3)
+					if (p.Length > 1 && !typeof(IList).IsAssignableFrom(ft) && !typeof(Object).IsAssignableFrom(ft))
+					{
+						var x = f.GetValue(o) ?? Activator.CreateInstance(ft);
+						f.SetValue(o, x);
+						Set(new[] { x }, field.Substring(p[0].Length + 1), value, refs, find, ft.Name, go.tr.Get(p[0], true).go);
+					}
+					else if (p.Length == 3)
 					{
 						var l = (IList)f.GetValue(o) ?? (IList)Activator.CreateInstance(ft);
 						f.SetValue(o, l);
