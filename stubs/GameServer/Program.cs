@@ -114,7 +114,10 @@ public partial class GameServer
             Console.WriteLine("GameServer: " + e);
         }
         lock (accounts)
+        {
+            Gone(s);
             sessions.Remove(s);
+        }
         c.Close();
     }
 
@@ -195,7 +198,7 @@ public partial class GameServer
                         Send(s, id, CreatePlayer.SerializeToBytes(new CreatePlayer { Accid = req.Accid, Name = req.Name, Flag = 2 }));
                         break;
                     }
-                    a.Create(req.Name, req.Faction);
+                    a.Create(req.Name, Camp(req.Faction));
                     SendPlayer(s, a);
                 }
                 break;

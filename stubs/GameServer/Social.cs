@@ -40,11 +40,11 @@ public partial class GameServer
     internal partial class Session
     {
         /// <summary>
-        /// The player who asked this session's player for a friend duel; the other side of its PvP fight, and whether
-        /// this side's PkFightStart has come. They go with the connection.
+        /// The player who asked this session's player for a friend duel; the sessions of its PvP fight (itself among
+        /// them), and whether this side's PkFightStart has come. They go with the connection.
         /// </summary>
         internal uint PkAsker;
-        internal Session Foe;
+        internal List<Session> Fight;
         internal bool PkReady;
     }
 
@@ -193,25 +193,26 @@ public partial class GameServer
             case MsgId.ID_PkFightStart:
                 {
                     s.PkReady = true;
-                    bool both = Fighting(s) && s.Foe.PkReady;
-                    Send(s, id, PkFightStart.SerializeToBytes(new PkFightStart { Type = both ? 1u : 0 }));
-                    if (both)
-                        SendTo(s.Foe, id, PkFightStart.SerializeToBytes(new PkFightStart { Type = 1 }));
+                    bool all = Fighting(s) && s.Fight.All(x => x.PkReady && x.Fight == s.Fight);
+                    Send(s, id, PkFightStart.SerializeToBytes(new PkFightStart { Type = all ? 1u : 0 }));
+                    if (all)
+                        foreach (Session x in s.Fight.Where(x => x != s))
+                            SendTo(x, id, PkFightStart.SerializeToBytes(new PkFightStart { Type = 1 }));
                 }
                 return true;
             case MsgId.ID_SyncPkFight:
-                // to both sides, as to every player of a fight: the side that computes a turn plays it when it comes back
+                // to every player of the fight, both sides: the side that computes a turn plays it when it comes back
                 if (Fighting(s))
-                    foreach (Session x in new[] { s, s.Foe })
+                    foreach (Session x in s.Fight.Where(x => x.Fight == s.Fight).ToList())
                         SendTo(x, id, ((MemoryStream)body).ToArray());
                 return true;
             case MsgId.ID_PkFightResult:
                 {
                     PkFightResult req = PkFightResult.Deserialize(body);
-                    Send(s, id, PkFightResult.SerializeToBytes(new PkFightResult { Type = req.Type, Result = req.Result, Items = new List<ItemList>() }));
-                    if (s.Foe != null && req.Result == 1)
-                        Announce(a.Player.Nickname + " 在切磋中战胜了 " + s.Foe.account.Player.Nickname);
-                    s.Foe = null;
+                    Send(s, id, PkFightResult.SerializeToBytes(new PkFightResult { Type = req.Type, Result = req.Result, Items = PkPrize(s, req) }));
+                    if (req.Type == 2 && s.Fight != null && req.Result == 1)
+                        Announce(a.Player.Nickname + " 在切磋中战胜了 " + s.Fight.First(x => x != s).account.Player.Nickname);
+                    s.Fight = null;
                     s.PkReady = false;
                 }
                 return true;
@@ -434,14 +435,19 @@ public partial class GameServer
     /// <summary>
     /// A world line (type 1) reaches every signed-in player who has not blocked the speaker; it needs the level of OpenLv
     /// action 33 and takes a free line (TalkNum) or else a small horn. A private line (type 3) reaches the player named
-    /// in Tname and the speaker. A team PvP room's line (type 5) is not answered here (the room is the modes' part).
+    /// in Tname and the speaker. A team PvP room's line (type 5) reaches the speaker's room (RoomChat).
     /// </summary>
     bool AnswerChat(Session s, Chat req)
     {
-        if (req.Type != 1 && req.Type != 3)
+        if (req.Type != 1 && req.Type != 3 && req.Type != 5)
             return false;
         PlayerData p = s.account.Player;
-        Chat line = new Chat { Type = req.Type, Name = p.Nickname, Id = s.account.Accid, Vip = p.Vip.Lv, Camp = p.Faction, Content = req.Content, Lv = p.Lv, Head = p.HeadIcon };
+        Chat line = Line(s, req.Type, req.Content);
+        if (req.Type == 5)
+        {
+            RoomChat(s, line);
+            return true;
+        }
         if (req.Type == 3)
         {
             Account o = Players().FirstOrDefault(x => x.Player.Nickname == req.Tname);
@@ -481,6 +487,15 @@ public partial class GameServer
     }
 
     /// <summary>
+    /// A chat line of a type (Chat.Type) that the session's player speaks.
+    /// </summary>
+    static Chat Line(Session s, uint type, string content)
+    {
+        PlayerData p = s.account.Player;
+        return new Chat { Type = type, Name = p.Nickname, Id = s.account.Accid, Vip = p.Vip.Lv, Camp = p.Faction, Content = content, Lv = p.Lv, Head = p.HeadIcon };
+    }
+
+    /// <summary>
     /// ReqFriend: the request joins the other player's requests (shown at once if signed in); Result as the client reads
     /// it: 1 asked already, 2 friends already, 3 blocked by the other, 4 no such player, 5 the other's requests full,
     /// 6 the friend list full.
@@ -505,25 +520,35 @@ public partial class GameServer
 
     /// <summary>
     /// Starts a PvP fight of a PkFightData type (1 arena, 2 friend duel, 3 camp fight) between two signed-in players:
-    /// each gets the other's team, a on the left (slot 1, the side that computes the turns), b on the right. Then
-    /// PkFightStart answers Type 1 once both sides have sent it, SyncPkFight goes to both sides as it came, and each
-    /// side's PkFightResult is answered and ends the fight for it.
+    /// each gets the other's team, a on the left (slot 1, the side that computes the turns), b on the right.
     /// </summary>
     internal void StartPk(Session a, Session b, uint type)
     {
-        a.Foe = b;
-        b.Foe = a;
-        a.PkReady = b.PkReady = false;
+        Join(new List<Session> { a, b });
         SendTo(a, MsgId.ID_PkFightData, PkFightData.SerializeToBytes(new PkFightData { Type = type, Slot = 1, Data = FightOf(b.account) }));
         SendTo(b, MsgId.ID_PkFightData, PkFightData.SerializeToBytes(new PkFightData { Type = type, Slot = 2, Data = FightOf(a.account) }));
     }
 
     /// <summary>
-    /// Whether a session is in a PvP fight whose other side is still signed in and in it.
+    /// Makes the sessions the players of one PvP fight (two, or a team fight's): then PkFightStart answers Type 1 once
+    /// all of them have sent it, SyncPkFight goes to all of them as it came, and each side's PkFightResult is answered
+    /// (with its prize, PkPrize) and ends the fight for it.
+    /// </summary>
+    static void Join(List<Session> fight)
+    {
+        foreach (Session x in fight)
+        {
+            x.Fight = fight;
+            x.PkReady = false;
+        }
+    }
+
+    /// <summary>
+    /// Whether a session is in a PvP fight where another player is still signed in and in it.
     /// </summary>
     bool Fighting(Session s)
     {
-        return s.Foe != null && s.Foe.Foe == s && sessions.Contains(s.Foe);
+        return s.Fight != null && s.Fight.Any(x => x != s && x.Fight == s.Fight && sessions.Contains(x));
     }
 
     static FightData FightOf(Account o)
