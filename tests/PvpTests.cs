@@ -20,6 +20,14 @@ public class CampFightTests : Play
 	}
 
 	/// <summary>
+	/// The names in the battlefield's list of the tribe (the left one).
+	/// </summary>
+	static string[] Tribe()
+	{
+		return UIVS.instance.grid_left.transform.Cast<Transform>().Select(t => t.GetComponent<UIVSNameMsg>().lb_name.text).ToArray();
+	}
+
+	/// <summary>
 	/// The battle of a PvP fight (the game's player computing the turns) until its result screen, the other side started.
 	/// </summary>
 	internal static UIClosing Fought(Peer other)
@@ -41,7 +49,7 @@ public class CampFightTests : Play
 		Click("bt_campFight");
 		Until(() => Text("VS(Clone)/lb_win") == "0", "the battlefield");
 		eve.Send(MsgId.ID_CampFightInfo, new byte[0]);
-		Until(() => StandIn.Objects.Any(g => g.name == "name(Clone)" && g.GetComponent<UIVSNameMsg>().lb_name.text.EndsWith("伊芙")), "eve in the tribe's list");
+		Until(() => Tribe().SequenceEqual(new[] { "[4e9cfc]伊芙" }), "eve in the tribe's list");
 		Click("bt_sign");
 		eve.Send(MsgId.ID_JoinCampFight, new byte[0]);
 		Assert.Equal(2u, PkFightData.Deserialize(eve.Wait(MsgId.ID_PkFightData)).Slot);
@@ -59,5 +67,125 @@ public class CampFightTests : Play
 		Assert.Equal("文本54002" + (won ? "[FFFF00]大卫[-][4e9cfc]伊芙[-]" : "[4e9cfc]伊芙[-][FFFF00]大卫[-]"), Text("grid_report/report(Clone)"));
 		Assert.Equal(won ? "大卫" : "伊芙", Text("wins/win1/lb_name"));
 		Assert.Empty(StandIn.Exceptions);
+	}
+	// A cancelled sign-up is not paired, nor two players of one camp; a player who leaves goes from the others' lists;
+	// the player who waited longer fights on the left.
+	[Fact]
+	public void CancelledSignUpAndOneCampAreNotPairedTheLongerWaitingIsLeft()
+	{
+		using (Peer fay = new Peer(server, "fay", "菲菲"))
+		{
+			Click("bt_campFight");
+			Click("bt_sign");
+			Click("bt_sign");
+			Assert.Equal("文本40160", Text("VS(Clone)/lb_sign"));
+			foreach (Peer p in new[] { eve, fay })
+			{
+				p.Send(MsgId.ID_CampFightInfo, new byte[0]);
+				p.Send(MsgId.ID_JoinCampFight, new byte[0]);
+			}
+			eve.Send(MsgId.ID_ExitCampFight, new byte[0]);
+			Until(() => Tribe().SequenceEqual(new[] { "[4e9cfc]菲菲" }), "fay alone in the tribe's list");
+			Click("bt_sign");
+			Assert.Equal(1u, PkFightData.Deserialize(fay.Wait(MsgId.ID_PkFightData)).Slot);
+			Until(() => Application.loadedLevelName == "MainGame", "the fight");
+			Assert.Equal("菲菲 2", UIGlobal.VSHero.Playername + " " + UIGlobal.VS_Slot);
+		}
+	}
+}
+
+
+// J28: the team PvP hall and rooms, with another signed-in player (Peer).
+public class TeamPvpTests : Play
+{
+	readonly Peer eve;
+
+	public TeamPvpTests() : base(18)
+	{
+		eve = new Peer(server, "eve", "伊芙");
+	}
+
+	public override void Dispose()
+	{
+		eve.Dispose();
+		base.Dispose();
+	}
+
+	// J28: a room made with a password cannot start with one team empty; the other player enters it (on the other team),
+	// speaks in it and gets ready, and the owner starts the team fight (VS_TeamPVPSeq) and comes back to the room after it.
+	[Fact]
+	public void RoomIsMadeEnteredReadiedAndItsTeamsFight()
+	{
+		Click("bt_teamPvp");
+		Click("bt_creatRoom");
+		Type("ui_createRoom/input_passWord", "123");
+		Click("ui_createRoom/bt_create");
+		Assert.Equal("文本54015大卫", Text("ui_inRoom/lb_roomName"));
+		Click("ui_inRoom/bt_ready");
+		Assert.True(Shown.Tip("提示14625：双方都要有玩家才能开始"));
+		eve.Send(MsgId.ID_EnterHall, new byte[0]);
+		HallRoom room = RoomsData.Deserialize(eve.Wait(MsgId.ID_RoomsData)).Rooms.Single();
+		Assert.Equal("123", room.Password);
+		eve.Send(MsgId.ID_EnterRoom, EnterRoom.SerializeToBytes(new EnterRoom { Id = room.Id }));
+		Until(() => Text("ui_inRoom/p4/lb_name") == "伊芙", "eve in the room");
+		eve.Send(MsgId.ID_Chat, Chat.SerializeToBytes(new Chat { Type = 5, Content = "准备好了" }));
+		eve.Send(MsgId.ID_RoomReady, RoomReady.SerializeToBytes(new RoomReady()));
+		Until(() => UIGlobal.roomData.Any(c => c.Content == "准备好了") && Find("ui_inRoom/p4/go_ready").activeSelf, "eve's line, eve ready");
+		uint silver = UIGlobal.playerdata.Silver;
+		Click("ui_inRoom/bt_ready");
+		TeamPkData fight = TeamPkData.Deserialize(eve.Wait(MsgId.ID_TeamPkData));
+		Assert.Equal("大卫 伊芙", fight.Lplayers.Single().Info.Name + " " + fight.Rplayers.Single().Info.Name);
+		bool won = CampFightTests.Fought(eve).go_pass.activeSelf;
+		Assert.Equal(Mes.WarType.VS_TeamPVPSeq, UIGlobal.warType);
+		Assert.Equal("伊芙", HolyManager._instance.mainui.UI_ObjBout.GetComponent<CUIVSPanel>().PlayersTeamR.player[0].heroname.text);
+		Assert.Equal(silver + (won ? 1500u : 500), UIGlobal.playerdata.Silver);
+		Click("bt_goon");
+		Until(() => UITeamPVP.instance != null && UITeamPVP.instance.ui_inRoom.gameObject.activeSelf, "the room again");
+		Assert.Equal("伊芙", Text("ui_inRoom/p4/lb_name"));
+		Assert.Empty(StandIn.Exceptions);
+	}
+	// Password, quick game, places and kick: a locked room is no quick game and wants its password; a player takes an
+	// empty place of its side and a post; kicked, its room closes.
+	[Fact]
+	public void LockedRoomWantsItsPasswordPlacesChangeAndTheKickedLeave()
+	{
+		eve.Send(MsgId.ID_CreateRoom, CreateRoom.SerializeToBytes(new CreateRoom { Name = "伊芙的房间", Password = "123", Type = 2, Ftype = 1 }));
+		eve.Wait(MsgId.ID_Room);
+		Click("bt_teamPvp");
+		Assert.True(Find("room(Clone)/go_password").activeSelf);
+		Click("bt_quickJoin");
+		Assert.True(Shown.Tip("提示14623：没有可以加入的房间"));
+		Click("room(Clone)");
+		Type("ui_password/password", "000");
+		Click("ui_password/bt_enter");
+		Assert.True(Shown.Tip("提示12125"));
+		Type("ui_password/password", "123");
+		Click("ui_password/bt_enter");
+		Assert.Equal("大卫", Text("ui_inRoom/p4/lb_name"));
+		Click("ui_inRoom/p5");
+		Click("ui_inRoom/bt_02");
+		Assert.Equal("大卫 2", Text("ui_inRoom/p5/lb_name") + " " + UITeamPVP.instance.selfPlayer.Post);
+		eve.Send(MsgId.ID_KickPlayer, KickPlayer.SerializeToBytes(new KickPlayer { Id = UIGlobal.AccID }));
+		Until(() => !UITeamPVP.instance.ui_inRoom.gameObject.activeSelf && UITeamPVP.instance.roomsData.Rooms.Single().CurNum == 1, "back in the hall");
+	}
+
+	// Rooms of three wait, all ready, for another waiting one (the owner may stop the wait); the one that waited is on the left.
+	[Fact]
+	public void WaitingRoomsOfThreeAreMatched()
+	{
+		Click("bt_teamPvp");
+		Click("bt_creatRoom");
+		Click("ui_createRoom/tg_01");
+		Click("ui_createRoom/bt_create");
+		Click("ui_inRoom/bt_ready");
+		Assert.True(UITeamPVP.instance.ui_inRoom.go_waitting.activeSelf);
+		Click("ui_inRoom/bt_cancel");
+		Assert.False(UITeamPVP.instance.ui_inRoom.go_waitting.activeSelf);
+		Click("ui_inRoom/bt_ready");
+		eve.Send(MsgId.ID_CreateRoom, CreateRoom.SerializeToBytes(new CreateRoom { Name = "伊芙的房间", Password = "", Type = 1, Ftype = 1 }));
+		eve.Send(MsgId.ID_RoomReady, RoomReady.SerializeToBytes(new RoomReady()));
+		TeamPkData fight = TeamPkData.Deserialize(eve.Wait(MsgId.ID_TeamPkData));
+		Assert.Equal("大卫 伊芙", fight.Lplayers.Single().Info.Name + " " + fight.Rplayers.Single().Info.Name);
+		Until(() => Application.loadedLevelName == "MainGame" && UIGlobal.warType == Mes.WarType.VS_TeamPVPSeq, "the fight");
 	}
 }
