@@ -3,12 +3,15 @@ using Msg;
 using UnityEngine;
 using Xunit;
 
-// J27: the camp fight between two signed-in players of opposite camps (the other one a bare connection, Peer).
-public class CampFightTests : Play
+/// <summary>
+/// A test of the modes between players: the game's player (of the alliance, as the first player) and another signed-in
+/// player of the tribe, eve (a bare connection, Peer).
+/// </summary>
+public abstract class PvpPlay : Play
 {
-	readonly Peer eve;
+	internal readonly Peer eve;
 
-	public CampFightTests() : base(20)
+	protected PvpPlay(uint level) : base(level)
 	{
 		eve = new Peer(server, "eve", "伊芙");
 	}
@@ -20,25 +23,31 @@ public class CampFightTests : Play
 	}
 
 	/// <summary>
-	/// The names in the battlefield's list of the tribe (the left one).
+	/// The battle of a PvP fight with eve (the game's player computing the turns) until its result screen.
 	/// </summary>
-	static string[] Tribe()
-	{
-		return UIVS.instance.grid_left.transform.Cast<Transform>().Select(t => t.GetComponent<UIVSNameMsg>().lb_name.text).ToArray();
-	}
-
-	/// <summary>
-	/// The battle of a PvP fight (the game's player computing the turns) until its result screen, the other side started.
-	/// </summary>
-	internal static UIClosing Fought(Peer other)
+	protected UIClosing Fought()
 	{
 		Until(() => Application.loadedLevelName == "MainGame" && HolyManager._instance != null, "the fight");
-		other.Send(MsgId.ID_PkFightStart, new byte[0]);
+		eve.Send(MsgId.ID_PkFightStart, new byte[0]);
 		Until(() => HolyManager._instance.begin, "both sides ready");
 		Time.timeScale = 4;	// the battle's speed (HolyManager.G_time), 1 again at its end
 		UIClosing closing = null;
 		Until(() => (closing = HolyManager._instance.mainui.Object_Fail ? HolyManager._instance.mainui.Object_Fail.GetComponent<UIClosing>() : null) != null && closing.go_buttons.activeSelf, "the result");
 		return closing;
+	}
+}
+
+// J27: the camp fight.
+public class CampFightTests : PvpPlay
+{
+	public CampFightTests() : base(20) { }
+
+	/// <summary>
+	/// The names in the battlefield's list of the tribe (the left one).
+	/// </summary>
+	static string[] Tribe()
+	{
+		return UIVS.instance.grid_left.transform.Cast<Transform>().Select(t => t.GetComponent<UIVSNameMsg>().lb_name.text).ToArray();
 	}
 
 	// J27: the other camp's player shows in the battlefield; both signed up, they fight (VSMODE, the VS panel naming them);
@@ -54,7 +63,7 @@ public class CampFightTests : Play
 		eve.Send(MsgId.ID_JoinCampFight, new byte[0]);
 		Assert.Equal(2u, PkFightData.Deserialize(eve.Wait(MsgId.ID_PkFightData)).Slot);
 		uint silver = UIGlobal.playerdata.Silver;
-		bool won = Fought(eve).go_pass.activeSelf;
+		bool won = Fought().go_pass.activeSelf;
 		Assert.Equal(Mes.WarType.VSMODE, UIGlobal.warType);
 		Assert.Equal("伊芙", HolyManager._instance.mainui.UI_ObjBout.GetComponent<CUIVSPanel>().R_player.UItouxiangname.text);
 		Assert.Equal(silver + (won ? 2000u : 500), UIGlobal.playerdata.Silver);
@@ -82,6 +91,7 @@ public class CampFightTests : Play
 			foreach (Peer p in new[] { eve, fay })
 			{
 				p.Send(MsgId.ID_CampFightInfo, new byte[0]);
+				Until(() => Tribe().LastOrDefault() == "[4e9cfc]" + (p == eve ? "伊芙" : "菲菲"), "in the tribe's list");
 				p.Send(MsgId.ID_JoinCampFight, new byte[0]);
 			}
 			eve.Send(MsgId.ID_ExitCampFight, new byte[0]);
@@ -95,21 +105,10 @@ public class CampFightTests : Play
 }
 
 
-// J28: the team PvP hall and rooms, with another signed-in player (Peer).
-public class TeamPvpTests : Play
+// J28: the team PvP hall and rooms.
+public class TeamPvpTests : PvpPlay
 {
-	readonly Peer eve;
-
-	public TeamPvpTests() : base(18)
-	{
-		eve = new Peer(server, "eve", "伊芙");
-	}
-
-	public override void Dispose()
-	{
-		eve.Dispose();
-		base.Dispose();
-	}
+	public TeamPvpTests() : base(18) { }
 
 	// J28: a room made with a password cannot start with one team empty; the other player enters it (on the other team),
 	// speaks in it and gets ready, and the owner starts the team fight (VS_TeamPVPSeq) and comes back to the room after it.
@@ -135,7 +134,7 @@ public class TeamPvpTests : Play
 		Click("ui_inRoom/bt_ready");
 		TeamPkData fight = TeamPkData.Deserialize(eve.Wait(MsgId.ID_TeamPkData));
 		Assert.Equal("大卫 伊芙", fight.Lplayers.Single().Info.Name + " " + fight.Rplayers.Single().Info.Name);
-		bool won = CampFightTests.Fought(eve).go_pass.activeSelf;
+		bool won = Fought().go_pass.activeSelf;
 		Assert.Equal(Mes.WarType.VS_TeamPVPSeq, UIGlobal.warType);
 		Assert.Equal("伊芙", HolyManager._instance.mainui.UI_ObjBout.GetComponent<CUIVSPanel>().PlayersTeamR.player[0].heroname.text);
 		Assert.Equal(silver + (won ? 1500u : 500), UIGlobal.playerdata.Silver);
