@@ -1,6 +1,6 @@
-// Answers of the server stand-in for the modes between signed-in players (J23's live arena, J27, J28): the camp fight's
-// battlefield (sign-up, pairing, results, log and ranks) and the team PvP hall and rooms (places, posts, kick, ready, the
-// room's chat and invitation, the start of a team fight). The fights go through the PvP relay of Social.cs.
+// Answers of the server stand-in for the modes between signed-in players (J27, J28; J23's live arena is not answered yet):
+// the camp fight's battlefield (sign-up, pairing, results, log and ranks) and the team PvP hall and rooms (places, posts,
+// kick, ready, the room's chat and invitation, the start of a team fight). The fights go through the PvP relay of Social.cs.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -50,7 +50,11 @@ public partial class GameServer
     /// The prize of a PvP fight by its PkFightResult type (3 camp fight, 4 team PvP): silver and reputation for a win,
     /// then for a loss.
     /// </summary>
-    static readonly Dictionary<uint, uint[]> PK_PRIZES = new Dictionary<uint, uint[]> { { 3, new uint[] { 2000, 20, 500, 5 } }, { 4, new uint[] { 1500, 15, 500, 5 } } };
+    static readonly Dictionary<uint, uint[]> PK_PRIZES = new Dictionary<uint, uint[]>
+    {
+        { 3, new uint[] { 2000, 20, 500, 5 } },
+        { 4, new uint[] { 1500, 15, 500, 5 } },
+    };
     readonly List<CampFightLog> campLogs = new List<CampFightLog>();
     uint lmScore, blScore, roomIds;
     readonly List<Room> rooms = new List<Room>();
@@ -100,7 +104,8 @@ public partial class GameServer
                 {
                     CreateRoom req = CreateRoom.Deserialize(body);
                     uint type = req.Type == 1 ? 1u : 2;
-                    Room r = new Room { Id = ++roomIds, Pid = "", Name = req.Name, Password = req.Password ?? "", Type = type, Ftype = req.Ftype, MaxNum = type * TEAM, Owner = a.Accid, Players = new List<RoomPlayer>() };
+                    Room r = new Room { Id = ++roomIds, Pid = "", Name = req.Name, Password = req.Password ?? "", Type = type, Ftype = req.Ftype, MaxNum = type * TEAM,
+                        Owner = a.Accid, Players = new List<RoomPlayer>() };
                     rooms.Add(r);
                     if (req.Guild == 1)
                         Finish(s, TEAM_GUIDE);
