@@ -104,6 +104,8 @@ public partial class GameServer
                         p.ArenaChallenge++;
                         SendChange(s, PlayerChange.ArenaChallengeFieldID);
                     }
+                    else
+                        WantedBought(s, type - 4);
                     SendVip(s, t.Item2);
                 }
                 break;

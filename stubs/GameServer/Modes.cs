@@ -1,11 +1,296 @@
 // Answers of the server stand-in for the game modes (J23–J30): arena, world boss, city siege, heroes' road, camp fight, team PvP, expedition, wanted.
+// Each mode's battle is played on the client (as the campaign's); the stand-in records the battle it started and pays only that battle's result.
+using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Msg;
+
+public partial class Account
+{
+    /// <summary>
+    /// The arena's records of this account's fights, newest first; the arena slot of the opponent of the arena battle
+    /// started and not finished yet (0: none).
+    /// </summary>
+    public List<ArenaRecord> ArenaRecords = new List<ArenaRecord>();
+    public uint FightArena;
+    /// <summary>
+    /// The wanted monsters of the three wanted types (made at the first visit), and the type and monster of the wanted
+    /// battle started and not finished yet.
+    /// </summary>
+    public ActivityMonData Wanted;
+    public uint[] FightWanted;
+}
 
 public partial class GameServer
 {
+    /// <summary>
+    /// The arena's computer opponents, who hold its first slots before any player joins; how many slots above the
+    /// player's the arena offers to challenge; how long one challenge takes to come back (UIArena.recoverTime).
+    /// </summary>
+    const int ARENA_NPCS = 1000, ARENA_SHOWN = 5, ARENA_TOP = 10;
+    const uint ARENA_RECOVER = 3600;
+    /// <summary>
+    /// The arena's slots in order: an account, or null for the computer opponent of that slot (UIArena builds its team
+    /// from the slot); an account joins at the end when it first opens the arena.
+    /// </summary>
+    readonly List<Account> arena = new List<Account>(new Account[ARENA_NPCS]);
+    /// <summary>
+    /// The gold of a wanted refresh before its free time (UIConfirmTips.WANTEDREFRESH names no price), the wait for the next
+    /// free one; the Msgtip of too little gold (the shops' 11801).
+    /// </summary>
+    const uint WANTED_FRESH_GOLD = 20, WANTED_FRESH_WAIT = 1800, TIP_NO_GOLD = 11801;
+
     bool AnswerModes(Session s, MsgId id, Stream body)
     {
-        return false;
+        switch (id)
+        {
+            case MsgId.ID_ArenaData:
+                Send(s, id, ArenaData.SerializeToBytes(ArenaOf(s)));
+                break;
+            case MsgId.ID_ArenaInfo:
+                Send(s, id, ArenaInfo.SerializeToBytes(new ArenaInfo { Slot = ArenaSlot(s.account) }));
+                break;
+            case MsgId.ID_ChallengeArena:
+                Send(s, id, ChallengeArena.SerializeToBytes(Challenge(s, ChallengeArena.Deserialize(body).Slot)));
+                break;
+            case MsgId.ID_ChallengeResult:
+                ArenaResult(s, ChallengeResult.Deserialize(body).Result);
+                break;
+            case MsgId.ID_ActivityMonData:
+                Send(s, id, ActivityMonData.SerializeToBytes(WantedOf(s.account)));
+                break;
+            case MsgId.ID_FreshActivityMon:
+                {
+                    FreshActivityMon req = FreshActivityMon.Deserialize(body);
+                    FreshWanted(s, WantedOf(s.account).Data.FirstOrDefault(m => m.Type == req.Type), req.Way);
+                }
+                break;
+            case MsgId.ID_StartActivityMon:
+                StartWanted(s, StartActivityMon.Deserialize(body));
+                break;
+            case MsgId.ID_FinishActivityMon:
+                FinishWanted(s, FinishActivityMon.Deserialize(body).Result);
+                break;
+            case MsgId.ID_ActivityMonPrize:
+                WantedPrize(s, ActivityMonPrize.Deserialize(body));
+                break;
+            default:
+                return false;
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// The account's arena slot; an account not in the arena yet joins at its end, with the day's challenges of its VIP
+    /// level (Vip column 6).
+    /// </summary>
+    uint ArenaSlot(Account a)
+    {
+        if (!arena.Contains(a))
+        {
+            arena.Add(a);
+            a.Player.ArenaChallenge = Account.U(VipRow(a.Player.Vip.Lv)[6]);
+        }
+        return (uint)arena.IndexOf(a) + 1;
+    }
+
+    /// <summary>
+    /// The level and number of heroes of the computer opponent of a slot, as UIArena.get_npc_hp_list makes it.
+    /// </summary>
+    static uint[] NpcTeam(uint slot)
+    {
+        return slot > 1 && slot <= 10 ? new uint[] { 48, 5 } : slot > 10 && slot <= 100 ? new uint[] { 35, 5 } : slot > 100 && slot <= 500 ? new uint[] { 20, 5 } : new uint[] { 10, 4 };
+    }
+
+    /// <summary>
+    /// The arena's row of a slot: its account's player, or the computer opponent; the fight is the sum of the levels of the
+    /// formation's heroes, times 100.
+    /// </summary>
+    Arena ArenaRow(uint slot)
+    {
+        Account a = arena[(int)slot - 1];
+        if (a == null)
+            return new Arena { _Id = "", Slot = slot, Name = "竞技者" + slot, Lv = NpcTeam(slot)[0], Fight = NpcTeam(slot)[0] * NpcTeam(slot)[1] * 100, Record = new List<ArenaRecord>() };
+        uint fight = (uint)a.Team.Formation.Slot.Where(f => f.Id != 0).Sum(f => a.Heroes.Hero.First(h => h.Cid == f.Id).Lv * 100);
+        return new Arena { _Id = "", Slot = slot, PlayerId = a.Player.PlayerId, Name = a.Player.Nickname, Lv = a.Player.Lv, Fight = fight, Head = a.Player.HeadIcon, Num = a.Player.ArenaNum, Record = a.ArenaRecords };
+    }
+
+    /// <summary>
+    /// The arena of the session's player: the ten first slots, its own and the ARENA_SHOWN above it that it may challenge;
+    /// challenges used come back one per ARENA_RECOVER since the last came back (PlayerData.ArenaTime), up to the day's.
+    /// </summary>
+    ArenaData ArenaOf(Session s)
+    {
+        PlayerData p = s.account.Player;
+        uint slot = ArenaSlot(s.account), max = Account.U(VipRow(p.Vip.Lv)[6]), back = (Now() - p.ArenaTime) / ARENA_RECOVER;
+        if (p.ArenaChallenge < max && back > 0)
+        {
+            p.ArenaChallenge = Math.Min(max, p.ArenaChallenge + back);
+            p.ArenaTime += back * ARENA_RECOVER;
+        }
+        SendChange(s, PlayerChange.ArenaChallengeFieldID, PlayerChange.ArenaTimeFieldID);
+        return new ArenaData { Time = Now(), Ten = Enumerable.Range(1, ARENA_TOP).Select(i => ArenaRow((uint)i)).ToList(),
+            Arena = Enumerable.Range((int)Math.Max(1, slot - ARENA_SHOWN), (int)Math.Min(slot, ARENA_SHOWN + 1)).Select(i => ArenaRow((uint)i)).ToList() };
+    }
+
+    /// <summary>
+    /// A challenge of a slot above the player's within ARENA_SHOWN (else result 3, as with no challenge left): a
+    /// challenge is used and the battle is on, against the account there (result 0, its team) or the computer
+    /// opponent (1, made by the client from the slot).
+    /// </summary>
+    ChallengeArena Challenge(Session s, uint target)
+    {
+        PlayerData p = s.account.Player;
+        uint slot = ArenaSlot(s.account);
+        if (target >= slot || target + ARENA_SHOWN < slot || p.ArenaChallenge == 0)
+            return new ChallengeArena { Slot = target, Result = 3 };
+        if (p.ArenaChallenge-- == Account.U(VipRow(p.Vip.Lv)[6]))
+            p.ArenaTime = Now();
+        SendChange(s, PlayerChange.ArenaChallengeFieldID, PlayerChange.ArenaTimeFieldID);
+        s.account.FightArena = target;
+        Arena row = ArenaRow(target);
+        Account o = arena[(int)target - 1];
+        FightData data = new FightData { Info = new HeadInfo { Name = row.Name, Lv = row.Lv, Head = row.Head, Score = row.Fight, Id = row.PlayerId } };
+        if (o != null)
+        {
+            data.Team = o.Team;
+            data.Hero = o.Heroes.Hero;
+            data.Rune = o.Runes.Rune;
+        }
+        TaskProgress(s, 4, 1);
+        LivenessProgress(s, 6, 1);
+        return new ChallengeArena { Slot = target, Data = data, Result = o == null ? 1u : 0 };
+    }
+
+    /// <summary>
+    /// The result of the arena battle started last: a win takes the opponent's slot if it is still above the player's
+    /// (the opponent gets the player's), and the win streak (ArenaNum) grows, a loss ends it; both are recorded for
+    /// the player and an account opponent. Either pays as many cards as UIClosing.SetAreanRank names for the slot (3
+    /// past 100, 4 to 11, 5 in the first ten), different rewards of group 50001 (a win) or 50002 (a loss).
+    /// </summary>
+    void ArenaResult(Session s, uint result)
+    {
+        Account a = s.account;
+        if (a.FightArena == 0)
+            return;
+        uint target = a.FightArena, slot = ArenaSlot(a);
+        a.FightArena = 0;
+        Account o = arena[(int)target - 1];
+        bool won = result == 1;
+        if (won && target < slot)
+        {
+            arena[(int)target - 1] = a;
+            arena[(int)slot - 1] = o;
+            slot = target;
+        }
+        a.Player.ArenaNum = won ? a.Player.ArenaNum + 1 : 0;
+        SendChange(s, PlayerChange.ArenaNumFieldID);
+        a.ArenaRecords.Insert(0, new ArenaRecord { Type = 1, Way = 2, Result = won ? 1u : 0, Time = Now(), Name = o == null ? ArenaRow(target).Name : o.Player.Nickname, Slot = slot });
+        if (o != null)
+            o.ArenaRecords.Insert(0, new ArenaRecord { Type = 2, Way = 2, Result = won ? 0 : 1u, Time = Now(), Name = a.Player.Nickname, Slot = ArenaSlot(o) });
+        List<ItemList> items = Rewards(a, won ? 50001u : 50002, 1, REWARD_TABLES).GroupBy(i => i.Id).Select(g => g.First()).OrderBy(i => random.Next()).Take(slot > 100 ? 3 : slot > 10 ? 4 : 5).ToList();
+        Give(s, items);
+        if (won)
+            TaskProgress(s, 7, 1);
+        Send(s, MsgId.ID_ChallengeResult, ChallengeResult.SerializeToBytes(new ChallengeResult { Result = result, Items = items, Slot = slot }));
+    }
+
+    static string[] WantedRow(uint type, uint monster)
+    {
+        return Account.Table("Wanted").First(r => Account.U(r[0]) == type && Account.U(r[1]) == monster);
+    }
+
+    /// <summary>
+    /// The monsters of a wanted type (Wanted rows of the type), each waiting in one of the player's opened campaign
+    /// sections, whose battle it ends (state 0: to fight).
+    /// </summary>
+    static List<MonData> WantedMonsters(Account a, uint type)
+    {
+        return Account.Table("Wanted").Where(r => Account.U(r[0]) == type).Select(r => new MonData { Id = Account.U(r[1]), Fb = a.Dungeon.Sections[random.Next(a.Dungeon.Sections.Count)].SectionId }).ToList();
+    }
+
+    /// <summary>
+    /// The account's wanted monsters: at the first visit each type's, with the attempts of the VIP level (Vip column 5).
+    /// </summary>
+    static ActivityMonData WantedOf(Account a)
+    {
+        return a.Wanted ?? (a.Wanted = new ActivityMonData { Data = Account.Table("Wanted").Select(r => Account.U(r[0])).Distinct().Select(type => new ActivityMon { _Id = "", PlayerId = a.Accid, Type = type,
+            Mondata = WantedMonsters(a, type), Num = Account.U(VipRow(a.Player.Vip.Lv)[5]) }).ToList() });
+    }
+
+    /// <summary>
+    /// New monsters of a wanted type: free (way 0) once its time has come, else (way 1) for WANTED_FRESH_GOLD; the next
+    /// free one is WANTED_FRESH_WAIT later.
+    /// </summary>
+    static void FreshWanted(Session s, ActivityMon mon, uint way)
+    {
+        if (mon == null || way == 0 && Now() < mon.Time)
+            return;
+        if (way != 0 && !Take(s, GOLD, WANTED_FRESH_GOLD))
+        {
+            Tip(s, TIP_NO_GOLD);
+            return;
+        }
+        mon.Mondata = WantedMonsters(s.account, mon.Type);
+        mon.Time = Now() + WANTED_FRESH_WAIT;
+        Send(s, MsgId.ID_ActivityMon, ActivityMon.SerializeToBytes(mon));
+    }
+
+    /// <summary>
+    /// A wanted type's attempt bought (Items' BuyTime types 5–7 for the types 1–3).
+    /// </summary>
+    static void WantedBought(Session s, uint type)
+    {
+        ActivityMon mon = WantedOf(s.account).Data.First(m => m.Type == type);
+        mon.Num++;
+        Send(s, MsgId.ID_ActivityMon, ActivityMon.SerializeToBytes(mon));
+    }
+
+    /// <summary>
+    /// The battle of a wanted monster still to fight, with an attempt of its type left (which it takes); else no answer.
+    /// </summary>
+    static void StartWanted(Session s, StartActivityMon req)
+    {
+        ActivityMon mon = WantedOf(s.account).Data.FirstOrDefault(m => m.Type == req.Type);
+        MonData m = mon == null ? null : mon.Mondata.FirstOrDefault(x => x.Id == req.Id);
+        if (m == null || m.State != 0 || mon.Num == 0)
+            return;
+        mon.Num--;
+        Send(s, MsgId.ID_ActivityMon, ActivityMon.SerializeToBytes(mon));
+        s.account.FightWanted = new[] { req.Type, req.Id };
+        Send(s, MsgId.ID_StartActivityMon, StartActivityMon.SerializeToBytes(new StartActivityMon { Type = req.Type, Id = req.Id, Fb = m.Fb }));
+    }
+
+    /// <summary>
+    /// The result of the wanted battle started last: the monster's prize waits to be taken (state 1) after a win, a loss
+    /// marks it failed (3).
+    /// </summary>
+    static void FinishWanted(Session s, uint result)
+    {
+        uint[] f = s.account.FightWanted;
+        if (f == null)
+            return;
+        s.account.FightWanted = null;
+        ActivityMon mon = WantedOf(s.account).Data.First(m => m.Type == f[0]);
+        mon.Mondata.First(m => m.Id == f[1]).State = result == 1 ? 1u : 3;
+        Send(s, MsgId.ID_ActivityMon, ActivityMon.SerializeToBytes(mon));
+        Send(s, MsgId.ID_FinishActivityMon, FinishActivityMon.SerializeToBytes(new FinishActivityMon { Result = result, Items = new List<ItemList>() }));
+    }
+
+    /// <summary>
+    /// The prize of a wanted monster beaten (state 1): its item (Wanted column 6), as many as column 7 plus column 8 for
+    /// each level past the first, as UIWantedMsg shows it; the monster is then killed (2).
+    /// </summary>
+    static void WantedPrize(Session s, ActivityMonPrize req)
+    {
+        ActivityMon mon = WantedOf(s.account).Data.FirstOrDefault(m => m.Type == req.Type);
+        MonData m = mon == null ? null : mon.Mondata.FirstOrDefault(x => x.Id == req.Id);
+        if (m == null || m.State != 1)
+            return;
+        string[] row = WantedRow(req.Type, req.Id);
+        Give(s, Account.U(row[6]), Account.U(row[7]) + (s.account.Player.Lv - 1) * Account.U(row[8]));
+        m.State = 2;
+        Send(s, MsgId.ID_ActivityMon, ActivityMon.SerializeToBytes(mon));
     }
 }
