@@ -20,6 +20,10 @@ public partial class Account
     /// </summary>
     public ActivityMonData Wanted;
     public uint[] FightWanted;
+    /// <summary>
+    /// The heroes' road floor of the battle started and not finished yet (0: none).
+    /// </summary>
+    public uint FightFloor;
 }
 
 public partial class GameServer
@@ -40,6 +44,10 @@ public partial class GameServer
     /// free one; the Msgtip of too little gold (the shops' 11801).
     /// </summary>
     const uint WANTED_FRESH_GOLD = 20, WANTED_FRESH_WAIT = 1800, TIP_NO_GOLD = 11801;
+    /// <summary>
+    /// The seconds a heroes' road sweep takes for each floor.
+    /// </summary>
+    const uint ROAD_SWEEP_FLOOR = 5;
 
     bool AnswerModes(Session s, MsgId id, Stream body)
     {
@@ -74,6 +82,24 @@ public partial class GameServer
                 break;
             case MsgId.ID_ActivityMonPrize:
                 WantedPrize(s, ActivityMonPrize.Deserialize(body));
+                break;
+            case MsgId.ID_StartHeroLoad:
+                {
+                    uint floor = StartHeroLoad.Deserialize(body).Id;
+                    Send(s, id, StartHeroLoad.SerializeToBytes(new StartHeroLoad { Id = floor, Result = StartFloor(s, floor) }));
+                }
+                break;
+            case MsgId.ID_HeroLoadResult:
+                FloorResult(s, HeroLoadResult.Deserialize(body).Result);
+                break;
+            case MsgId.ID_CleanHeroLoad:
+                SweepRoad(s);
+                break;
+            case MsgId.ID_CleanHeroLoadPrize:
+                SweepPrize(s);
+                break;
+            case MsgId.ID_ResetHeroLoad:
+                ResetRoad(s);
                 break;
             default:
                 return false;
@@ -292,5 +318,121 @@ public partial class GameServer
         Give(s, Account.U(row[6]), Account.U(row[7]) + (s.account.Player.Lv - 1) * Account.U(row[8]));
         m.State = 2;
         Send(s, MsgId.ID_ActivityMon, ActivityMon.SerializeToBytes(mon));
+    }
+
+    static string[] FloorRow(uint floor)
+    {
+        return Account.Table("HerosRoad").FirstOrDefault(r => Account.U(r[0]) == floor);
+    }
+
+    /// <summary>
+    /// A floor's battle, when it is the road's current floor and no sweep is on: 0; else 1.
+    /// </summary>
+    static uint StartFloor(Session s, uint floor)
+    {
+        HeroLoad road = s.account.Road;
+        if (floor != road.CurFloor || road.State != 0 || FloorRow(floor) == null)
+            return 1;
+        s.account.FightFloor = floor;
+        LivenessProgress(s, 8, 1);
+        return 0;
+    }
+
+    /// <summary>
+    /// What a floor gives (given here): its fixed rewards (HerosRoad column 2) and one of its drops (column 3), of
+    /// HerosRoadRewards at the floor's level (column 9).
+    /// </summary>
+    static List<ItemList> FloorPrize(Session s, uint floor)
+    {
+        string[] row = FloorRow(floor);
+        List<ItemList> items = Rewards(s.account, Account.U(row[2]), Account.U(row[9]), "HerosRoadRewards");
+        List<ItemList> drops = Rewards(s.account, Account.U(row[3]), Account.U(row[9]), "HerosRoadRewards");
+        if (drops.Count > 0)
+            items.Add(drops[random.Next(drops.Count)]);
+        Give(s, items);
+        return items;
+    }
+
+    /// <summary>
+    /// The result of the floor's battle started last: a win pays the floor, makes the next floor the current one (the
+    /// last floor stays) and raises the highest floor won; a loss gives nothing.
+    /// </summary>
+    static void FloorResult(Session s, uint result)
+    {
+        Account a = s.account;
+        uint floor = a.FightFloor;
+        if (floor == 0)
+            return;
+        a.FightFloor = 0;
+        HeroLoadResult answer = new HeroLoadResult { Result = result, Items = new List<ItemList>() };
+        if (result == 1)
+        {
+            answer.Items = FloorPrize(s, floor);
+            a.Road.MaxFloor = Math.Max(a.Road.MaxFloor, floor);
+            if (FloorRow(floor + 1) != null)
+                a.Road.CurFloor = floor + 1;
+            Send(s, MsgId.ID_HeroLoad, HeroLoad.SerializeToBytes(a.Road));
+            TaskProgress(s, 8, 1);
+        }
+        Send(s, MsgId.ID_HeroLoadResult, HeroLoadResult.SerializeToBytes(answer));
+    }
+
+    /// <summary>
+    /// A sweep of the floors won before, from the current one to the highest (else nothing): it runs (state 1) for
+    /// ROAD_SWEEP_FLOOR seconds a floor, then is over (state 2), which the account's client is told if it is online.
+    /// </summary>
+    void SweepRoad(Session s)
+    {
+        Account a = s.account;
+        HeroLoad road = a.Road;
+        if (road.State != 0 || road.CurFloor > road.MaxFloor)
+            return;
+        road.State = 1;
+        road.CleanStart = road.CurFloor;
+        road.CleanOver = road.MaxFloor;
+        road.CleanTime = Now() + (road.MaxFloor - road.CurFloor + 1) * ROAD_SWEEP_FLOOR;
+        Send(s, MsgId.ID_HeroLoad, HeroLoad.SerializeToBytes(road));
+        System.Threading.Tasks.Task.Delay((int)(road.CleanTime - Now()) * 1000).ContinueWith(_ =>
+        {
+            lock (accounts)
+            {
+                road.State = 2;
+                Session o = Online(a.Accid);
+                if (o != null)
+                    Send(o, MsgId.ID_HeroLoad, HeroLoad.SerializeToBytes(road));
+            }
+        });
+    }
+
+    /// <summary>
+    /// The prize of a sweep over (state 2): each floor swept pays as if won; the floor after the last one swept is then
+    /// the current one.
+    /// </summary>
+    static void SweepPrize(Session s)
+    {
+        HeroLoad road = s.account.Road;
+        if (road.State != 2)
+            return;
+        List<ItemList> items = new List<ItemList>();
+        for (uint f = road.CleanStart; f <= road.CleanOver; f++)
+            items.AddRange(FloorPrize(s, f));
+        TaskProgress(s, 20, road.CleanOver - road.CleanStart + 1);
+        road.CurFloor = FloorRow(road.CleanOver + 1) != null ? road.CleanOver + 1 : road.CleanOver;
+        road.State = road.CleanStart = road.CleanOver = road.CleanTime = 0;
+        Send(s, MsgId.ID_HeroLoad, HeroLoad.SerializeToBytes(road));
+        Send(s, MsgId.ID_CleanHeroLoadPrize, CleanHeroLoadPrize.SerializeToBytes(new CleanHeroLoadPrize { Items = items }));
+    }
+
+    /// <summary>
+    /// The road back to its first floor, once (HeroLoad.Reset 1), when no sweep is on; the floors won stay won, to sweep.
+    /// </summary>
+    static void ResetRoad(Session s)
+    {
+        HeroLoad road = s.account.Road;
+        if (road.State != 0 || road.Reset != 1)
+            return;
+        road.Reset = 0;
+        road.CurFloor = Account.U(Account.Table("HerosRoad")[0][0]);
+        Send(s, MsgId.ID_HeroLoad, HeroLoad.SerializeToBytes(road));
     }
 }

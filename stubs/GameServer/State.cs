@@ -45,7 +45,7 @@ public partial class Account
     /// A player of NewLevel and NewVip: the first row of the first hero types (Hero column 6) in the open team slots and formation
     /// cells (TeamSlotOpenLv, Formation; each slot with the first equipment of each EquiptmentType and a gem slot per
     /// gem type), the first consumable and equipment, the first chapter, a welcome mail, the runes no section opens,
-    /// the first tasks, the first floor of the heroes' road, the open-service prizes not yet won (LimitedLvUp, CtsConsume,
+    /// the first tasks, the first floor of the heroes' road (with its reset), the open-service prizes not yet won (LimitedLvUp, CtsConsume,
     /// LoopPay, DayGoldNum; the cornucopia horns), each Liveness task at 0, the open-service schedule (Schedule); no friends yet;
     /// what the hero screens start with (SeedHeroes).
     /// </summary>
@@ -92,7 +92,7 @@ public partial class Account
         HashSet<uint> later = new HashSet<uint>(tasks.Select(r => U(r[15])));
         Tasks = new TaskData { Tasks = tasks.Where(r => U(r[5]) <= Player.Lv && !later.Contains(U(r[0]))).Select(r => new Task { PlayerId = Accid, TaskId = U(r[0]), Type = U(r[3]) }).ToList() };
 
-        Road = new HeroLoad { PlayerId = Accid, CurFloor = Table("HerosRoad").Select(r => U(r[0])).FirstOrDefault() };
+        Road = new HeroLoad { PlayerId = Accid, CurFloor = Table("HerosRoad").Select(r => U(r[0])).FirstOrDefault(), Reset = 1 };
         Acts = Schedule(now);
         Liveness = new Liveness { PlayerId = Accid, Data = Table("Liveness").Select(r => new LivenessData { Id = U(r[0]) }).ToList() };
         Friends = new Friends { PlayerId = Accid, Myfriends = new List<Friend>(), Reqfriends = new List<Friend>(), Banfriends = new List<Friend>() };
