@@ -24,6 +24,12 @@ public partial class Account
     /// The heroes' road floor of the battle started and not finished yet (0: none).
     /// </summary>
     public uint FightFloor;
+    /// <summary>
+    /// The cities the city screen shows (City ids), the time of their next free refresh, the city of the attack started
+    /// and not finished yet and the city won and not yet occupied (0: none).
+    /// </summary>
+    public List<uint> CitiesShown;
+    public uint CityTime, FightCity, CityWon;
 }
 
 public partial class GameServer
@@ -48,6 +54,17 @@ public partial class GameServer
     /// The seconds a heroes' road sweep takes for each floor.
     /// </summary>
     const uint ROAD_SWEEP_FLOOR = 5;
+    /// <summary>
+    /// The city siege: the cities shown at once, the gold of a refresh before its free time (UICity's 20), the wait for the
+    /// next free one; every CITY_PRODUCE seconds a city held produces its silver (City column 5) up to its most (column 6).
+    /// </summary>
+    const int CITIES_SHOWN = 3;
+    const uint CITY_FRESH_GOLD = 20, CITY_FRESH_WAIT = 600, CITY_PRODUCE = 20, CITY_ORDER = 122012;
+    /// <summary>
+    /// The cities of the City table (each City's Id is its table id), their owners and the attacks on them, made at the
+    /// first visit of a city screen.
+    /// </summary>
+    List<City> cities;
 
     bool AnswerModes(Session s, MsgId id, Stream body)
     {
@@ -101,6 +118,51 @@ public partial class GameServer
             case MsgId.ID_ResetHeroLoad:
                 ResetRoad(s);
                 break;
+            case MsgId.ID_MyCityData:
+                SendCities(s);
+                break;
+            case MsgId.ID_FreshCity:
+                FreshCities(s);
+                break;
+            case MsgId.ID_AttackCity:
+                Send(s, id, AttackCity.SerializeToBytes(Attack(s, AttackCity.Deserialize(body).Id)));
+                break;
+            case MsgId.ID_AttackCityResult:
+                AttackResult(s, AttackCityResult.Deserialize(body).Result);
+                break;
+            case MsgId.ID_GetCityProduce:
+                {
+                    City c = OwnCity(s.account);
+                    if (c == null)
+                        break;
+                    Give(s, SILVER, Produced(c));
+                    c.ProTime = Now();
+                    SendCities(s);
+                }
+                break;
+            case MsgId.ID_EnterCity:
+                {
+                    uint way = EnterCity.Deserialize(body).Result;
+                    if (s.account.CityWon == 0)
+                        break;
+                    if (way == 1)
+                        Occupy(s, s.account.CityWon);
+                    s.account.CityWon = 0;
+                    Send(s, id, EnterCity.SerializeToBytes(new EnterCity { Result = way }));
+                    SendCities(s);
+                }
+                break;
+            case MsgId.ID_GiveUpCity:
+                {
+                    uint city = GiveUpCity.Deserialize(body).Id;
+                    City c = OwnCity(s.account);
+                    if (c == null || c.Id != city)
+                        break;
+                    c.Owner = new PlayerCity { Name = "" };
+                    Send(s, id, GiveUpCity.SerializeToBytes(new GiveUpCity { Id = city }));
+                    SendCities(s);
+                }
+                break;
             default:
                 return false;
         }
@@ -130,16 +192,30 @@ public partial class GameServer
     }
 
     /// <summary>
-    /// The arena's row of a slot: its account's player, or the computer opponent; the fight is the sum of the levels of the
-    /// formation's heroes, times 100.
+    /// The arena's row of a slot: its account's player, or the computer opponent (its fight as an account's, of its heroes).
     /// </summary>
     Arena ArenaRow(uint slot)
     {
         Account a = arena[(int)slot - 1];
         if (a == null)
             return new Arena { _Id = "", Slot = slot, Name = "竞技者" + slot, Lv = NpcTeam(slot)[0], Fight = NpcTeam(slot)[0] * NpcTeam(slot)[1] * 100, Record = new List<ArenaRecord>() };
-        uint fight = (uint)a.Team.Formation.Slot.Where(f => f.Id != 0).Sum(f => a.Heroes.Hero.First(h => h.Cid == f.Id).Lv * 100);
-        return new Arena { _Id = "", Slot = slot, PlayerId = a.Player.PlayerId, Name = a.Player.Nickname, Lv = a.Player.Lv, Fight = fight, Head = a.Player.HeadIcon, Num = a.Player.ArenaNum, Record = a.ArenaRecords };
+        return new Arena { _Id = "", Slot = slot, PlayerId = a.Player.PlayerId, Name = a.Player.Nickname, Lv = a.Player.Lv, Fight = Fight(a), Head = a.Player.HeadIcon, Num = a.Player.ArenaNum, Record = a.ArenaRecords };
+    }
+
+    /// <summary>
+    /// The fighting score the modes show of an account: the sum of the levels of its formation's heroes, times 100.
+    /// </summary>
+    static uint Fight(Account a)
+    {
+        return (uint)a.Team.Formation.Slot.Where(f => f.Id != 0).Sum(f => a.Heroes.Hero.First(h => h.Cid == f.Id).Lv * 100);
+    }
+
+    /// <summary>
+    /// An account's team as its opponents fight it.
+    /// </summary>
+    static FightData TeamOf(Account a)
+    {
+        return new FightData { Team = a.Team, Hero = a.Heroes.Hero, Rune = a.Runes.Rune };
     }
 
     /// <summary>
@@ -177,13 +253,8 @@ public partial class GameServer
         s.account.FightArena = target;
         Arena row = ArenaRow(target);
         Account o = arena[(int)target - 1];
-        FightData data = new FightData { Info = new HeadInfo { Name = row.Name, Lv = row.Lv, Head = row.Head, Score = row.Fight, Id = row.PlayerId } };
-        if (o != null)
-        {
-            data.Team = o.Team;
-            data.Hero = o.Heroes.Hero;
-            data.Rune = o.Runes.Rune;
-        }
+        FightData data = o == null ? new FightData() : TeamOf(o);
+        data.Info = new HeadInfo { Name = row.Name, Lv = row.Lv, Head = row.Head, Score = row.Fight, Id = row.PlayerId };
         TaskProgress(s, 4, 1);
         LivenessProgress(s, 6, 1);
         return new ChallengeArena { Slot = target, Data = data, Result = o == null ? 1u : 0 };
@@ -434,5 +505,133 @@ public partial class GameServer
         road.Reset = 0;
         road.CurFloor = Account.U(Account.Table("HerosRoad")[0][0]);
         Send(s, MsgId.ID_HeroLoad, HeroLoad.SerializeToBytes(road));
+    }
+
+    static string[] CityRow(uint city)
+    {
+        return Account.Table("City").First(r => Account.U(r[0]) == city);
+    }
+
+    /// <summary>
+    /// The city held by an account, or null.
+    /// </summary>
+    City OwnCity(Account a)
+    {
+        return Cities().FirstOrDefault(c => c.Owner.Id == a.Accid);
+    }
+
+    List<City> Cities()
+    {
+        return cities ?? (cities = Account.Table("City").Select(r => new City { _Id = "", Id = Account.U(r[0]), CityId = Account.U(r[0]), CityType = Account.U(r[2]), Owner = new PlayerCity { Name = "" } }).ToList());
+    }
+
+    /// <summary>
+    /// The silver a city held has produced since it was taken or its produce collected (ProTime).
+    /// </summary>
+    static uint Produced(City c)
+    {
+        string[] row = CityRow(c.CityId);
+        return c.Owner.Id == 0 ? 0 : Math.Min(Account.U(row[6]), (Now() - c.ProTime) / CITY_PRODUCE * Account.U(row[5]));
+    }
+
+    /// <summary>
+    /// The city screen's data: the city held (an empty one if none), the cities shown (CITIES_SHOWN drawn at the first
+    /// visit and at each refresh), with their produce, and the next free refresh.
+    /// </summary>
+    void SendCities(Session s)
+    {
+        Account a = s.account;
+        if (a.CitiesShown == null)
+            a.CitiesShown = Cities().OrderBy(c => random.Next()).Take(CITIES_SHOWN).Select(c => c.Id).ToList();
+        foreach (City c in Cities())
+            c.Produce = Produced(c);
+        City own = OwnCity(a) ?? new City { _Id = "", Owner = new PlayerCity { Name = "" } };
+        Send(s, MsgId.ID_MyCityData, MyCityData.SerializeToBytes(new MyCityData { OwnCity = own, ShowCity = Cities().Where(c => a.CitiesShown.Contains(c.Id)).ToList(), Time = a.CityTime }));
+    }
+
+    /// <summary>
+    /// Other cities shown: free once the refresh's time has come, else for CITY_FRESH_GOLD; the next free one is
+    /// CITY_FRESH_WAIT later.
+    /// </summary>
+    void FreshCities(Session s)
+    {
+        Account a = s.account;
+        if (Now() < a.CityTime && !Take(s, GOLD, CITY_FRESH_GOLD))
+        {
+            Tip(s, TIP_NO_GOLD);
+            return;
+        }
+        a.CitiesShown = null;
+        a.CityTime = Now() + CITY_FRESH_WAIT;
+        SendCities(s);
+    }
+
+    /// <summary>
+    /// An attack on a city shown, which takes its orders (City column 7 of CITY_ORDER): result 1 when the player holds
+    /// a city, 2 when another player's attack on it is on, 3 when the orders are short, 4 for a city not shown; else the
+    /// battle is on (0) against its lord's team, or with no lord against its guards (CityMap, which the client picks).
+    /// </summary>
+    AttackCity Attack(Session s, uint city)
+    {
+        Account a = s.account;
+        City c = Cities().FirstOrDefault(x => x.Id == city);
+        AttackCity answer = new AttackCity { Id = city, Owner = new FightData() };
+        if (OwnCity(a) != null)
+            answer.Result = 1;
+        else if (c == null || a.CitiesShown == null || !a.CitiesShown.Contains(city))
+            answer.Result = 4;
+        else if (c.State == 1 && accounts.Values.Any(o => o != a && o.FightCity == city))
+            answer.Result = 2;
+        else if (!Take(s, CITY_ORDER, Account.U(CityRow(c.CityId)[7])))
+            answer.Result = 3;
+        else
+        {
+            c.State = 1;
+            c.Attacktime = Now();
+            a.FightCity = city;
+            Account lord = accounts.Values.FirstOrDefault(o => o.Accid == c.Owner.Id);
+            if (lord != null)
+                answer.Owner = TeamOf(lord);
+            TaskProgress(s, 6, 1);
+            LivenessProgress(s, 7, 1);
+        }
+        return answer;
+    }
+
+    /// <summary>
+    /// The result of the city attack started last: a win pays its silver (City column 5) and lets the player occupy it
+    /// (EnterCity, which the occupy view sends after the battle); the city is then no longer attacked.
+    /// </summary>
+    void AttackResult(Session s, uint result)
+    {
+        Account a = s.account;
+        City c = Cities().FirstOrDefault(x => x.Id == a.FightCity);
+        if (c == null)
+            return;
+        a.FightCity = 0;
+        c.State = 0;
+        AttackCityResult answer = new AttackCityResult { Result = result };
+        if (result == 1)
+        {
+            a.CityWon = c.Id;
+            answer.Silver = Account.U(CityRow(c.CityId)[5]);
+            Give(s, SILVER, answer.Silver);
+            TaskProgress(s, 18, 1);
+        }
+        Send(s, MsgId.ID_AttackCityResult, AttackCityResult.SerializeToBytes(answer));
+    }
+
+    /// <summary>
+    /// The player becomes the lord of a city won (EnterCity 1): the lord before loses it, and is told if online.
+    /// </summary>
+    void Occupy(Session s, uint city)
+    {
+        Account a = s.account;
+        City c = Cities().First(x => x.Id == city);
+        Session lord = Online(c.Owner.Id);
+        c.Owner = new PlayerCity { Id = a.Accid, Name = a.Player.Nickname, Lv = a.Player.Lv, Camp = a.Player.Faction, Time = Now(), FightScore = Fight(a) };
+        c.ProTime = Now();
+        if (lord != null && lord != s)
+            SendCities(lord);
     }
 }
