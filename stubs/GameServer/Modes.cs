@@ -30,6 +30,12 @@ public partial class Account
     /// </summary>
     public List<uint> CitiesShown;
     public uint CityTime, FightCity, CityWon;
+    /// <summary>
+    /// Whether the account is at the world boss (entered its screen, or fighting it), and the boss's end it has not been
+    /// told of yet (its damage, rank and rewards, given with it).
+    /// </summary>
+    public bool AtBoss, FightBoss;
+    public BossFinish BossEnd;
 }
 
 public partial class GameServer
@@ -65,6 +71,19 @@ public partial class GameServer
     /// first visit of a city screen.
     /// </summary>
     List<City> cities;
+    /// <summary>
+    /// The world boss: after each fight the player waits BOSS_WAIT seconds (or pays BOSS_RELIVE_GOLD) to fight again; a
+    /// boss killed comes back (the next BossData row) BOSS_BACK seconds later; a fight pays silver, a twentieth of its damage
+    /// (UIClosing.Boss shows it).
+    /// </summary>
+    const uint BOSS_WAIT = 30, BOSS_RELIVE_GOLD = 10, BOSS_BACK = 60, BOSS_SILVER = 20;
+    /// <summary>
+    /// The boss now (its HP and the damage of each player who fought it), and the last one killed (its killer and top ten)
+    /// and when.
+    /// </summary>
+    BossData boss;
+    RankBoss bossKilled;
+    uint bossKillTime;
 
     bool AnswerModes(Session s, MsgId id, Stream body)
     {
@@ -161,6 +180,30 @@ public partial class GameServer
                     c.Owner = new PlayerCity { Name = "" };
                     Send(s, id, GiveUpCity.SerializeToBytes(new GiveUpCity { Id = city }));
                     SendCities(s);
+                }
+                break;
+            case MsgId.ID_EnterBoss:
+                EnterBoss(s);
+                break;
+            case MsgId.ID_ExitBoss:
+                s.account.AtBoss = false;
+                break;
+            case MsgId.ID_BossFight:
+                Send(s, id, BossFight.SerializeToBytes(new BossFight { Result = FightBoss(s) }));
+                break;
+            case MsgId.ID_BossFightResult:
+                BossResult(s, BossFightResult.Deserialize(body).Damage);
+                break;
+            case MsgId.ID_Relive:
+                {
+                    PlayerData p = s.account.Player;
+                    bool paid = p.ReliveTime <= Now() || Take(s, GOLD, BOSS_RELIVE_GOLD);
+                    if (paid)
+                    {
+                        p.ReliveTime = Now() - 1;
+                        SendChange(s, PlayerChange.ReliveTimeFieldID);
+                    }
+                    Send(s, id, Relive.SerializeToBytes(new Relive { Result = paid ? 0 : 1u }));
                 }
                 break;
             default:
@@ -633,5 +676,106 @@ public partial class GameServer
         c.ProTime = Now();
         if (lord != null && lord != s)
             SendCities(lord);
+    }
+
+    /// <summary>
+    /// The boss screen: a boss's end not told yet (with its rewards), then the boss alive (its HP and the damage ranks) or,
+    /// while it is dead, its killer and top ten; the first boss (BossData's first row) comes at the first visit, the next
+    /// BOSS_BACK seconds after one is killed.
+    /// </summary>
+    void EnterBoss(Session s)
+    {
+        Account a = s.account;
+        a.AtBoss = true;
+        if (a.BossEnd != null)
+        {
+            Send(s, MsgId.ID_BossFinish, BossFinish.SerializeToBytes(a.BossEnd));
+            a.BossEnd = null;
+        }
+        List<string[]> rows = Account.Table("BossData");
+        if (boss == null && (bossKilled == null || Now() >= bossKillTime + BOSS_BACK))
+        {
+            string[] row = bossKilled == null ? rows[0] : rows[(rows.FindIndex(r => Account.U(r[0]) == bossKilled.BossId) + 1) % rows.Count];
+            boss = new BossData { Id = Account.U(row[0]), Con = Account.U(row[7]), Rank = new List<PlayerBoss>() };
+        }
+        if (boss != null)
+            Send(s, MsgId.ID_BossData, BossData.SerializeToBytes(boss));
+        else
+            Send(s, MsgId.ID_RankBoss, RankBoss.SerializeToBytes(bossKilled));
+    }
+
+    /// <summary>
+    /// A fight with the boss: 1 while the player waits to fight again (PlayerData.ReliveTime), 2 with no boss alive; else
+    /// the battle is on (0).
+    /// </summary>
+    uint FightBoss(Session s)
+    {
+        if (s.account.Player.ReliveTime > Now())
+            return 1;
+        if (boss == null)
+            return 2;
+        s.account.FightBoss = true;
+        TaskProgress(s, 12, 1);
+        LivenessProgress(s, 16, 1);
+        return 0;
+    }
+
+    /// <summary>
+    /// The result of the boss fight started last: its damage (at most the HP left) lowers the boss's HP and adds to the
+    /// player's rank, pays BOSS_SILVER's share in silver and makes the player wait BOSS_WAIT; every player at the boss is
+    /// told the HP and the player's damage (BossChange). The blow that kills it ends it for all (BossEnd).
+    /// </summary>
+    void BossResult(Session s, uint damage)
+    {
+        Account a = s.account;
+        if (!a.FightBoss)
+            return;
+        a.FightBoss = false;
+        a.Player.ReliveTime = Now() + BOSS_WAIT;
+        SendChange(s, PlayerChange.ReliveTimeFieldID);
+        damage = boss == null ? 0 : (uint)Math.Min(damage, boss.Con);
+        Give(s, SILVER, damage / BOSS_SILVER);
+        Send(s, MsgId.ID_BossFightResult, BossFightResult.SerializeToBytes(new BossFightResult { Result = 1, Damage = damage }));
+        if (boss == null)
+            return;
+        PlayerBoss me = boss.Rank.FirstOrDefault(r => r.PlayerId == a.Accid);
+        if (me == null)
+            boss.Rank.Add(me = new PlayerBoss { PlayerId = a.Accid, Name = a.Player.Nickname, Head = a.Player.HeadIcon, Lv = a.Player.Lv });
+        me.Damage += damage;
+        boss.Con -= damage;
+        uint slot = 1;
+        foreach (PlayerBoss r in boss.Rank.OrderByDescending(r => r.Damage))
+            r.Slot = slot++;
+        TaskProgress(s, 13, damage);
+        foreach (Session o in sessions.Where(o => o.account.AtBoss || o.account.FightBoss || o == s).ToList())
+            Send(o, MsgId.ID_BossChange, BossChange.SerializeToBytes(new BossChange { Con = boss.Con, Change = me }));
+        if (boss.Con == 0)
+            BossEnd(me);
+    }
+
+    /// <summary>
+    /// The boss killed: each player who fought it gets its rank's rewards (BossRewards: 1 the first, 2 the first ten, 3
+    /// the others), told at once if online, else at the next visit.
+    /// </summary>
+    void BossEnd(PlayerBoss killer)
+    {
+        List<PlayerBoss> rank = boss.Rank.OrderByDescending(r => r.Damage).ToList();
+        bossKilled = new RankBoss { _Id = "", Kill = killer, Ten = rank.Take(10).ToList(), BossId = boss.Id };
+        bossKillTime = Now();
+        boss = null;
+        List<string[]> rewards = Account.Table("BossRewards");
+        for (int i = 0; i < rank.Count; i++)
+        {
+            Account a = accounts.Values.First(x => x.Accid == rank[i].PlayerId);
+            rank[i].Slot = (uint)i + 1;
+            a.BossEnd = new BossFinish { Damage = rank[i].Damage, Slot = rank[i].Slot, Items = Rewards(a, Account.U(rewards[i == 0 ? 0 : i < 10 ? 1 : 2][1]), 1, REWARD_TABLES) };
+            Session o = Online(a.Accid);
+            Give(o ?? new Session { account = a, stream = Stream.Null }, a.BossEnd.Items);
+            if (o != null)
+            {
+                Send(o, MsgId.ID_BossFinish, BossFinish.SerializeToBytes(a.BossEnd));
+                a.BossEnd = null;
+            }
+        }
     }
 }
