@@ -204,7 +204,7 @@ public partial class GameServer
     {
         Account a = s.account;
         string[] row = Account.Table("Hero").First(r => Account.U(r[0]) == actorId);
-        Hero h = new Hero { PlayerId = a.Accid, Cid = a.Heroes.Hero.Select(x => x.Cid).DefaultIfEmpty(0u).Max() + 1, ActorId = actorId, Lv = 1, Quality = Account.U(row[7]) };
+        Hero h = new Hero { PlayerId = a.Accid, Cid = a.Heroes.Hero.Select(x => x.Cid).DefaultIfEmpty(0u).Max() + 1, ActorId = actorId, Lv = 1, Quality = Account.U(row[7]), CurLife = 1 };
         a.Heroes.Hero.Add(h);
         SendHero(s, h);
         return h;

@@ -24,6 +24,7 @@ public partial class GameServer
             case MsgId.ID_EquiptJewel: Inlay(s, EquiptJewel.Deserialize(body)); break;
             case MsgId.ID_CancelJewel: Uninlay(s, CancelJewel.Deserialize(body)); break;
             case MsgId.ID_HeroFight: Fight(s, HeroFight.Deserialize(body)); break;
+            case MsgId.ID_CancelFight: Rest(s, CancelFight.Deserialize(body).Slot); break;
             case MsgId.ID_HeroLeader: Lead(s, HeroLeader.Deserialize(body).Slot); break;
             case MsgId.ID_SetAllFormation: Arrange(s, SetAllFormation.Deserialize(body).Format); break;
             case MsgId.ID_SlotUp: UpgradeCell(s, SlotUp.Deserialize(body)); break;
@@ -242,6 +243,30 @@ public partial class GameServer
             cell.Id = h.Cid;
             Send(s, MsgId.ID_FormatSlot, FormatSlot.SerializeToBytes(cell));
         }
+    }
+
+    /// <summary>
+    /// The hero of a team slot goes to the bench, off its formation cell (the expedition's lineup); the team keeps one hero
+    /// at least, and its leader.
+    /// </summary>
+    static void Rest(Session s, uint slot)
+    {
+        Account a = s.account;
+        TeamData t = SlotOf(a, slot);
+        Hero h = t == null ? null : HeroOf(a, t.HeroId);
+        if (h == null || a.Team.Team.Count(x => x.HeroId != 0) < 2)
+            return;
+        t.HeroId = h.Fight = 0;
+        SendSlot(s, t, TeamData.HeroIdFieldID);
+        SendHero(s, h, Hero.FightFieldID);
+        FormatSlot cell = a.Team.Formation.Slot.FirstOrDefault(f => f.Id == h.Cid);
+        if (cell != null)
+        {
+            cell.Id = 0;
+            Send(s, MsgId.ID_FormatSlot, FormatSlot.SerializeToBytes(cell));
+        }
+        if (t.Leader == 1)
+            Lead(s, a.Team.Team.First(x => x.HeroId != 0).Slot);
     }
 
     static void Lead(Session s, uint slot)

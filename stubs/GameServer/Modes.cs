@@ -36,6 +36,15 @@ public partial class Account
     /// </summary>
     public bool AtBoss, FightBoss;
     public BossFinish BossEnd;
+    /// <summary>
+    /// The expedition: the sections reached (the points of the last run in each, the boss's defeats), the healing pools;
+    /// the run on (its section, the point reached and the point gone forward to; 0: none), the point of the battle
+    /// started, and the hero kneaded (its Cid, the kneading's type and end).
+    /// </summary>
+    public ExSections Expedition;
+    public BloodPools Pools;
+    public uint MapSection, MapPoint, NextPoint, FightPoint;
+    public StartKnead Knead;
 }
 
 public partial class GameServer
@@ -84,6 +93,13 @@ public partial class GameServer
     BossData boss;
     RankBoss bossKilled;
     uint bossKillTime;
+    /// <summary>
+    /// The expedition: the power a step forward takes (UIExpeditionStart's 5), the seconds a healing pool takes for a
+    /// hero's whole life (its speed-up costs UIExpeditionCureMsg.OnQuicken's 30 gold each POOL_SPEEDUP seconds left), the
+    /// life ten taps of a kneading of type 1 give (types 2 and 3 give twice and three times as much, for KNEAD_TIME).
+    /// </summary>
+    const uint STEP_POWER = 5, POOL_FULL = 6 * 3600, POOL_SPEEDUP = 18000, POOL_SPEEDUP_GOLD = 30, KNEAD_TIME = 60;
+    const float KNEAD_LIFE = 0.05f;
 
     bool AnswerModes(Session s, MsgId id, Stream body)
     {
@@ -205,6 +221,97 @@ public partial class GameServer
                     }
                     Send(s, id, Relive.SerializeToBytes(new Relive { Result = paid ? 0 : 1u }));
                 }
+                break;
+            case MsgId.ID_EnterMap:
+                EnterMap(s, Msg.EnterMap.Deserialize(body).Id);
+                break;
+            case MsgId.ID_GoForward:
+                GoForward(s);
+                break;
+            case MsgId.ID_AttackPoint:
+                AttackPoint(s);
+                break;
+            case MsgId.ID_AttackPointResult:
+                PointResult(s, AttackPointResult.Deserialize(body));
+                break;
+            case MsgId.ID_ExitMap:
+                s.account.MapSection = s.account.MapPoint = s.account.NextPoint = 0;
+                break;
+            case MsgId.ID_PutPool:
+                {
+                    PutPool req = PutPool.Deserialize(body);
+                    BloodPool pool = PoolOf(s.account, req.Slot);
+                    Hero h = s.account.Heroes.Hero.FirstOrDefault(x => x.Cid == req.Id);
+                    if (pool == null || pool.State != 1 || pool.Id != 0 || h == null || h.Fight != 0 || h.CurLife >= 1 || s.account.Pools.Pool.Any(x => x.Id == h.Cid))
+                        break;
+                    pool.Id = h.Cid;
+                    pool.StartTime = Now();
+                    pool.Time = Now() + (uint)Math.Ceiling((1 - h.CurLife) * POOL_FULL);
+                    Send(s, MsgId.ID_BloodPool, BloodPool.SerializeToBytes(pool));
+                }
+                break;
+            case MsgId.ID_OutPool:
+                {
+                    BloodPool pool = PoolOf(s.account, OutPool.Deserialize(body).Slot);
+                    Hero h = pool == null ? null : s.account.Heroes.Hero.FirstOrDefault(x => x.Cid == pool.Id);
+                    if (h == null)
+                        break;
+                    Heal(s, h, (float)(Math.Min(Now(), pool.Time) - pool.StartTime) / POOL_FULL);
+                    pool.Id = pool.Time = pool.StartTime = 0;
+                    Send(s, MsgId.ID_BloodPool, BloodPool.SerializeToBytes(pool));
+                }
+                break;
+            case MsgId.ID_QuickPool:
+                {
+                    BloodPool pool = PoolOf(s.account, QuickPool.Deserialize(body).Slot);
+                    if (pool == null || pool.Id == 0 || pool.Time <= Now())
+                        break;
+                    if (!Take(s, GOLD, POOL_SPEEDUP_GOLD * (pool.Time - Now()) / POOL_SPEEDUP))
+                    {
+                        Tip(s, TIP_NO_GOLD);
+                        break;
+                    }
+                    pool.StartTime -= pool.Time - Now();
+                    pool.Time = Now();
+                    Send(s, MsgId.ID_BloodPool, BloodPool.SerializeToBytes(pool));
+                }
+                break;
+            case MsgId.ID_OpenPoolSlot:
+                {
+                    BloodPool pool = PoolOf(s.account, OpenPoolSlot.Deserialize(body).Slot);
+                    string[] row = pool == null ? null : Account.Table("ExpeditionCureSlotOpen").First(r => Account.U(r[0]) == pool.Slot);
+                    if (pool == null || pool.State != 0)
+                        break;
+                    if (!Take(s, Account.U(row[1]), Account.U(row[2])))
+                    {
+                        Tip(s, TIP_NO_GOLD);
+                        break;
+                    }
+                    pool.State = 1;
+                    Send(s, MsgId.ID_BloodPool, BloodPool.SerializeToBytes(pool));
+                }
+                break;
+            case MsgId.ID_StartKnead:
+                {
+                    StartKnead req = StartKnead.Deserialize(body);
+                    if (req.Type < 1 || req.Type > 3 || !s.account.Heroes.Hero.Any(h => h.Cid == req.Id && h.Fight == 0))
+                        break;
+                    s.account.Knead = new StartKnead { Id = req.Id, Type = req.Type, Time = req.Type == 1 ? 0 : Now() + KNEAD_TIME };
+                    Send(s, id, StartKnead.SerializeToBytes(s.account.Knead));
+                }
+                break;
+            case MsgId.ID_AddHeroLife:
+                {
+                    StartKnead k = s.account.Knead;
+                    Hero h = k == null ? null : s.account.Heroes.Hero.FirstOrDefault(x => x.Cid == k.Id);
+                    if (h == null)
+                        break;
+                    Heal(s, h, KNEAD_LIFE * (k.Time == 0 || k.Time > Now() ? k.Type : 1));
+                    Send(s, id, new byte[0]);
+                }
+                break;
+            case MsgId.ID_OverKnead:
+                s.account.Knead = null;
                 break;
             default:
                 return false;
@@ -777,5 +884,173 @@ public partial class GameServer
                 a.BossEnd = null;
             }
         }
+    }
+
+    static string[] PointRow(uint point)
+    {
+        return Account.Table("ExpeditionPos").First(r => Account.U(r[0]) == point);
+    }
+
+    static BloodPool PoolOf(Account a, uint slot)
+    {
+        return a.Pools.Pool.FirstOrDefault(p => p.Slot == slot);
+    }
+
+    /// <summary>
+    /// Called by SendPlayer: the expedition's sections reached (at first the ExpeditionSection table's first) and its
+    /// healing pools (ExpeditionCureSlotOpen; a slot that costs nothing is open), which the client reads before its screen.
+    /// </summary>
+    static void SendExpedition(Session s, Account a)
+    {
+        if (a.Expedition == null)
+        {
+            a.Expedition = new ExSections { Sections = Account.Table("ExpeditionSection").Take(1).Select(r => new ExSection { _Id = "", PlayerId = a.Accid, SectionId = Account.U(r[0]), Points = new List<uint>() }).ToList() };
+            a.Pools = new BloodPools { Pool = Account.Table("ExpeditionCureSlotOpen").Select(r => new BloodPool { _Id = "", PlayerId = a.Accid, Slot = Account.U(r[0]), State = r[2] == "0" ? 1u : 0 }).ToList() };
+        }
+        Send(s, MsgId.ID_ExSections, ExSections.SerializeToBytes(a.Expedition));
+        Send(s, MsgId.ID_BloodPools, BloodPools.SerializeToBytes(a.Pools));
+    }
+
+    /// <summary>
+    /// A hero's life (a fraction of its whole, Hero.CurLife) raised by an amount, to at most its whole.
+    /// </summary>
+    static void Heal(Session s, Hero h, float life)
+    {
+        h.CurLife = Math.Max(0, Math.Min(1, h.CurLife + life));
+        SendHero(s, h, Hero.CurLifeFieldID);
+    }
+
+    /// <summary>
+    /// A run of a section reached: it starts at the section's start point (UIConstValue.ExStartSection, the section's
+    /// point of type 0), with no point passed yet.
+    /// </summary>
+    static void EnterMap(Session s, uint section)
+    {
+        Account a = s.account;
+        ExSection se = a.Expedition.Sections.FirstOrDefault(x => x.SectionId == section);
+        string[] start = Account.Table("ExpeditionPos").FirstOrDefault(r => Account.U(r[2]) == section && r[3] == "0");
+        if (se == null || start == null)
+            return;
+        a.MapSection = section;
+        a.MapPoint = Account.U(start[0]);
+        a.NextPoint = 0;
+        se.Points = new List<uint>();
+        Send(s, MsgId.ID_ExSection, ExSection.SerializeToBytes(se));
+        Send(s, MsgId.ID_EnterMap, Msg.EnterMap.SerializeToBytes(new EnterMap { Id = section }));
+    }
+
+    /// <summary>
+    /// A step forward from the point reached, for STEP_POWER: the first of its routes (ExpeditionPos columns 5–20, four of
+    /// route, condition, value, text) whose condition holds, or its last: condition 0 always, 1 the player's level at least
+    /// the value, 2 at least the value of the team's heroes alive. The answer names the point and its route's number.
+    /// </summary>
+    static void GoForward(Session s)
+    {
+        Account a = s.account;
+        if (a.MapSection == 0 || a.NextPoint != 0 || !Take(s, POWER, STEP_POWER))
+            return;
+        string[] row = PointRow(a.MapPoint);
+        int alive = a.Team.Team.Count(t => a.Heroes.Hero.Any(h => h.Cid == t.HeroId && h.CurLife > 0));
+        List<string[]> routes = Enumerable.Range(0, 4).Select(i => row.Skip(5 + 4 * i).Take(4).ToArray()).Where(r => r[0] != "" && r[0] != "0").ToList();
+        if (routes.Count == 0)
+            return;
+        int n = routes.FindIndex(r => r[1] == "0" || r[1] == "1" && a.Player.Lv >= Account.U(r[2]) || r[1] == "2" && alive >= Account.U(r[2]));
+        n = n < 0 ? routes.Count - 1 : n;
+        a.NextPoint = Account.U(routes[n][0]);
+        Send(s, MsgId.ID_GoForward, Msg.GoForward.SerializeToBytes(new GoForward { Id = a.NextPoint, Num = (uint)n + 1 }));
+    }
+
+    /// <summary>
+    /// The point gone forward to: a battle (type 2) or the section's boss (3) starts a battle with its monsters; the
+    /// other points happen at once (PassPoint).
+    /// </summary>
+    static void AttackPoint(Session s)
+    {
+        Account a = s.account;
+        if (a.NextPoint == 0)
+            return;
+        string[] row = PointRow(a.NextPoint);
+        if (row[3] == "2" || row[3] == "3")
+        {
+            a.FightPoint = a.NextPoint;
+            Send(s, MsgId.ID_AttackPoint, Msg.AttackPoint.SerializeToBytes(new AttackPoint { Point = a.NextPoint }));
+            return;
+        }
+        List<ItemList> items = new List<ItemList>();
+        uint value = Account.U(row[4]);
+        foreach (Hero h in a.Team.Team.Where(t => t.HeroId != 0).Select(t => a.Heroes.Hero.First(x => x.Cid == t.HeroId)))
+            if (row[3] == "5" || row[3] == "6")
+                Heal(s, h, (row[3] == "5" ? -1 : 1) * value / 100f);
+        if (row[3] == "4")
+            items = PointPrize(s, row);
+        PassPoint(s, new AttackPointResult { Result = 1, Section = a.MapSection, Point = a.NextPoint, Items = items, Blood = new List<HeroBlood>() });
+    }
+
+    /// <summary>
+    /// What a point gives (given here): its fixed rewards (ExpeditionPos column 24) and one of its drops (column 25).
+    /// </summary>
+    static List<ItemList> PointPrize(Session s, string[] row)
+    {
+        List<ItemList> items = Rewards(s.account, Account.U(row[24]), 1, REWARD_TABLES);
+        List<ItemList> drops = Rewards(s.account, Account.U(row[25]), 1, REWARD_TABLES);
+        if (drops.Count > 0)
+            items.Add(drops[random.Next(drops.Count)]);
+        Give(s, items);
+        return items;
+    }
+
+    /// <summary>
+    /// The result of the point's battle started last: the team's heroes keep the life they ended with (HeroBlood, a
+    /// fraction); a win pays the point and passes it, a loss does not (the run ends on the client).
+    /// </summary>
+    static void PointResult(Session s, AttackPointResult req)
+    {
+        Account a = s.account;
+        if (a.FightPoint == 0)
+            return;
+        foreach (HeroBlood b in req.Blood)
+        {
+            Hero h = a.Heroes.Hero.FirstOrDefault(x => x.Cid == b.Id);
+            if (h != null)
+                Heal(s, h, b.Cur - h.CurLife);
+        }
+        AttackPointResult answer = new AttackPointResult { Result = req.Result, Section = a.MapSection, Point = a.FightPoint, Items = new List<ItemList>(), Blood = req.Blood };
+        a.FightPoint = 0;
+        if (req.Result == 1)
+        {
+            answer.Items = PointPrize(s, PointRow(answer.Point));
+            PassPoint(s, answer);
+        }
+        else
+        {
+            a.NextPoint = 0;
+            Send(s, MsgId.ID_AttackPointResult, AttackPointResult.SerializeToBytes(answer));
+        }
+    }
+
+    /// <summary>
+    /// The point gone forward to is passed: it is the point reached and joins the section's points; the section's boss
+    /// beaten as often as its value (column 4) opens the next section (ExpeditionSection column 3).
+    /// </summary>
+    static void PassPoint(Session s, AttackPointResult answer)
+    {
+        Account a = s.account;
+        string[] row = PointRow(answer.Point);
+        ExSection se = a.Expedition.Sections.First(x => x.SectionId == a.MapSection);
+        a.MapPoint = answer.Point;
+        a.NextPoint = 0;
+        se.Points.Add(answer.Point);
+        if (row[3] == "3" && ++se.BossNum == Account.U(row[4]))
+        {
+            uint next = Account.U(Account.Table("ExpeditionSection").First(r => Account.U(r[0]) == se.SectionId)[3]);
+            if (next != 0 && !a.Expedition.Sections.Any(x => x.SectionId == next))
+            {
+                ExSection ns = new ExSection { _Id = "", PlayerId = a.Accid, SectionId = next, Points = new List<uint>() };
+                a.Expedition.Sections.Add(ns);
+                Send(s, MsgId.ID_ExSection, ExSection.SerializeToBytes(ns));
+            }
+        }
+        Send(s, MsgId.ID_ExSection, ExSection.SerializeToBytes(se));
+        Send(s, MsgId.ID_AttackPointResult, AttackPointResult.SerializeToBytes(answer));
     }
 }

@@ -249,6 +249,7 @@ public partial class GameServer
         Send(s, MsgId.ID_ActivityInfo, ActivityInfo.SerializeToBytes(a.Activity));
         Send(s, MsgId.ID_Liveness, Liveness.SerializeToBytes(a.Liveness));
         SendItems(s, a);
+        SendExpedition(s, a);
         Send(s, MsgId.ID_PlayerData, PlayerData.SerializeToBytes(a.Player));
     }
 }

@@ -56,7 +56,7 @@ public partial class Account
         Player = new PlayerData { Accid = Accid, PlayerId = Accid, Nickname = name, Faction = faction, Lv = NewLevel, SilverLv = 1, Silver = 10000, Gold = 100,
             Power = exp.Where(r => U(r[0]) == NewLevel).Select(r => U(r[3])).DefaultIfEmpty(60u).First(), Vip = new VipInfo { PlayerId = Accid, Lv = NewVip }, RegTime = now };
 
-        Heroes = new HeroData { Hero = Table("Hero").GroupBy(r => r[6]).Take(START_HEROES).Select((g, i) => new Hero { PlayerId = Accid, Cid = (uint)i + 1, ActorId = U(g.First()[0]), Lv = 1, Quality = U(g.First()[7]) }).ToList() };
+        Heroes = new HeroData { Hero = Table("Hero").GroupBy(r => r[6]).Take(START_HEROES).Select((g, i) => new Hero { PlayerId = Accid, Cid = (uint)i + 1, ActorId = U(g.First()[0]), Lv = 1, Quality = U(g.First()[7]), CurLife = 1 }).ToList() };
         List<string[]> slots = Table("TeamSlotOpenLv");
         if (slots.Count == 0)
             slots = Heroes.Hero.Select(h => new[] { h.Cid.ToString(), "1" }).ToList();
