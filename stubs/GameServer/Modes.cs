@@ -74,7 +74,7 @@ public partial class GameServer
     /// next free one; every CITY_PRODUCE seconds a city held produces its silver (City column 5) up to its most (column 6).
     /// </summary>
     const int CITIES_SHOWN = 3;
-    const uint CITY_FRESH_GOLD = 20, CITY_FRESH_WAIT = 600, CITY_PRODUCE = 20, CITY_ORDER = 122012;
+    const uint CITY_FRESH_GOLD = 20, CITY_FRESH_WAIT = 600, CITY_PRODUCE = 5, CITY_ORDER = 122012;
     /// <summary>
     /// The cities of the City table (each City's Id is its table id), their owners and the attacks on them, made at the
     /// first visit of a city screen.
