@@ -78,12 +78,7 @@ public partial class GameServer
     /// </summary>
     static List<ItemList> SectionPrize(Session s, string[] row)
     {
-        List<ItemList> items = Rewards(s.account, Account.U(row[9]), Account.U(row[14]), REWARD_TABLES);
-        List<ItemList> drops = Rewards(s.account, Account.U(row[10]), Account.U(row[14]), REWARD_TABLES);
-        if (drops.Count > 0)
-            items.Add(drops[random.Next(drops.Count)]);
-        Give(s, items);
-        return items;
+        return Prize(s, Account.U(row[9]), Account.U(row[10]), Account.U(row[14]), REWARD_TABLES);
     }
 
     static Section Opened(Account a, uint section)

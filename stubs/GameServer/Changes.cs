@@ -299,6 +299,20 @@ public partial class GameServer
     }
 
     /// <summary>
+    /// Gives a battle's prize and returns it: the items of its fixed reward group and one of its drop group's (Rewards, at
+    /// level lv).
+    /// </summary>
+    static List<ItemList> Prize(Session s, uint fix, uint drop, uint lv, params string[] tables)
+    {
+        List<ItemList> items = Rewards(s.account, fix, lv, tables);
+        List<ItemList> drops = Rewards(s.account, drop, lv, tables);
+        if (drops.Count > 0)
+            items.Add(drops[random.Next(drops.Count)]);
+        Give(s, items);
+        return items;
+    }
+
+    /// <summary>
     /// Gives the items of a reward group of the cfg_Reward tables, scaled by the player's level.
     /// </summary>
     static void GiveReward(Session s, uint group)

@@ -1,4 +1,4 @@
-// Answers of the server stand-in for the game modes (J23–J30): arena, world boss, city siege, heroes' road, camp fight, team PvP, expedition, wanted.
+// Answers of the server stand-in for the game modes (J23–J26, J29, J30): arena, world boss, city siege, heroes' road, expedition, wanted.
 // Each mode's battle is played on the client (as the campaign's); the stand-in records the battle it started and pays only that battle's result.
 using System;
 using System.Collections.Generic;
@@ -71,7 +71,8 @@ public partial class GameServer
     const uint ROAD_SWEEP_FLOOR = 5;
     /// <summary>
     /// The city siege: the cities shown at once, the gold of a refresh before its free time (UICity's 20), the wait for the
-    /// next free one; every CITY_PRODUCE seconds a city held produces its silver (City column 5) up to its most (column 6).
+    /// next free one; every CITY_PRODUCE seconds a city held produces its silver (City column 5) up to its most (column 6);
+    /// the item of the orders an attack takes (城池令, which UICityAttack counts).
     /// </summary>
     const int CITIES_SHOWN = 3;
     const uint CITY_FRESH_GOLD = 20, CITY_FRESH_WAIT = 600, CITY_PRODUCE = 5, CITY_ORDER = 122012;
@@ -85,7 +86,7 @@ public partial class GameServer
     /// boss killed comes back (the next BossData row) BOSS_BACK seconds later; a fight pays silver, a twentieth of its damage
     /// (UIClosing.Boss shows it).
     /// </summary>
-    const uint BOSS_WAIT = 30, BOSS_RELIVE_GOLD = 10, BOSS_BACK = 60, BOSS_SILVER = 20;
+    const uint BOSS_WAIT = 60, BOSS_RELIVE_GOLD = 10, BOSS_BACK = 60, BOSS_SILVER = 20;
     /// <summary>
     /// The boss now (its HP and the damage of each player who fought it), and the last one killed (its killer and top ten)
     /// and when.
@@ -566,12 +567,7 @@ public partial class GameServer
     static List<ItemList> FloorPrize(Session s, uint floor)
     {
         string[] row = FloorRow(floor);
-        List<ItemList> items = Rewards(s.account, Account.U(row[2]), Account.U(row[9]), "HerosRoadRewards");
-        List<ItemList> drops = Rewards(s.account, Account.U(row[3]), Account.U(row[9]), "HerosRoadRewards");
-        if (drops.Count > 0)
-            items.Add(drops[random.Next(drops.Count)]);
-        Give(s, items);
-        return items;
+        return Prize(s, Account.U(row[2]), Account.U(row[3]), Account.U(row[9]), "HerosRoadRewards");
     }
 
     /// <summary>
@@ -991,12 +987,7 @@ public partial class GameServer
     /// </summary>
     static List<ItemList> PointPrize(Session s, string[] row)
     {
-        List<ItemList> items = Rewards(s.account, Account.U(row[24]), 1, REWARD_TABLES);
-        List<ItemList> drops = Rewards(s.account, Account.U(row[25]), 1, REWARD_TABLES);
-        if (drops.Count > 0)
-            items.Add(drops[random.Next(drops.Count)]);
-        Give(s, items);
-        return items;
+        return Prize(s, Account.U(row[24]), Account.U(row[25]), 1, REWARD_TABLES);
     }
 
     /// <summary>
