@@ -48,6 +48,7 @@ public class NetworkTests
         UIGlobal.activityInfo = new ActivityInfo();
         UIGlobal.openUI.Clear();
         UIGlobal.currentUI = UIGlobal.UI.LOGIN;
+        UIBackMainScene.backUI = UIBackMainScene.BackUI.NULL;
         UIGlobal.commonTips.Clear();
         UIGlobal.LoadMap = null;
     }
