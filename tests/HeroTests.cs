@@ -164,6 +164,8 @@ public class HeroTests : Play
 		Msg.Refine kept = UIGlobal.heroTeam.Team[0].Eq[0].Eq.Refine1.First(r => r.Slot == 1);
 		Click("refine/refines/0/toggle");
 		Click("refine/bt_refine");
+		if (UIPopupManager.instance.confirmTips.gameObject.activeSelf)
+			Click("confirmTips/bt_confirm");	// the unlocked stat rolled its most: the screen asks first
 		Until(() => UIGlobal.playerdata.Silver == 2000, "a refine with one lock");
 		Msg.Refine now = UIGlobal.heroTeam.Team[0].Eq[0].Eq.Refine1.First(r => r.Slot == 1);
 		Assert.Equal(new[] { kept.Type, kept.Value }, new[] { now.Type, now.Value });
@@ -264,9 +266,9 @@ public class HeroTestsAtLevel10 : Play
 		Click("formatTabs/tg_attack");
 		Click("format/bt_intensify");
 		Click("format/bt_intensify");
-		Until(() => UIGlobal.heroTeam.Formation.Slot[2].Value[1].Exp >= 20, "two upgrades");
+		// the first level's upgrade is free, the second costs 1000 silver (either may be critical: three times the exp)
+		Until(() => UIGlobal.playerdata.Silver == 9000 && UIGlobal.heroTeam.Formation.Slot[2].Value[1].Exp >= 20, "two upgrades");
 		Assert.Equal(1u, UIGlobal.heroTeam.Formation.Slot[2].Value[1].Lv);
-		Assert.Equal(9000u, UIGlobal.playerdata.Silver);
 		Assert.Equal("攻击[00ff00]+2%", Text("format/lb_attack"));
 		Click("format/bt_close");
 		Assert.Equal(new uint[] { 2, 1, 3 }, UIGlobal.heroTeam.Formation.Slot.Take(3).Select(f => f.Id));

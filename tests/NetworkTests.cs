@@ -49,9 +49,9 @@ public class NetworkTests
         UIGlobal.activityInfo = new ActivityInfo();
         UIGlobal.openUI.Clear();
         UIGlobal.currentUI = UIGlobal.UI.LOGIN;
+        UIBackMainScene.backUI = UIBackMainScene.BackUI.NULL;
         UIGlobal.commonTips.Clear();
         UIGlobal.LoadMap = null;
-        UIBackMainScene.backUI = UIBackMainScene.BackUI.NULL;
         UIGlobal.isChechGuide = true;
         UIGlobal.curGuideId = 0;
         UIGlobal.isGuideDialouge = false;

@@ -207,7 +207,7 @@ public partial class GameServer
     {
         Account a = s.account;
         string[] row = Account.Table("Hero").First(r => Account.U(r[0]) == actorId);
-        Hero h = new Hero { PlayerId = a.Accid, Cid = a.Heroes.Hero.Select(x => x.Cid).DefaultIfEmpty(0u).Max() + 1, ActorId = actorId, Lv = 1, Quality = Account.U(row[7]) };
+        Hero h = new Hero { PlayerId = a.Accid, Cid = a.Heroes.Hero.Select(x => x.Cid).DefaultIfEmpty(0u).Max() + 1, ActorId = actorId, Lv = 1, Quality = Account.U(row[7]), CurLife = 1 };
         a.Heroes.Hero.Add(h);
         SendHero(s, h);
         return h;
@@ -310,6 +310,20 @@ public partial class GameServer
     {
         foreach (ItemList i in items)
             Give(s, i.Id, i.Num);
+    }
+
+    /// <summary>
+    /// Gives a battle's prize and returns it: the items of its fixed reward group and one of its drop group's (Rewards, at
+    /// level lv).
+    /// </summary>
+    static List<ItemList> Prize(Session s, uint fix, uint drop, uint lv, params string[] tables)
+    {
+        List<ItemList> items = Rewards(s.account, fix, lv, tables);
+        List<ItemList> drops = Rewards(s.account, drop, lv, tables);
+        if (drops.Count > 0)
+            items.Add(drops[random.Next(drops.Count)]);
+        Give(s, items);
+        return items;
     }
 
     /// <summary>

@@ -261,6 +261,7 @@ public partial class GameServer
         Send(s, MsgId.ID_Liveness, Liveness.SerializeToBytes(a.Liveness));
         SendItems(s, a);
         Send(s, MsgId.ID_Guide, Guide.SerializeToBytes(a.Guides));
+        SendExpedition(s, a);
         Send(s, MsgId.ID_PlayerData, PlayerData.SerializeToBytes(a.Player));
     }
 }

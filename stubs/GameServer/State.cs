@@ -45,7 +45,7 @@ public partial class Account
     /// A player of NewLevel and NewVip: the first row of the first hero types (Hero column 6) in the open team slots and formation
     /// cells (TeamSlotOpenLv, Formation; each slot with the first equipment of each EquiptmentType and a gem slot per
     /// gem type), the first consumable and equipment, the first chapter, a welcome mail, the runes no section opens,
-    /// the first tasks, the first floor of the heroes' road, the open-service prizes not yet won (LimitedLvUp, CtsConsume,
+    /// the first tasks, the first floor of the heroes' road (with its reset), the open-service prizes not yet won (LimitedLvUp, CtsConsume,
     /// LoopPay, DayGoldNum; the cornucopia horns), each Liveness task at 0, the open-service schedule (Schedule); no friends yet;
     /// what the hero screens start with (SeedHeroes).
     /// </summary>
@@ -56,7 +56,7 @@ public partial class Account
         Player = new PlayerData { Accid = Accid, PlayerId = Accid, Nickname = name, Faction = faction, Lv = NewLevel, SilverLv = 1, Silver = 10000, Gold = 100,
             Power = exp.Where(r => U(r[0]) == NewLevel).Select(r => U(r[3])).DefaultIfEmpty(60u).First(), Vip = new VipInfo { PlayerId = Accid, Lv = NewVip }, RegTime = now };
 
-        Heroes = new HeroData { Hero = Table("Hero").GroupBy(r => r[6]).Take(START_HEROES).Select((g, i) => new Hero { PlayerId = Accid, Cid = (uint)i + 1, ActorId = U(g.First()[0]), Lv = 1, Quality = U(g.First()[7]) }).ToList() };
+        Heroes = new HeroData { Hero = Table("Hero").GroupBy(r => r[6]).Take(START_HEROES).Select((g, i) => new Hero { PlayerId = Accid, Cid = (uint)i + 1, ActorId = U(g.First()[0]), Lv = 1, Quality = U(g.First()[7]), CurLife = 1 }).ToList() };
         List<string[]> slots = Table("TeamSlotOpenLv");
         if (slots.Count == 0)
             slots = Heroes.Hero.Select(h => new[] { h.Cid.ToString(), "1" }).ToList();
@@ -93,7 +93,7 @@ public partial class Account
         HashSet<uint> later = new HashSet<uint>(tasks.Select(r => U(r[15])));
         Tasks = new TaskData { Tasks = tasks.Where(r => U(r[5]) <= Player.Lv && !later.Contains(U(r[0]))).Select(r => new Task { PlayerId = Accid, TaskId = U(r[0]), Type = U(r[3]) }).ToList() };
 
-        Road = new HeroLoad { PlayerId = Accid, CurFloor = Table("HerosRoad").Select(r => U(r[0])).FirstOrDefault() };
+        Road = new HeroLoad { PlayerId = Accid, CurFloor = Table("HerosRoad").Select(r => U(r[0])).FirstOrDefault(), Reset = 1 };
         Acts = Schedule(now);
         Liveness = new Liveness { PlayerId = Accid, Data = Table("Liveness").Select(r => new LivenessData { Id = U(r[0]) }).ToList() };
         Friends = new Friends { PlayerId = Accid, Myfriends = new List<Friend>(), Reqfriends = new List<Friend>(), Banfriends = new List<Friend>() };
