@@ -37,6 +37,79 @@ public abstract class PvpPlay : Play
 	}
 }
 
+// J23: the arena's live part (乱斗).
+public class ArenaPvpTests : PvpPlay
+{
+	public ArenaPvpTests() : base(20) { }
+
+	static void Arena()
+	{
+		Click("bt_arena");
+		Until(() => UIArena.instance != null && UIArena.instance.arenaMsgs.Count > 0, "the arena");
+	}
+
+	/// <summary>
+	/// A request of the game (the arena's data) or of a peer answered: the server has done the requests sent before it.
+	/// </summary>
+	static void Done()
+	{
+		ArenaData old = UIGlobal.arenaData;
+		NetworkMgr.m_pSend.SEND_CG_REQ_MSGID(MsgId.ID_ArenaData);
+		Until(() => UIGlobal.arenaData != old, "the arena's data");
+	}
+
+	static void Done(Peer p)
+	{
+		p.Send(MsgId.ID_ArenaInfo, new byte[0]);
+		p.Wait(MsgId.ID_ArenaInfo);
+	}
+
+	// J23: two players signed up are paired (VSPVP, the VS panel naming them); each side's result is paid, and the arena
+	// comes back with the player's fights and wins.
+	[Fact]
+	public void SignedUpPlayersArePairedAndTheirFightCounted()
+	{
+		Arena();
+		Click("bt_join");
+		Assert.Equal("取消参与", Text("Arena(Clone)/lb_join"));
+		Done();
+		eve.Send(MsgId.ID_JoinArenaPk, new byte[0]);
+		Assert.Equal(2u, PkFightData.Deserialize(eve.Wait(MsgId.ID_PkFightData)).Slot);
+		uint silver = UIGlobal.playerdata.Silver;
+		bool won = Fought().go_pass.activeSelf;
+		Assert.Equal(Mes.WarType.VSPVP, UIGlobal.warType);
+		Assert.Equal("伊芙", HolyManager._instance.mainui.UI_ObjBout.GetComponent<CUIVSPanel>().R_player.UItouxiangname.text);
+		Assert.Equal(silver + (won ? 2000u : 500), UIGlobal.playerdata.Silver);
+		eve.Send(MsgId.ID_PkFightResult, PkFightResult.SerializeToBytes(new PkFightResult { Type = 1, Result = won ? 2u : 1 }));
+		Assert.Equal(won ? 500u : 2000, PkFightResult.Deserialize(eve.Wait(MsgId.ID_PkFightResult)).Items[0].Num);
+		Click("bt_goon");
+		Until(() => UIArena.instance != null && UIArena.instance.lb_pvpNum.text == "1", "the arena again");
+		Assert.Equal(won ? "1" : "0", Text("Arena(Clone)/lb_pvpWin"));
+		Assert.Empty(StandIn.Exceptions);
+	}
+
+	// A player below the arena's level (OpenLv 4) is not signed up, nor one who cancelled.
+	[Fact]
+	public void TooLowOrCancelledSignUpsAreNotPaired()
+	{
+		Account.NewLevel = 1;
+		using (Peer fay = new Peer(server, "fay", "菲菲"))
+		{
+			fay.Send(MsgId.ID_JoinArenaPk, new byte[0]);
+			Done(fay);
+			Arena();
+			Click("bt_join");
+			Done();
+			Click("bt_join");
+			Done();
+			eve.Send(MsgId.ID_JoinArenaPk, new byte[0]);
+			Done(eve);
+			StandIn.Run(1);
+			Assert.Equal("MainUI 参与乱斗", Application.loadedLevelName + " " + Text("Arena(Clone)/lb_join"));
+		}
+	}
+}
+
 // J27: the camp fight.
 public class CampFightTests : PvpPlay
 {

@@ -1,6 +1,7 @@
-// Answers of the server stand-in for the modes between signed-in players (J27, J28; J23's live arena is not answered yet):
-// the camp fight's battlefield (sign-up, pairing, results, log and ranks) and the team PvP hall and rooms (places, posts,
-// kick, ready, the room's chat and invitation, the start of a team fight). The fights go through the PvP relay of Social.cs.
+// Answers of the server stand-in for the modes between signed-in players (J23's live arena, J27, J28): the live arena's
+// sign-up and pairing, the camp fight's battlefield (sign-up, pairing, results, log and ranks) and the team PvP hall and
+// rooms (places, posts, kick, ready, the room's chat and invitation, the start of a team fight). The fights go through the
+// PvP relay of Social.cs.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -21,10 +22,11 @@ public partial class GameServer
     internal partial class Session
     {
         /// <summary>
-        /// Whether its player is in the camp fight's battlefield and signed up for a fight there, how many camp fight logs
-        /// its client has; whether it is in the team PvP hall, and its room. They go with the connection.
+        /// Whether its player is signed up for the live arena; in the camp fight's battlefield and signed up for a fight
+        /// there, how many camp fight logs its client has; whether it is in the team PvP hall, and its room. They go with
+        /// the connection.
         /// </summary>
-        internal bool InCamp, CampQueued, InHall;
+        internal bool ArenaQueued, InCamp, CampQueued, InHall;
         internal int CampLogs;
         internal Room Room;
     }
@@ -47,11 +49,12 @@ public partial class GameServer
     /// </summary>
     const uint TEAM_GUIDE = 3020;
     /// <summary>
-    /// The prize of a PvP fight by its PkFightResult type (3 camp fight, 4 team PvP): silver and reputation for a win,
-    /// then for a loss.
+    /// The prize of a PvP fight by its PkFightResult type (1 live arena, 3 camp fight, 4 team PvP): silver and reputation
+    /// for a win, then for a loss.
     /// </summary>
     static readonly Dictionary<uint, uint[]> PK_PRIZES = new Dictionary<uint, uint[]>
     {
+        { 1, new uint[] { 2000, 20, 500, 5 } },
         { 3, new uint[] { 2000, 20, 500, 5 } },
         { 4, new uint[] { 1500, 15, 500, 5 } },
     };
@@ -64,6 +67,22 @@ public partial class GameServer
         Account a = s.account;
         switch (id)
         {
+            case MsgId.ID_JoinArenaPk:
+                {
+                    // from the arena's level on (OpenLv 4), paired with the player who signed up first
+                    bool open = a.Player.Lv >= Account.U(Row("OpenLv", 4)[1]);
+                    Session foe = open ? sessions.FirstOrDefault(x => x.ArenaQueued && x != s && !Fighting(x)) : null;
+                    s.ArenaQueued = open && foe == null;
+                    if (foe != null)
+                    {
+                        foe.ArenaQueued = false;
+                        StartPk(foe, s, 1);
+                    }
+                }
+                return true;
+            case MsgId.ID_CancelArenaPk:
+                s.ArenaQueued = false;
+                return true;
             case MsgId.ID_CampFightInfo:
                 if (!s.InCamp)
                     foreach (Session x in InCamp())
@@ -305,7 +324,8 @@ public partial class GameServer
     }
 
     /// <summary>
-    /// The prize of a PvP fight's result for a side that was in the fight (PK_PRIZES), given. A camp fight's result also
+    /// The prize of a PvP fight's result for a side that was in the fight (PK_PRIZES), given. A live arena's result counts in
+    /// the player's fights and wins (PvpNum, PvpWin); a camp fight's result also
     /// goes into the player's record, a win into its camp's score and the log (LogPlayer Flag 1 the winner, 2 the loser),
     /// and the battlefield is told; a team fight counts for the tasks, and frees its room once all its players are done.
     /// </summary>
@@ -317,6 +337,13 @@ public partial class GameServer
         bool win = req.Result == 1;
         List<ItemList> items = new List<ItemList> { new ItemList { Id = SILVER, Num = prize[win ? 0 : 2] }, new ItemList { Id = REPUTATION, Num = prize[win ? 1 : 3] } };
         Give(s, items);
+        if (req.Type == 1)
+        {
+            s.account.Player.PvpNum++;
+            s.account.Player.PvpWin += win ? 1u : 0;
+            SendChange(s, PlayerChange.PvpNumFieldID, PlayerChange.PvpWinFieldID);
+            return items;
+        }
         if (req.Type == 4)
         {
             TaskProgress(s, 21, 1);
