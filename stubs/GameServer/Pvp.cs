@@ -325,9 +325,9 @@ public partial class GameServer
 
     /// <summary>
     /// The prize of a PvP fight's result for a side that was in the fight (PK_PRIZES), given. A live arena's result counts in
-    /// the player's fights and wins (PvpNum, PvpWin); a camp fight's result also
-    /// goes into the player's record, a win into its camp's score and the log (LogPlayer Flag 1 the winner, 2 the loser),
-    /// and the battlefield is told; a team fight counts for the tasks, and frees its room once all its players are done.
+    /// the player's fights and wins (PvpNum, PvpWin); a camp fight's result also goes into the player's record, a win into
+    /// its camp's score and the log (LogPlayer Flag 1 the winner, 2 the loser), and the battlefield is told; a team fight
+    /// counts for the tasks, and frees its room once all its players are done.
     /// </summary>
     List<ItemList> PkPrize(Session s, PkFightResult req)
     {
