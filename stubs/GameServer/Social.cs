@@ -298,8 +298,10 @@ public partial class GameServer
                     if (guide == GUIDE_HERO && a.Guides.Guides.Contains(guide))
                     {
                         // the guide's hero (shown on its card while the guide is still pending): one of a type the player lacks
+                        // and holds no soul stones of (those are summoned, guide 3017)
                         List<string[]> heroes = Account.Table("Hero");
                         HashSet<string> owned = HeroTypes(a, heroes);
+                        owned.UnionWith(Account.Table("HeroSoul").Where(r => a.Items.Items.Any(i => i.ItemId == Account.U(r[0]))).Select(r => r[5]));
                         uint actor = Account.U((heroes.FirstOrDefault(r => !owned.Contains(r[6])) ?? heroes.First())[0]);
                         AddHero(s, actor);
                         Send(s, MsgId.ID_AddHeros, AddHeros.SerializeToBytes(new AddHeros { Heros = new List<uint> { actor } }));
