@@ -169,7 +169,7 @@ public class HeroTests : Play
 		Until(() => UIGlobal.playerdata.Silver == 2000, "a refine with one lock");
 		Msg.Refine now = UIGlobal.heroTeam.Team[0].Eq[0].Eq.Refine1.First(r => r.Slot == 1);
 		Assert.Equal(new[] { kept.Type, kept.Value }, new[] { now.Type, now.Value });
-		Assert.Contains("(+20)", Text("refine/refines/1/lb_property"));
+		Assert.Matches(@"\(\+20\)$| Max$", Text("refine/refines/1/lb_property"));	// its cap, or Max where it drew it
 		Assert.Empty(StandIn.Exceptions);
 	}
 
