@@ -509,6 +509,26 @@ public class GuideTests : Play
 		Assert.Empty(StandIn.Exceptions);
 	}
 
+	// The dungeon's guide (3008), resumed at a login: it lifts the dungeon button, the first chapter, the first section
+	// and, once the fight-ready window's opening has played (UIWindowAnimation2), its challenge button.
+	[Fact]
+	public void TheDungeonGuideLeadsToTheFirstFight()
+	{
+		foreach (uint id in new uint[] { 3001, 3002, 3003 })
+			NetworkMgr.m_pSend.SEND_CG_REQ_REQ_FINISH_GUIDE(id);
+		Until(() => !UIGlobal.UIGuideId.Contains(3003), "the first guides done");
+		UIMethod.ResetLoing();
+		UIGlobal.isChechGuide = true;
+		Relogin.ToMainCity();
+		Until(() => Text("UIGuide/lb_desc").Contains("引导对话3008001"), "the dungeon's guide");
+		StandIn.Run(3);
+		Click("bt_dialogueExit", 2);
+		foreach (string button in new[] { "bt_dungeon", "go_chapter(Clone)", "go_section(Clone)" })
+			Click("UIGuide/go_group/" + button, 2);
+		Assert.NotNull(Find("UIGuide/go_group/bt_challenge"));
+		Assert.Empty(StandIn.Exceptions);
+	}
+
 	// UIGuide.CheckIDxxxx on a level-up: with the first guides done, the level of the enhancing guide (OpenLv action 2,
 	// its guide level 3) starts it once the level-up box is closed.
 	[Fact]
