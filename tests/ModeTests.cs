@@ -175,7 +175,7 @@ public class ModeTests : Play
 	{
 		Orders();
 		Click("bt_city");
-		Opened(() => UIGlobal.cityData.ShowCity.Count == 3, "the cities");
+		Opened(() => UIGlobal.cityData.ShowCity != null && UIGlobal.cityData.ShowCity.Count == 3, "the cities");
 		Click("cities/city1");
 		Msg.City city = UICity.instance.cityAttack.curCity;
 		uint silver = UIGlobal.playerdata.Silver;
@@ -203,7 +203,7 @@ public class ModeTests : Play
 	public void ACityAttackNeedsItsOrdersAndARefreshBeforeItsTimeCostsGold()
 	{
 		Click("bt_city");
-		Opened(() => UIGlobal.cityData.ShowCity.Count == 3, "the cities");
+		Opened(() => UIGlobal.cityData.ShowCity != null && UIGlobal.cityData.ShowCity.Count == 3, "the cities");
 		Click("cities/city1");
 		Click("bt_at_attack");
 		Assert.Equal("提示12072", CampaignTests.LastTip());
