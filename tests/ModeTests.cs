@@ -175,7 +175,7 @@ public class ModeTests : Play
 	{
 		Orders();
 		Click("bt_city");
-		Opened(() => UIGlobal.cityData.ShowCity.Count == 3, "the cities");
+		Opened(() => UIGlobal.cityData.ShowCity != null && UIGlobal.cityData.ShowCity.Count == 3, "the cities");
 		Click("cities/city1");
 		Msg.City city = UICity.instance.cityAttack.curCity;
 		uint silver = UIGlobal.playerdata.Silver;
@@ -186,7 +186,7 @@ public class ModeTests : Play
 		Click("bt_goon");
 		Opened(() => UICity.instance != null && UICity.instance.cityAttack.bt_at_occupy.gameObject.activeSelf, "the occupy view");
 		Click("bt_at_occupy");
-		Until(() => UIGlobal.cityData.OwnCity.Id == city.Id, "the city held");
+		Until(() => UIGlobal.cityData.OwnCity != null && UIGlobal.cityData.OwnCity.Id == city.Id, "the city held");
 		Assert.Equal("大卫", UIGlobal.cityData.ShowCity.First(c => c.Id == city.Id).Owner.Name);
 		Thread.Sleep(5100);
 		Click("City(Clone)/bt_exit");
@@ -203,7 +203,7 @@ public class ModeTests : Play
 	public void ACityAttackNeedsItsOrdersAndARefreshBeforeItsTimeCostsGold()
 	{
 		Click("bt_city");
-		Opened(() => UIGlobal.cityData.ShowCity.Count == 3, "the cities");
+		Opened(() => UIGlobal.cityData.ShowCity != null && UIGlobal.cityData.ShowCity.Count == 3, "the cities");
 		Click("cities/city1");
 		Click("bt_at_attack");
 		Assert.Equal("提示12072", CampaignTests.LastTip());

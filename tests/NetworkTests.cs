@@ -44,6 +44,7 @@ public class NetworkTests
         UIGlobal.heroData = new HeroData();
         UIGlobal.heroTeam = null;
         UIGlobal.herosRoad = null;
+        UIGlobal.cityData = new MyCityData();
         UIGlobal.actControls = new ActControls();
         UIGlobal.freinds = new Friends();
         UIGlobal.activityInfo = new ActivityInfo();
