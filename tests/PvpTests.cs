@@ -35,6 +35,20 @@ public abstract class PvpPlay : Play
 		Until(() => (closing = HolyManager._instance.mainui.Object_Fail ? HolyManager._instance.mainui.Object_Fail.GetComponent<UIClosing>() : null) != null && closing.go_buttons.activeSelf, "the result");
 		return closing;
 	}
+	/// <summary>
+	/// A fight of the player paired with eve (slot 2 hers), eve's side of the result told back: whether the player won.
+	/// </summary>
+	protected bool PairedFight(Mes.WarType war, uint type)
+	{
+		Assert.Equal(2u, PkFightData.Deserialize(eve.Wait(MsgId.ID_PkFightData)).Slot);
+		uint silver = UIGlobal.playerdata.Silver;
+		bool won = Fought().go_pass.activeSelf;
+		Assert.Equal(war, UIGlobal.warType);
+		Assert.Equal("伊芙", HolyManager._instance.mainui.UI_ObjBout.GetComponent<CUIVSPanel>().R_player.UItouxiangname.text);
+		Assert.Equal(silver + (won ? 2000u : 500), UIGlobal.playerdata.Silver);
+		eve.Send(MsgId.ID_PkFightResult, PkFightResult.SerializeToBytes(new PkFightResult { Type = type, Result = won ? 2u : 1 }));
+		return won;
+	}
 }
 
 // J23: the arena's live part (乱斗).
@@ -74,13 +88,7 @@ public class ArenaPvpTests : PvpPlay
 		Assert.Equal("取消参与", Text("Arena(Clone)/lb_join"));
 		Done();
 		eve.Send(MsgId.ID_JoinArenaPk, new byte[0]);
-		Assert.Equal(2u, PkFightData.Deserialize(eve.Wait(MsgId.ID_PkFightData)).Slot);
-		uint silver = UIGlobal.playerdata.Silver;
-		bool won = Fought().go_pass.activeSelf;
-		Assert.Equal(Mes.WarType.VSPVP, UIGlobal.warType);
-		Assert.Equal("伊芙", HolyManager._instance.mainui.UI_ObjBout.GetComponent<CUIVSPanel>().R_player.UItouxiangname.text);
-		Assert.Equal(silver + (won ? 2000u : 500), UIGlobal.playerdata.Silver);
-		eve.Send(MsgId.ID_PkFightResult, PkFightResult.SerializeToBytes(new PkFightResult { Type = 1, Result = won ? 2u : 1 }));
+		bool won = PairedFight(Mes.WarType.VSPVP, 1);
 		Assert.Equal(won ? 500u : 2000, PkFightResult.Deserialize(eve.Wait(MsgId.ID_PkFightResult)).Items[0].Num);
 		Click("bt_goon");
 		Until(() => UIArena.instance != null && UIArena.instance.lb_pvpNum.text == "1", "the arena again");
@@ -134,13 +142,7 @@ public class CampFightTests : PvpPlay
 		Until(() => Tribe().SequenceEqual(new[] { "[4e9cfc]伊芙" }), "eve in the tribe's list");
 		Click("bt_sign");
 		eve.Send(MsgId.ID_JoinCampFight, new byte[0]);
-		Assert.Equal(2u, PkFightData.Deserialize(eve.Wait(MsgId.ID_PkFightData)).Slot);
-		uint silver = UIGlobal.playerdata.Silver;
-		bool won = Fought().go_pass.activeSelf;
-		Assert.Equal(Mes.WarType.VSMODE, UIGlobal.warType);
-		Assert.Equal("伊芙", HolyManager._instance.mainui.UI_ObjBout.GetComponent<CUIVSPanel>().R_player.UItouxiangname.text);
-		Assert.Equal(silver + (won ? 2000u : 500), UIGlobal.playerdata.Silver);
-		eve.Send(MsgId.ID_PkFightResult, PkFightResult.SerializeToBytes(new PkFightResult { Type = 3, Result = won ? 2u : 1 }));
+		bool won = PairedFight(Mes.WarType.VSMODE, 3);
 		Until(() => UIGlobal.campFightLogs.Count == 1, "the log");
 		Click("bt_goon");
 		Until(() => UIVS.instance != null && UIVS.instance.lb_win.text == (won ? "1" : "0"), "the battlefield again");
