@@ -217,7 +217,8 @@ public partial class GameServer
             case MsgId.ID_AddItem:
                 {
                     AddItem req = AddItem.Deserialize(body);
-                    if (ItemRow(req.Id) != null || HeroRow(req.Id) != null)
+                    // gold is what a payment buys: refused as an unknown id is
+                    if (req.Id != GOLD && (ItemRow(req.Id) != null || HeroRow(req.Id) != null))
                         Give(s, req.Id, req.Num);
                 }
                 break;

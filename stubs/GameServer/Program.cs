@@ -1,6 +1,6 @@
 // Stand-in for the gate server and the game server the client (NetworkMgr, BQSocket) talks to:
 // one program listening on 127.0.0.1, framing as SendHandler.Send does, answering from a small in-memory state.
-// Run: GameServer <gatePort> <gamePort> [LEVEL [VIP]]: LEVEL and VIP are the levels a newly created player starts with (1, 0);
+// Run: GameServer <gatePort> <gamePort> [LEVEL]: LEVEL is the level a newly created player starts with (1);
 // the lines "stop" and "start" on its standard input stop it and start it again, its accounts kept in memory.
 // The answers of each part of the game are in the files beside this one (partial class GameServer).
 using System;
@@ -31,8 +31,6 @@ public partial class GameServer
         GameServer server = new GameServer();
         if (args.Length > 2)
             Account.NewLevel = uint.Parse(args[2]);
-        if (args.Length > 3)
-            Account.NewVip = uint.Parse(args[3]);
         server.Start(int.Parse(args[0]), int.Parse(args[1]));
         Console.WriteLine("gate 127.0.0.1:" + server.GatePort + ", game 127.0.0.1:" + server.GamePort);
         // "stop" on standard input drops the connections and stops listening, "start" listens again: the accounts stay

@@ -11,7 +11,7 @@ public partial class Account
 {
     const int START_HEROES = 3;
     /// <summary>
-    /// The level and VIP level of a newly created player (the server's command line sets them).
+    /// The level of a newly created player (the server's command line sets it) and its VIP level (0; only a test's own call sets it).
     /// </summary>
     public static uint NewLevel = 1, NewVip = 0;
     public string Password;
