@@ -197,18 +197,22 @@ public class ShopTests : Play
 		Assert.Equal("剩余次数：" + UIConstValue.Greed + "3/4", Text("SilverTree(Clone)/lb_num"));
 	}
 
-	// The test panel grants what was typed; empty fields send nothing.
+	// The test panel grants what was typed but gold, which a payment buys; empty fields send nothing.
 	[Fact]
 	public void TheTestPanelGrantsTheTypedItemAndHero()
 	{
 		Click("UITestAdd/bt_add", 1);
 		Assert.Equal(0u, Held(125003));
+		Type("UITestAdd/itemId", "1002");
+		Type("UITestAdd/itemNum", "100");
+		Click("UITestAdd/bt_add");
 		Type("UITestAdd/itemId", "125003");
 		Type("UITestAdd/itemNum", "3");
 		Type("UITestAdd/heroId", "203602");
 		Click("UITestAdd/bt_add");
 		Until(() => UIGlobal.heroData.Hero.Any(h => h.ActorId == 203602) && Held(125003) == 3, "the grant");
 		Assert.Equal(4, UIGlobal.heroData.Hero.Count);
+		Assert.Equal(100u, UIGlobal.playerdata.Gold);
 		Assert.Equal(125003u, UIPopupManager.instance.ui_showGetItems.grid.transform.Cast<Transform>().Single().GetComponent<UIItemBase>().itemId);
 	}
 }
