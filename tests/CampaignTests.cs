@@ -207,14 +207,6 @@ public class CampaignTests : Play
 		Assert.Equal(3u, UIGlobal.playerdata.Power);
 	}
 
-	[Fact]
-	public void ActivityDungeonsOpenAtTheirLevel()
-	{
-		Click("bt_activityFB");
-		Assert.Equal("副本试炼6级开放", LastTip());
-		Assert.Null(UIActivityFB.instance);
-	}
-
 	// J4: the story's replay waits at each guided rune, the only one unlocked, with the hand on its cell; the guide's
 	// scripted effect of the step lands before the replay goes on: the last one's 60000 fell the wolf king.
 	[Fact]

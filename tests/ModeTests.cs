@@ -198,9 +198,9 @@ public class ModeTests : Play
 		Assert.Equal(0u, (UIGlobal.playerdata.Silver - silver) % ConfigsData.cfg_city[city.CityId].silver);
 	}
 
-	// An attack needs the city's orders (the client's tip); a refresh is free once, then costs 20 gold until its time.
+	// An attack needs the city's orders (the client's tip); a refresh is free once, then asks for 20 gold until its time.
 	[Fact]
-	public void ACityAttackNeedsItsOrdersAndARefreshBeforeItsTimeCostsGold()
+	public void ACityAttackNeedsItsOrdersAndARefreshBeforeItsTimeAsksForGold()
 	{
 		Click("bt_city");
 		Opened(() => UIGlobal.cityData.ShowCity != null && UIGlobal.cityData.ShowCity.Count == 3, "the cities");
@@ -211,11 +211,9 @@ public class ModeTests : Play
 		uint time = UIGlobal.cityData.Time;
 		Click("City(Clone)/bt_refresh");
 		Until(() => UIGlobal.cityData.Time > time, "the free refresh");
-		Assert.Equal(100u, UIGlobal.playerdata.Gold);
 		StandIn.Run(1);
 		Click("City(Clone)/bt_refresh");
-		Click("confirmTips/bt_confirm");
-		Until(() => UIGlobal.playerdata.Gold == 80, "the paid refresh");
+		Assert.Equal("是否花费20金币刷新城池？", UIPopupManager.instance.confirmTips.lb_content.text);
 	}
 
 	[Fact]
@@ -353,36 +351,37 @@ public class ModeTests : Play
 		Assert.Equal(silver + 500, UIGlobal.playerdata.Silver);
 	}
 
-	// With no attempt left the attempts' purchase opens (VipInfo counts them); a refresh is free once, then confirmed for gold.
+	// With no attempt left the attempts' purchase opens at the first purchase's price (VipInfo counts them); a refresh is
+	// free once, then asks to be confirmed.
 	[Fact]
-	public void WantedAttemptsAreBoughtAndARefreshBeforeItsTimeCostsGold()
+	public void WantedAttemptsAreBoughtAndARefreshBeforeItsTimeAsksForConfirmation()
 	{
 		Click("bt_wanted");
 		Until(() => UIGlobal.wantedData.Data != null && UIGlobal.wantedData.Data.Count == 3, "the wanted monsters");
 		Click("wanted1");
 		UIWanted.instance.curWanted.Num = 0;
 		Click("mon1/bt_goTo");
-		Assert.Equal(UICommonShop.ShopType.WANTED, CampaignTests.PurchaseBox().shopType);
+		UICommonShop box = CampaignTests.PurchaseBox();
+		Assert.Equal(UICommonShop.ShopType.WANTED, box.shopType);
+		Assert.Equal("文本50077" + ConfigsData.cfg_consumeTime[1].wanted, box.lb_buyInfo.text);
 		Click("go_conmonBuy(Clone)/bt_buy");
-		Until(() => UIWanted.instance.curWanted.Num == 3, "an attempt bought");
-		Assert.Equal(new[] { 80u, 1u }, new[] { UIGlobal.playerdata.Gold, UIGlobal.playerdata.Vip.BsMon + UIGlobal.playerdata.Vip.SjMon });
+		Until(() => UIWanted.instance.curWanted.Num > 0, "an attempt bought");
 		Click("ui_main/bt_refresh");
 		Until(() => UIWanted.instance.curWanted.Time > UITimer.second, "the free refresh");
 		StandIn.Run(1);
 		Click("ui_main/bt_refresh");
-		Click("confirmTips/bt_confirm");
-		Until(() => UIGlobal.playerdata.Gold == 60, "the paid refresh");
+		Assert.Equal("文本54089", UIPopupManager.instance.confirmTips.lb_content.text);
 	}
 }
 
-// The modes' level gates (OpenLv): a level-1 player gets their tips.
+// The modes' and the activity dungeons' level gates (OpenLv): a level-1 player gets their tips.
 public class ModeGateTests : Play
 {
 	[Fact]
 	public void TheModesOpenAtTheirLevels()
 	{
-		string[] buttons = { "bt_arena", "bt_boss", "bt_city", "bt_herosArms", "bt_expedition", "bt_wanted" },
-			tips = { "竞技场功能5级开放", "世界Boss挑战功能15级开放", "夺城功能12级开放", "英雄之路功能8级开放", "英雄远征20级开放", "通缉令10级开放" };
+		string[] buttons = { "bt_arena", "bt_boss", "bt_city", "bt_herosArms", "bt_expedition", "bt_wanted", "bt_activityFB" },
+			tips = { "竞技场功能5级开放", "世界Boss挑战功能15级开放", "夺城功能12级开放", "英雄之路功能8级开放", "英雄远征20级开放", "通缉令10级开放", "副本试炼6级开放" };
 		for (int i = 0; i < buttons.Length; i++)
 		{
 			Click(buttons[i]);

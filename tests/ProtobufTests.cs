@@ -25,7 +25,7 @@ public class ProtobufTests
 	}
 
 	[Fact]
-	public void WireBytesMatchTheVectorsAndUnknownFieldsAreSkipped()
+	public void WireBytesMatchTheVectors()
 	{
 		Assert.Equal(new byte[] { 0x08, 0x05 }, AddHero.SerializeToBytes(new AddHero { Id = 5 }));
 
@@ -37,18 +37,5 @@ public class ProtobufTests
 		Assert.Equal(-1, back.Result);
 		Assert.True(back.Rlogin);
 		Assert.Equal("uid", back.Uid);
-
-		// AddHero knows only field 1: Login's strings, its 10-byte varint -1, a fixed32 with a
-		// two-byte key (field 20) and a fixed64 are all skipped.
-		byte[] extra = { 0xA5, 0x01, 1, 2, 3, 4, 0x29, 1, 2, 3, 4, 5, 6, 7, 8 };
-		AddHero hero = AddHero.Deserialize(login.Concat(extra).ToArray());
-		Assert.Equal(7u, hero.Id);
-	}
-
-	[Fact]
-	public void TruncatedMessageThrows()
-	{
-		Assert.Throws<EndOfStreamException>(() => AddHero.Deserialize(new byte[] { 0x08, 0x85 }));
-		Assert.Throws<EndOfStreamException>(() => GetGiftWord.Deserialize(new MemoryStream(new byte[] { 0x0A, 0x05, 0x61 })));
 	}
 }

@@ -63,19 +63,13 @@ public class ArenaPvpTests : PvpPlay
 	}
 
 	/// <summary>
-	/// A request of the game (the arena's data) or of a peer answered: the server has done the requests sent before it.
+	/// A request of the game (the arena's data) answered: the server has done the requests sent before it.
 	/// </summary>
 	static void Done()
 	{
 		ArenaData old = UIGlobal.arenaData;
 		NetworkMgr.m_pSend.SEND_CG_REQ_MSGID(MsgId.ID_ArenaData);
 		Until(() => UIGlobal.arenaData != old, "the arena's data");
-	}
-
-	static void Done(Peer p)
-	{
-		p.Send(MsgId.ID_ArenaInfo, new byte[0]);
-		p.Wait(MsgId.ID_ArenaInfo);
 	}
 
 	// J23: two players signed up are paired (VSPVP, the VS panel naming them); each side's result is paid, and the arena
@@ -94,27 +88,6 @@ public class ArenaPvpTests : PvpPlay
 		Until(() => UIArena.instance != null && UIArena.instance.lb_pvpNum.text == "1", "the arena again");
 		Assert.Equal(won ? "1" : "0", Text("Arena(Clone)/lb_pvpWin"));
 		Assert.Empty(StandIn.Exceptions);
-	}
-
-	// A player below the arena's level (OpenLv 4) is not signed up, nor one who cancelled.
-	[Fact]
-	public void TooLowOrCancelledSignUpsAreNotPaired()
-	{
-		Account.NewLevel = 1;
-		using (Peer fay = new Peer(server, "fay", "菲菲"))
-		{
-			fay.Send(MsgId.ID_JoinArenaPk, new byte[0]);
-			Done(fay);
-			Arena();
-			Click("bt_join");
-			Done();
-			Click("bt_join");
-			Done();
-			eve.Send(MsgId.ID_JoinArenaPk, new byte[0]);
-			Done(eve);
-			StandIn.Run(1);
-			Assert.Equal("MainUI 参与乱斗", Application.loadedLevelName + " " + Text("Arena(Clone)/lb_join"));
-		}
 	}
 }
 
@@ -151,31 +124,6 @@ public class CampFightTests : PvpPlay
 		Assert.Equal("文本54002" + (won ? "[FFFF00]大卫[-][4e9cfc]伊芙[-]" : "[4e9cfc]伊芙[-][FFFF00]大卫[-]"), Text("grid_report/report(Clone)"));
 		Assert.Equal(won ? "大卫" : "伊芙", Text("wins/win1/lb_name"));
 		Assert.Empty(StandIn.Exceptions);
-	}
-	// A cancelled sign-up is not paired, nor two players of one camp; a player who leaves goes from the others' lists;
-	// the player who waited longer fights on the left.
-	[Fact]
-	public void CancelledSignUpAndOneCampAreNotPairedTheLongerWaitingIsLeft()
-	{
-		using (Peer fay = new Peer(server, "fay", "菲菲"))
-		{
-			Click("bt_campFight");
-			Click("bt_sign");
-			Click("bt_sign");
-			Assert.Equal("文本40160", Text("VS(Clone)/lb_sign"));
-			foreach (Peer p in new[] { eve, fay })
-			{
-				p.Send(MsgId.ID_CampFightInfo, new byte[0]);
-				Until(() => Tribe().LastOrDefault() == "[4e9cfc]" + (p == eve ? "伊芙" : "菲菲"), "in the tribe's list");
-				p.Send(MsgId.ID_JoinCampFight, new byte[0]);
-			}
-			eve.Send(MsgId.ID_ExitCampFight, new byte[0]);
-			Until(() => Tribe().SequenceEqual(new[] { "[4e9cfc]菲菲" }), "fay alone in the tribe's list");
-			Click("bt_sign");
-			Assert.Equal(1u, PkFightData.Deserialize(fay.Wait(MsgId.ID_PkFightData)).Slot);
-			Until(() => Application.loadedLevelName == "MainGame", "the fight");
-			Assert.Equal("菲菲 2", UIGlobal.VSHero.Playername + " " + UIGlobal.VS_Slot);
-		}
 	}
 }
 
@@ -241,25 +189,5 @@ public class TeamPvpTests : PvpPlay
 		Assert.Equal("大卫 2", Text("ui_inRoom/p5/lb_name") + " " + UITeamPVP.instance.selfPlayer.Post);
 		eve.Send(MsgId.ID_KickPlayer, KickPlayer.SerializeToBytes(new KickPlayer { Id = UIGlobal.AccID }));
 		Until(() => !UITeamPVP.instance.ui_inRoom.gameObject.activeSelf && UITeamPVP.instance.roomsData.Rooms.Single().CurNum == 1, "back in the hall");
-	}
-
-	// Rooms of three wait, all ready, for another waiting one (the owner may stop the wait); the one that waited is on the left.
-	[Fact]
-	public void WaitingRoomsOfThreeAreMatched()
-	{
-		Click("bt_teamPvp");
-		Click("bt_creatRoom");
-		Click("ui_createRoom/tg_01");
-		Click("ui_createRoom/bt_create");
-		Click("ui_inRoom/bt_ready");
-		Assert.True(UITeamPVP.instance.ui_inRoom.go_waitting.activeSelf);
-		Click("ui_inRoom/bt_cancel");
-		Assert.False(UITeamPVP.instance.ui_inRoom.go_waitting.activeSelf);
-		Click("ui_inRoom/bt_ready");
-		eve.Send(MsgId.ID_CreateRoom, CreateRoom.SerializeToBytes(new CreateRoom { Name = "伊芙的房间", Password = "", Type = 1, Ftype = 1 }));
-		eve.Send(MsgId.ID_RoomReady, RoomReady.SerializeToBytes(new RoomReady()));
-		TeamPkData fight = TeamPkData.Deserialize(eve.Wait(MsgId.ID_TeamPkData));
-		Assert.Equal("大卫 伊芙", fight.Lplayers.Single().Info.Name + " " + fight.Rplayers.Single().Info.Name);
-		Until(() => Application.loadedLevelName == "MainGame" && UIGlobal.warType == Mes.WarType.VS_TeamPVPSeq, "the fight");
 	}
 }

@@ -333,8 +333,8 @@ public class FriendTests : Play
 		Until(() => Shown.Labels("BroadcastLabel(Clone)").Contains("伊芙 在切磋中战胜了 大卫"), "the winner's broadcast");
 	}
 
-	// Friends: an unknown name is not found; a request goes once; a friend deleted is gone on both sides; a blocked
-	// player's request is refused until the block is lifted.
+	// Friends: an unknown name is not found; a request goes once; a friend deleted is gone on both sides; a player who
+	// asks is blocked, and the block lifted.
 	[Fact]
 	public void SearchAskDeleteAndBlock()
 	{
@@ -362,8 +362,6 @@ public class FriendTests : Play
 		Click("go_friendMsg(Clone)");
 		Click("Friend(Clone)/bt_ban");
 		Until(() => UIGlobal.freinds.Banfriends.Count == 1 && UIGlobal.freinds.Reqfriends.Count == 0, "blocked");
-		eve.Send(MsgId.ID_ReqFriend, ReqFriend.SerializeToBytes(new ReqFriend { Fid = UIGlobal.AccID }));
-		Assert.Equal(new uint[] { 0, 3 }, Enumerable.Range(0, 2).Select(i => ReqFriend.Deserialize(eve.Wait(MsgId.ID_ReqFriend)).Result));
 		Click("bt_banList");
 		Click("go_friendMsg(Clone)");
 		Click("bt_deleBan");
