@@ -38,7 +38,6 @@ public class HolyHero : HolyBase
     private Color m_heroColor;												//英雄初始颜色值
     private float m_deadtime;												//死亡演示时间
     private Color m_deadColor = new Color(0.5f, 0.5f, 0.5f, 0f);					//死亡颜色
-    [HideInInspector]
     public CBuffManager c_buffmanager;
     public int showAttack;
     public int showPhydef;
@@ -626,7 +625,6 @@ public class HolyHero : HolyBase
     public bool m_jingshen = false;
     public bool m_IsAttack = false;
     private bool m_hasJinengeff = false;
-    [HideInInspector]
     public EffMessages HolyEffMessages;
     public CHolyMove C_holymove = new CHolyMove();
     public string Animname = string.Empty;

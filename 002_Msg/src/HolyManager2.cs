@@ -136,7 +136,6 @@ public class HolyManager2 : HolyManager
             HolyTeamLeft = Holyheros;
             HolyTeamRight = HolyherosArena;
             Sethero();
-            begin = true;
             warstate = Mes.WarState.Takesplace;
             Onjuqing();
             LocalData.instance.OnCleat2();

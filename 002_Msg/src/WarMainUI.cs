@@ -594,9 +594,9 @@ public class WarMainUI : MonoBehaviour {
 		S_SendData = true;
 	}
 	/// <summary>
-	/// Stars are 3 minus the heroes lost (OnDeatHero counts those still standing), with a minimum
-	/// of 1, and are given only for result 1. For example, none lost gives 3 stars, one lost 2,
-	/// two or more lost 1.
+	/// Stars are 3 minus the surviving heroes, with a minimum of 1, and are given only for result
+	/// 1. For example, 5 heroes with 4 dead leaves 1 survivor and 2 stars. 5 heroes with 2 dead
+	/// leaves 3 survivors, which clamps to 1 star.
 	/// </summary>
 	private void SEND_CG_REQ_FINISH_DUNGEON(uint section,uint result)
 	{

@@ -114,12 +114,24 @@ namespace DALDANOR.BQ
                     socket.Send(data);
                 }
             }
-            catch (Exception e) when (e is SocketException || e is ObjectDisposedException)
+            catch (SocketException e)
             {
-                Debuger.Log("socket error: " + e.Message);
-                CloseSocket(false);
-                NetworkMgr.instance.SetConState(NetworkMgr.SockState.e_disconnect);
+                Lost(e);
             }
+            catch (ObjectDisposedException e)
+            {
+                Lost(e);
+            }
+        }
+
+        /// <summary>
+        /// The connection is lost: the socket closes and NetworkMgr disconnects.
+        /// </summary>
+        void Lost(Exception e)
+        {
+            Debuger.Log("socket error: " + e.Message);
+            CloseSocket(false);
+            NetworkMgr.instance.SetConState(NetworkMgr.SockState.e_disconnect);
         }
 
         /// <summary>
