@@ -51,12 +51,12 @@ public partial class GameServer
     }
 
     /// <summary>
-    /// The hero's Cid with its named fields (Hero.*FieldID); a hero the client does not know yet is sent whole.
+    /// The hero's Cid and fight score (Account.Scored) with its named fields (Hero.*FieldID); a hero the client does not know yet is sent whole.
     /// </summary>
     static void SendHero(Session s, Hero h, params int[] fields)
     {
-        byte[] pb = Hero.SerializeToBytes(h);
-        Send(s, MsgId.ID_Hero, fields.Length == 0 ? pb : Only(pb, fields.Concat(new[] { Hero.CidFieldID }).ToArray()));
+        byte[] pb = Hero.SerializeToBytes(Account.Scored(h));
+        Send(s, MsgId.ID_Hero, fields.Length == 0 ? pb : Only(pb, fields.Concat(new[] { Hero.CidFieldID, Hero.FightCapabilityFieldID }).ToArray()));
     }
 
     static readonly string[] ITEM_TABLES = { "Consume", "Equipt", "Jewel", "Material", "HeroSoul", "Debris", "VirtualItem" };

@@ -29,6 +29,9 @@ public partial class GameServer
     public static void Main(string[] args)
     {
         GameServer server = new GameServer();
+        // the config tables in ConfigsData, as the game loads them (its log unprinted), for the game's own reckoning (Account.Scored)
+        UnityEngine.StandIn.Log = false;
+        new UnityEngine.GameObject("ConfigsData").AddComponent<ConfigsData>().Init();
         if (args.Length > 2)
             Account.NewLevel = uint.Parse(args[2]);
         server.Start(int.Parse(args[0]), int.Parse(args[1]));

@@ -42,6 +42,15 @@ public partial class Account
     }
 
     /// <summary>
+    /// The hero with its fight score as the game reckons it: UIMethod.Power at its level, by the tables in ConfigsData.
+    /// </summary>
+    internal static Hero Scored(Hero h)
+    {
+        h.FightCapability = (uint)UIMethod.Power(h.Lv, h.ActorId);
+        return h;
+    }
+
+    /// <summary>
     /// A player of NewLevel and NewVip: the first row of the first hero types (Hero column 6) in the open team slots and formation
     /// cells (TeamSlotOpenLv, Formation; each slot with the first equipment of each EquiptmentType and a gem slot per
     /// gem type), the first consumable and equipment, the first chapter, a welcome mail, the runes no section opens,
@@ -56,7 +65,7 @@ public partial class Account
         Player = new PlayerData { Accid = Accid, PlayerId = Accid, Nickname = name, Faction = faction, Lv = NewLevel, SilverLv = 1, Silver = 10000, Gold = 100,
             Power = exp.Where(r => U(r[0]) == NewLevel).Select(r => U(r[3])).DefaultIfEmpty(60u).First(), Vip = new VipInfo { PlayerId = Accid, Lv = NewVip }, RegTime = now };
 
-        Heroes = new HeroData { Hero = Table("Hero").GroupBy(r => r[6]).Take(START_HEROES).Select((g, i) => new Hero { PlayerId = Accid, Cid = (uint)i + 1, ActorId = U(g.First()[0]), Lv = 1, Quality = U(g.First()[7]), CurLife = 1 }).ToList() };
+        Heroes = new HeroData { Hero = Table("Hero").GroupBy(r => r[6]).Take(START_HEROES).Select((g, i) => Scored(new Hero { PlayerId = Accid, Cid = (uint)i + 1, ActorId = U(g.First()[0]), Lv = 1, Quality = U(g.First()[7]), CurLife = 1 })).ToList() };
         List<string[]> slots = Table("TeamSlotOpenLv");
         if (slots.Count == 0)
             slots = Heroes.Hero.Select(h => new[] { h.Cid.ToString(), "1" }).ToList();
