@@ -66,6 +66,25 @@ public class HeroTests : Play
 	}
 
 	[Fact]
+	public void ALevelUpRaisesTheHerosFightScoreAndTheTeamsSumInTheMainCity()
+	{
+		uint low = (uint)UIMethod.Power(1, HeroOf(1).ActorId), high = (uint)UIMethod.Power(6, HeroOf(1).ActorId);
+		int team = int.Parse(Text("UIMainMessage/lb_fightNum"));
+		Click("bt_hero");
+		Assert.EndsWith(" " + low, Text("heroGrid/heroMsg(Clone)#3", "lb_fight"));
+		Click("heroGrid/heroMsg(Clone)#3");
+		Click("heroInfo/bt_lvUp");
+		Click("bt_auUse", 8);
+		Until(() => HeroOf(1).Lv == 6, "level 6");
+		Click("HeroLvUp(Clone)/bt_exit");
+		Assert.True(high > low);
+		Assert.EndsWith(" " + high, Text("heroGrid/heroMsg(Clone)#3", "lb_fight"));
+		Click("Hero(Clone)/bt_exit");
+		Assert.Equal((team + high - low).ToString(), Text("UIMainMessage/lb_fightNum"));
+		Assert.Empty(StandIn.Exceptions);
+	}
+
+	[Fact]
 	public void AHeroFromTheBenchReplacesATeamHeroInItsSlotAndFormationCell()
 	{
 		Click("bt_hero");
