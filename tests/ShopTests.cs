@@ -165,12 +165,15 @@ public class ShopTests : Play
 		Assert.True(Tipped(ConfigsData.cfg_boxTip[12129].cncontent));
 	}
 
-	// A roll moves the piece as the dial shows and gives the prize of the square it lands on.
+	// A roll moves the piece as the dial shows and gives the prize of the square it lands on; each of the board's squares
+	// has one, and the event's schedule its last day.
 	[Fact]
 	public void TheCheckerboardMovesThePieceAndGivesTheSquaresPrize()
 	{
 		Dictionary<uint, uint> before = Holding(ConfigsData.cfg_checkerboard.Values.Select(r => r.itemId));
 		Click("bt_checkerboard");
+		Assert.Equal("文本50058 " + UIConstValue.Greed + 6, Text("Checkerboard(Clone)/lb_endDat"));
+		Assert.All(UICheckerboard.instance.GetComponentsInChildren<UICheckerboardMsg>(), m => Assert.True(m.item.gameObject.activeSelf));
 		Click("bt_random");
 		Until(() => UIGlobal.CheckerboardData.Num == 4, "the roll");
 		uint post = UIGlobal.CheckerboardData.Post;

@@ -16,14 +16,14 @@ public partial class Account
     public uint Day;
 
     /// <summary>
-    /// The open-service events and the hero growth (UIConstValue.ActivityEvent 1 to 8, 10, 12, 13) from the start of the
-    /// day of creation for a week, but the repeating top-up (LOOPPAY), which ended the day before; the other events have
-    /// no window (always open).
+    /// The open-service events, the checkerboard, the hero growth and the gentry daily pack (UIConstValue.ActivityEvent 1 to
+    /// 10, 12 to 14) from the start of the day of creation for a week, but the repeating top-up (LOOPPAY), which ended the day
+    /// before; the other events have no window (always open).
     /// </summary>
     static ActControls Schedule(uint now)
     {
         uint day = now - (now + 8 * 3600) % 86400, week = 7 * 86400;
-        return new ActControls { Controls = new uint[] { 1, 2, 3, 4, 5, 6, 7, 8, 10, 12, 13 }.Select(id => new ActControl { Id = id,
+        return new ActControls { Controls = new uint[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 12, 13, 14 }.Select(id => new ActControl { Id = id,
             StartTime = id == 4 ? day - week : day, OverTime = (id == 4 ? day : day + week) - 1 }).ToList() };
     }
 }
