@@ -223,6 +223,7 @@ public class DailyTests : Play
 		Until(() => Text("ui_conRank/rank1/lb_name") == "大卫\n", "rank");
 		Click("ui_luckyRoller/bt_get");
 		Assert.Equal(1, Tips("提示12107" + 8));
+		Assert.Empty(StandIn.Exceptions);	// the horn's gold piles, 3.5 s after it
 	}
 
 	[Fact]
