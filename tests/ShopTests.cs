@@ -122,8 +122,9 @@ public class ShopTests : Play
 		Assert.False(UIVipShop.instance.bt_frist.gameObject.activeSelf);
 	}
 
-	// A free common recruit gives a soul stone; the free advanced one a hero, or the stones of one held; then the free
-	// common one waits and the advanced one costs more gold than the player has: the pay box, nothing taken.
+	// A free common recruit gives a soul stone; the free advanced one a hero, as the stones of its type (the player holds
+	// every type of the altar's heroes, of one quality or another); then the free common one waits and the advanced one
+	// costs more gold than the player has: the pay box, nothing taken.
 	[Fact]
 	public void TheAltarRecruitsFreeOnceThenForGold()
 	{
@@ -137,8 +138,8 @@ public class ShopTests : Play
 		uint stones = Held(124001) + Held(124002);
 		Click("bt_confirm");
 		Click("bt_advancedRecruit");
-		Until(() => !UIAltar.instance.itemInfo.gameObject.activeSelf, "the advanced recruit");
-		Assert.True(UIGlobal.heroData.Hero.Count == heroes + 1 || Held(124001) + Held(124002) > stones);
+		Until(() => !UIAltar.instance.itemInfo.gameObject.activeSelf && Held(124001) + Held(124002) > stones, "the advanced recruit");
+		Assert.Equal(heroes, UIGlobal.heroData.Hero.Count);
 		Assert.Equal(2u, UIGlobal.altar.HighState);
 		Click("bt_goOn", 1);
 		Assert.NotNull(GameObject.Find("go_payGlod(Clone)"));

@@ -509,6 +509,28 @@ public class GuideTests : Play
 		Assert.Empty(StandIn.Exceptions);
 	}
 
+	// The altar's guide (3002): it lifts the common recruit, waits for the hero card's reveal, then lifts the confirm
+	// button that hands over to the advanced recruit's guide (3003).
+	[Fact]
+	public void TheAltarGuideWaitsForTheRecruitsHeroCard()
+	{
+		NetworkMgr.m_pSend.SEND_CG_REQ_REQ_FINISH_GUIDE(3001);
+		Until(() => !UIGlobal.UIGuideId.Contains(3001), "the hero's guide done");
+		UIMethod.ResetLoing();
+		UIGlobal.isChechGuide = true;
+		Relogin.ToMainCity();
+		Until(() => Text("UIGuide/lb_desc").Contains("引导对话3002001"), "the altar's guide");
+		StandIn.Run(3);
+		Click("bt_dialogueExit", 2);
+		Click("UIGuide/go_group/bt_altar", 3);
+		Click("bt_dialogueExit", 2);
+		Click("UIGuide/go_group/bt_commonRecruit", 2);
+		Assert.True(UIAltar.instance.heroCard.gameObject.activeSelf);
+		Click("UIGuide/go_group/bt_confirm", 3);
+		Assert.Contains("引导对话3003002", Text("UIGuide/lb_desc"));
+		Assert.Empty(StandIn.Exceptions);
+	}
+
 	// The dungeon's guide (3008), resumed at a login: it lifts the dungeon button, the first chapter, the first section
 	// and, once the fight-ready window's opening has played (UIWindowAnimation2), its challenge button.
 	[Fact]

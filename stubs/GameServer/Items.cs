@@ -343,9 +343,10 @@ public partial class GameServer
 
     /// <summary>
     /// An altar recruit (Type 1 common, 2 advanced; Pay 1 free, 2 paid with a ticket or gold) from the heroes of Resolve:
-    /// a common one gives a soul stone of one of them, an advanced one a hero; each tenth recruit of a kind after the
-    /// tip's count (Num, NormalNum) gives a hero, of the best colour for an advanced one. A hero already held comes as
-    /// its Resolve stones (Prob 2), a new one joins the list (Prob 1), an item has Prob 0.
+    /// a common one gives a soul stone of one of them (a hero while the guide that teaches it, 3002, is pending: it waits for
+    /// the hero card), an advanced one a hero; each tenth recruit of a kind after the tip's count (Num, NormalNum) gives a
+    /// hero, of the best colour for an advanced one. A hero of a type already held comes as its Resolve stones (Prob 2), a
+    /// new one joins the list (Prob 1), an item has Prob 0.
     /// </summary>
     static void Recruit(Session s, AltarReward req)
     {
@@ -381,12 +382,12 @@ public partial class GameServer
         List<string[]> pool = Account.Table("Resolve").Where(r => HeroRow(Account.U(r[0])) != null).ToList();
         string[] row = !common && next == 0 ? pool.OrderByDescending(r => Account.U(HeroRow(Account.U(r[0]))[8])).First() : pool[random.Next(pool.Count)];
         ItemList got = new ItemList { Id = Account.U(row[0]), Num = 1 };
-        if (common && next != 0)
+        if (common && next != 0 && !s.account.Guides.Guides.Contains(GUIDE_COMMON_RECRUIT))
         {
             got.Id = Account.U(row[1]);
             Give(s, got.Id, 1);
         }
-        else if (s.account.Heroes.Hero.Any(h => h.ActorId == got.Id))
+        else if (HeroTypes(s.account, Account.Table("Hero")).Contains(HeroRow(got.Id)[6]))
         {
             got.Prob = 2;
             Give(s, Account.U(row[1]), Account.U(row[2]));
