@@ -125,7 +125,8 @@ public partial class GameServer
 
     /// <summary>
     /// Called by SendPlayer before it sends the player's data: a new day clears the daily marks (today's check-ins, the
-    /// quiz, liveness, today's spending; a new month the monthly check-in), the limited level-up prizes reached within
+    /// quiz, liveness, today's spending; a new month the monthly check-in) and begins the daily tasks (Type 1) anew as a
+    /// new player's, the limited level-up prizes reached within
     /// their time become claimable, and the online prize and the achievements are sent.
     /// </summary>
     static void SendDaily(Session s, Account a)
@@ -141,6 +142,8 @@ public partial class GameServer
             a.Liveness.Score = a.Liveness.Prize = 0;
             a.Liveness.Data.ForEach(d => d.Num = d.State = 0);
             a.Activity.DateGold = 0;
+            a.Tasks.Tasks.RemoveAll(t => t.Type == 1);
+            a.Tasks.Tasks.AddRange(a.FirstTasks().Where(t => t.Type == 1));
             a.Day = today;
         }
         a.Activity.Lv = p.Lv;

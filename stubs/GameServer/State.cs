@@ -89,9 +89,7 @@ public partial class Account
 
         Runes = new Runes { PlayerId = Accid, Rune = new List<Rune>(), Openrune = LevelRunes(Player.Lv).ToList() };
 
-        List<string[]> tasks = Table("Task").Concat(Table("HeroGrowUpTask")).ToList();
-        HashSet<uint> later = new HashSet<uint>(tasks.Select(r => U(r[15])));
-        Tasks = new TaskData { Tasks = tasks.Where(r => U(r[5]) <= Player.Lv && !later.Contains(U(r[0]))).Select(r => new Task { PlayerId = Accid, TaskId = U(r[0]), Type = U(r[3]) }).ToList() };
+        Tasks = new TaskData { Tasks = FirstTasks().ToList() };
 
         Road = new HeroLoad { PlayerId = Accid, CurFloor = Table("HerosRoad").Select(r => U(r[0])).FirstOrDefault(), Reset = 1 };
         Acts = Schedule(now);
@@ -102,5 +100,16 @@ public partial class Account
             TimeRmb = Table("DayGoldNum").Select(r => new SerialCon { Id = U(r[0]) }).ToList(), CollectNum = (uint)Table("Cornucopia").Count };
         SeedHeroes();
         SeedBattle();
+    }
+
+    /// <summary>
+    /// The first task of each chain of Task and HeroGrowUpTask (a row no other names as its next, column 15) that the
+    /// player's level allows (column 5).
+    /// </summary>
+    internal IEnumerable<Task> FirstTasks()
+    {
+        List<string[]> tasks = Table("Task").Concat(Table("HeroGrowUpTask")).ToList();
+        HashSet<uint> later = new HashSet<uint>(tasks.Select(r => U(r[15])));
+        return tasks.Where(r => U(r[5]) <= Player.Lv && !later.Contains(U(r[0]))).Select(r => new Task { PlayerId = Accid, TaskId = U(r[0]), Type = U(r[3]) });
     }
 }
