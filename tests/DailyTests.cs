@@ -261,7 +261,7 @@ public class DailyTests : Play
 		send.SEND_CG_REQ_GET_TIMERMB_PRIZE(1);
 		send.SEND_CG_REQ_REQ_GET_ACTIVITY_PRIZE(1, 1);
 		send.SEND_CG_REQ_MSGID(MsgId.ID_GetGoldRoulette);
-		Until(() => Tips("提示12117") == 10, "refusals");
+		Until(() => Tips("提示12120") == 9 && Tips("提示1210710") == 1, "refusals");
 		Assert.Equal(gold, Player.Gold);
 		Assert.Equal(silver, Player.Silver);
 		Assert.Equal(0u, Player.PrizeLv | Player.Growup | UIGlobal.LivenessData.Prize);

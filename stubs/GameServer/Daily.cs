@@ -31,10 +31,11 @@ public partial class Account
 public partial class GameServer
 {
     /// <summary>
-    /// Msgtip ids of the refusals: the client's own where it shows one for the same case (gold, VIP, quiz done, plan bought,
-    /// signed today), else two placeholders no client code shows: not yet won, already taken.
+    /// Msgtip ids of the refusals, the client's own for the same case: gold, VIP, quiz done, plan bought, signed today, the
+    /// wheel's spins to go (UIOpenSerLuckyRoller.OnGet); a prize not yet won and one already taken are the VIP gift's (no
+    /// gift to take, taken before: UIVipShop's VipPrize results 3 and 2).
     /// </summary>
-    const uint TIP_NOT_YET = 12117, TIP_TAKEN = 12118, TIP_GOLD = 11801, TIP_VIP = 12044, TIP_QUIZ_DONE = 12077, TIP_BOUGHT = 12085, TIP_SIGNED = 12106;
+    const uint TIP_NOT_YET = 12120, TIP_TAKEN = 12119, TIP_GOLD = 11801, TIP_VIP = 12044, TIP_QUIZ_DONE = 12077, TIP_BOUGHT = 12085, TIP_SIGNED = 12106, TIP_SPINS = 12107;
     /// <summary>
     /// The growth plan's VIP level (UIGrowUp.OnBuy) and price (the stand-in's: no table has one), a gold wheel spin
     /// (UIOpenSerLuckyRoller.useSilver) and the reward of ten spins (UIOpenSerLuckyRoller.UpdateItem).
@@ -524,7 +525,7 @@ public partial class GameServer
                 return true;
             case MsgId.ID_GetGoldRoulette:
                 if (a.Activity.CycleNum < 10)
-                    Tip(s, TIP_NOT_YET);
+                    Tip(s, TIP_SPINS, (10 - a.Activity.CycleNum).ToString());
                 else
                 {
                     a.Activity.CycleNum -= 10;
