@@ -102,13 +102,15 @@ public partial class GameServer
                         return true;
                     }
                     a.Friends.Reqfriends.Remove(asked);
-                    if (req.Flag == 1 && a.Friends.Myfriends.Count < MAX_FRIENDS && o.Friends.Myfriends.Count < MAX_FRIENDS)
+                    // a request of a friend already (each asked the other) is dropped
+                    bool added = req.Flag == 1 && !a.Friends.Myfriends.Any(f => f.Fid == req.Fid) && a.Friends.Myfriends.Count < MAX_FRIENDS && o.Friends.Myfriends.Count < MAX_FRIENDS;
+                    if (added)
                     {
                         a.Friends.Myfriends.Add(FriendOf(o));
                         o.Friends.Myfriends.Add(FriendOf(a));
                         Push(o, id, Only(AddFriend.SerializeToBytes(new AddFriend { Rfriend = FriendOf(a), Flag = 1 }), AddFriend.RfriendFieldID, AddFriend.FlagFieldID));
                     }
-                    Send(s, id, Only(AddFriend.SerializeToBytes(new AddFriend { Fid = req.Fid, Flag = req.Flag == 1 && a.Friends.Myfriends.Any(f => f.Fid == req.Fid) ? 1u : 2 }), AddFriend.FidFieldID, AddFriend.FlagFieldID));
+                    Send(s, id, Only(AddFriend.SerializeToBytes(new AddFriend { Fid = req.Fid, Flag = added ? 1u : 2 }), AddFriend.FidFieldID, AddFriend.FlagFieldID));
                 }
                 return true;
             case MsgId.ID_BanFriend:
@@ -118,9 +120,12 @@ public partial class GameServer
                     Account o = PlayerById(req.Fid);
                     if (req.Flag == 1 && friend != null)
                     {
+                        // a blocked friend is no longer a friend on either side
                         a.Friends.Myfriends.Remove(friend);
                         a.Friends.Banfriends.Add(friend);
                         Send(s, id, Only(BanFriend.SerializeToBytes(new BanFriend { Fid = req.Fid, Flag = 1 }), BanFriend.FidFieldID, BanFriend.FlagFieldID));
+                        if (o != null && o.Friends.Myfriends.RemoveAll(f => f.Fid == a.Accid) > 0)
+                            Push(o, MsgId.ID_DelFriend, DelFriend.SerializeToBytes(new DelFriend { Id = a.Accid }));
                     }
                     else if (req.Flag == 1 && o != null && o != a && !a.Friends.Banfriends.Any(f => f.Fid == req.Fid))
                     {
