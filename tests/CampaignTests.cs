@@ -95,6 +95,17 @@ public class CampaignTests : Play
 		Assert.False(UIDungeonSection.instance.bt_getReward.isEnabled);
 	}
 
+	// The dungeon left and opened again from the main city (its screen kept, entered inside the button's click, which
+	// clicks the chapters' region) lists its chapters again.
+	[Fact]
+	public void TheDungeonOpenedAgainListsItsChapters()
+	{
+		Click("bt_dungeon");
+		Click("Dungeon(Clone)/bt_exit");
+		Click("bt_dungeon");
+		Assert.Equal(new[] { "第一章 林间小路", "第二章 荒原古道" }, UIDungeonManager.instance.chapterList.Select(c => c.lb_name.text));
+	}
+
 	[Fact]
 	public void J19_FightReadyShowsTheSectionsEnemiesAndTheFormationAndFightTakesThePower()
 	{

@@ -50,7 +50,16 @@ public class UIButton : UIButtonColor
 
 	public bool isEnabled { get { return enabled && mEnabled; } set { mEnabled = value; } }
 	public string normalSprite { set { UISprite sp = GetComponent<UISprite>(); if (sp != null) sp.spriteName = value; } }
-	void OnClick() { if (isEnabled) EventDelegate.Execute(ref current, this, onClick); }
+	// a click sent inside another button's click runs too (UIDungeonManager.SetToggle clicks a region while a click enters
+	// the screen), current being this button until it ends
+	void OnClick()
+	{
+		if (!isEnabled) return;
+		UIButton outer = current;
+		current = this;
+		try { EventDelegate.Execute(onClick); }
+		finally { current = outer; }
+	}
 }
 
 public class UIToggle : MonoBehaviour
