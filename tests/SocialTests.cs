@@ -377,6 +377,7 @@ public class FriendTests : Play
 	{
 		Click("bt_friend");
 		eve.Send(MsgId.ID_ReqFriend, ReqFriend.SerializeToBytes(new ReqFriend { Fid = UIGlobal.AccID }));
+		eve.Wait(MsgId.ID_ReqFriend);
 		Until(() => UIGlobal.freinds.Reqfriends.Count == 1, "eve's request");
 		Click("bt_reqList");
 		Click("go_friendMsg(Clone)");
@@ -388,11 +389,14 @@ public class FriendTests : Play
 		Click("bt_banList");
 		Click("go_friendMsg(Clone)");
 		Click("bt_deleBan");
+		Until(() => UIGlobal.freinds.Banfriends.Count == 0, "block lifted");
 		Click("Friend(Clone)/bt_add");
 		Type("Friend(Clone)/input_name", "伊芙");
 		Click("bt_search");
+		Find("go_friendMsg(Clone)/bt_add");
+		StandIn.Frame();	// the found row's Start binds its button
 		Click("go_friendMsg(Clone)/bt_add");
-		eve.Wait(MsgId.ID_ReqFriend);
+		Assert.Equal("大卫", ReqFriend.Deserialize(eve.Wait(MsgId.ID_ReqFriend)).Rfriend.Fname);
 		eve.Send(MsgId.ID_AddFriend, AddFriend.SerializeToBytes(new AddFriend { Fid = UIGlobal.AccID, Flag = 1 }));
 		Until(() => UIGlobal.freinds.Myfriends.Count == 1, "friends again");
 		using (Peer again = new Peer(server, "eve", null))
