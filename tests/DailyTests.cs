@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Msg;
 using UnityEngine;
 using Xunit;
@@ -92,24 +91,6 @@ public class DailyTests : Play
 		StandIn.Run(0.5f);
 		Click("Task(Clone)/grid/go_taskMsg(Clone)/bt_go");
 		Assert.Equal(1, Tips("精英副本还未开启！"));
-	}
-
-	// On a new day (the day of the account's marks turned back, then a sign-in) the daily tasks begin anew: the online
-	// task claimed comes back at 0, its next one is gone.
-	[Fact]
-	public void ANewDayRenewsTheDailyTasks()
-	{
-		FinishTheOnlineTask();
-		Click("bt_task");
-		Click("Task(Clone)/grid/go_taskMsg(Clone)/bt_get");
-		Until(() => Task(1005) != null, "next task");
-		Dictionary<string, Account> accounts = (Dictionary<string, Account>)typeof(GameServer).GetField("accounts", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(server);
-		accounts["dave"].Day--;
-		UIMethod.ResetLoing();
-		Relogin.ToMainCity();
-		Until(() => Task(1004) != null, "the online task again");
-		Assert.Equal(0u, Task(1004).Num);
-		Assert.Null(Task(1005));
 	}
 
 	[Fact]

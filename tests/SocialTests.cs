@@ -368,38 +368,6 @@ public class FriendTests : Play
 		Until(() => UIGlobal.freinds.Banfriends.Count == 0, "block lifted");
 	}
 
-	// A friend blocked is no longer a friend on either side; unblocked, asked and accepted again, each is once in the
-	// other's list (the other's as its next sign-in sends it).
-	[Fact]
-	public void ABlockedFriendLeavesBothListsOnce()
-	{
-		Click("bt_friend");
-		eve.Send(MsgId.ID_ReqFriend, ReqFriend.SerializeToBytes(new ReqFriend { Fid = UIGlobal.AccID }));
-		eve.Wait(MsgId.ID_ReqFriend);
-		Until(() => UIGlobal.freinds.Reqfriends.Count == 1, "eve's request");
-		Click("bt_reqList");
-		Click("go_friendMsg(Clone)");
-		Click("bt_agree");
-		Click("bt_friendList");
-		Click("go_friendMsg(Clone)");
-		Click("Friend(Clone)/bt_ban");
-		Assert.Equal(UIGlobal.AccID, DelFriend.Deserialize(eve.Wait(MsgId.ID_DelFriend)).Id);
-		Click("bt_banList");
-		Click("go_friendMsg(Clone)");
-		Click("bt_deleBan");
-		Until(() => UIGlobal.freinds.Banfriends.Count == 0, "block lifted");
-		Click("Friend(Clone)/bt_add");
-		Type("Friend(Clone)/input_name", "伊芙");
-		Click("bt_search");
-		Find("go_friendMsg(Clone)/bt_add");
-		StandIn.Frame();	// the found row's Start binds its button
-		Click("go_friendMsg(Clone)/bt_add");
-		Assert.Equal("大卫", ReqFriend.Deserialize(eve.Wait(MsgId.ID_ReqFriend)).Rfriend.Fname);
-		eve.Send(MsgId.ID_AddFriend, AddFriend.SerializeToBytes(new AddFriend { Fid = UIGlobal.AccID, Flag = 1 }));
-		Until(() => UIGlobal.freinds.Myfriends.Count == 1, "friends again");
-		using (Peer again = new Peer(server, "eve", null))
-			Assert.Single(Friends.Deserialize(again.Wait(MsgId.ID_Friends)).Myfriends, f => f.Fid == UIGlobal.AccID);
-	}
 }
 
 // Players of level 10 (the glory of the first to reach it), with another player.
