@@ -367,7 +367,6 @@ public class FriendTests : Play
 		Click("bt_deleBan");
 		Until(() => UIGlobal.freinds.Banfriends.Count == 0, "block lifted");
 	}
-
 }
 
 // Players of level 10 (the glory of the first to reach it), with another player.
@@ -486,6 +485,19 @@ public class GuideTests : Play
 	{
 	}
 
+	// The given guides finished, then signed in again as at a new start of the game, until the next guide's dialogue shows.
+	static void ResumeAfter(string dialogue, params uint[] done)
+	{
+		foreach (uint id in done)
+			NetworkMgr.m_pSend.SEND_CG_REQ_REQ_FINISH_GUIDE(id);
+		Until(() => !UIGlobal.UIGuideId.Contains(done[done.Length - 1]), "the guides done");
+		UIMethod.ResetLoing();
+		UIGlobal.isChechGuide = true;	// as at a new start of the game
+		Relogin.ToMainCity();
+		Until(() => Text("UIGuide/lb_desc").Contains(dialogue), "the guide " + dialogue);
+		StandIn.Run(3);
+	}
+
 	// J52: the first guide's step finished (ID_FinishGuide) brings its hero on the guide's card, then the next guide;
 	// after signing in again, the stand-in's ID_Guide resumes at that next guide.
 	[Fact]
@@ -513,13 +525,7 @@ public class GuideTests : Play
 	[Fact]
 	public void TheAltarGuideWaitsForTheRecruitsHeroCard()
 	{
-		NetworkMgr.m_pSend.SEND_CG_REQ_REQ_FINISH_GUIDE(3001);
-		Until(() => !UIGlobal.UIGuideId.Contains(3001), "the hero's guide done");
-		UIMethod.ResetLoing();
-		UIGlobal.isChechGuide = true;
-		Relogin.ToMainCity();
-		Until(() => Text("UIGuide/lb_desc").Contains("引导对话3002001"), "the altar's guide");
-		StandIn.Run(3);
+		ResumeAfter("引导对话3002001", 3001);
 		Click("bt_dialogueExit", 2);
 		Click("UIGuide/go_group/bt_altar", 3);
 		Click("bt_dialogueExit", 2);
@@ -535,14 +541,7 @@ public class GuideTests : Play
 	[Fact]
 	public void TheDungeonGuideLeadsToTheFirstFight()
 	{
-		foreach (uint id in new uint[] { 3001, 3002, 3003 })
-			NetworkMgr.m_pSend.SEND_CG_REQ_REQ_FINISH_GUIDE(id);
-		Until(() => !UIGlobal.UIGuideId.Contains(3003), "the first guides done");
-		UIMethod.ResetLoing();
-		UIGlobal.isChechGuide = true;
-		Relogin.ToMainCity();
-		Until(() => Text("UIGuide/lb_desc").Contains("引导对话3008001"), "the dungeon's guide");
-		StandIn.Run(3);
+		ResumeAfter("引导对话3008001", 3001, 3002, 3003);
 		Click("bt_dialogueExit", 2);
 		foreach (string button in new[] { "bt_dungeon", "go_chapter(Clone)", "go_section(Clone)" })
 			Click("UIGuide/go_group/" + button, 2);
