@@ -521,11 +521,12 @@ public class GuideTests : Play
 	}
 
 	// The altar's guide (3002): it lifts the common recruit, waits for the hero card's reveal, then lifts the confirm
-	// button that hands over to the advanced recruit's guide (3003).
+	// button that hands over to the advanced recruit's guide (3003). The summon's guide (3017) is done too: its check on the
+	// recruit's item change (火枪手's stones held) would bring the altar's guide back at a stale step, as the README says.
 	[Fact]
 	public void TheAltarGuideWaitsForTheRecruitsHeroCard()
 	{
-		ResumeAfter("引导对话3002001", 3001);
+		ResumeAfter("引导对话3002001", 3017, 3001);
 		Click("bt_dialogueExit", 2);
 		Click("UIGuide/go_group/bt_altar", 3);
 		Click("bt_dialogueExit", 2);
