@@ -126,8 +126,8 @@ public partial class GameServer
 
     /// <summary>
     /// Called by SendPlayer before it sends the player's data: a new day clears the daily marks (today's check-ins, the
-    /// quiz, liveness, today's spending; a new month the monthly check-in) and begins the daily tasks (Type 1) anew as a
-    /// new player's, the limited level-up prizes reached within
+    /// quiz, liveness, today's spending; a new month the monthly check-in) and begins the daily tasks (Type 1) and the
+    /// online prizes anew as a new player's, the limited level-up prizes reached within
     /// their time become claimable, and the online prize and the achievements are sent.
     /// </summary>
     static void SendDaily(Session s, Account a)
@@ -145,6 +145,7 @@ public partial class GameServer
             a.Activity.DateGold = 0;
             a.Tasks.Tasks.RemoveAll(t => t.Type == 1);
             a.Tasks.Tasks.AddRange(a.FirstTasks().Where(t => t.Type == 1));
+            a.Online = null;
             a.Day = today;
         }
         a.Activity.Lv = p.Lv;
