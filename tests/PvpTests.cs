@@ -36,7 +36,8 @@ public abstract class PvpPlay : Play
 		return closing;
 	}
 	/// <summary>
-	/// A fight of the player paired with eve (slot 2 hers), eve's side of the result told back: whether the player won.
+	/// A fight of the player paired with eve (slot 2 hers), the VS panel showing her name and the player's team sum, eve's
+	/// side of the result told back: whether the player won.
 	/// </summary>
 	protected bool PairedFight(Mes.WarType war, uint type)
 	{
@@ -45,6 +46,7 @@ public abstract class PvpPlay : Play
 		bool won = Fought().go_pass.activeSelf;
 		Assert.Equal(war, UIGlobal.warType);
 		Assert.Equal("伊芙", HolyManager._instance.mainui.UI_ObjBout.GetComponent<CUIVSPanel>().R_player.UItouxiangname.text);
+		Assert.Equal(UIMethod.AllFightCapability().ToString(), HolyManager._instance.mainui.UI_ObjBout.GetComponent<CUIVSPanel>().L_player.UIattack.text);
 		Assert.Equal(silver + (won ? 2000u : 500), UIGlobal.playerdata.Silver);
 		eve.Send(MsgId.ID_PkFightResult, PkFightResult.SerializeToBytes(new PkFightResult { Type = type, Result = won ? 2u : 1 }));
 		return won;

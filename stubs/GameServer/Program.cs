@@ -243,7 +243,7 @@ public partial class GameServer
     }
 
     /// <summary>
-    /// What the client keeps after login (HeroTeam before HeroData, which reads it), then PlayerData.
+    /// What the client keeps after login (HeroTeam before HeroData, which reads it), then PlayerData with the team's fight score.
     /// </summary>
     static void SendPlayer(Session s, Account a)
     {
@@ -263,6 +263,7 @@ public partial class GameServer
         SendItems(s, a);
         Send(s, MsgId.ID_Guide, Guide.SerializeToBytes(a.Guides));
         SendExpedition(s, a);
+        a.Player.FightCapability = Fight(a);
         Send(s, MsgId.ID_PlayerData, PlayerData.SerializeToBytes(a.Player));
     }
 }
