@@ -45,8 +45,9 @@ public abstract class PvpPlay : Play
 		uint silver = UIGlobal.playerdata.Silver;
 		bool won = Fought().go_pass.activeSelf;
 		Assert.Equal(war, UIGlobal.warType);
-		Assert.Equal("伊芙", HolyManager._instance.mainui.UI_ObjBout.GetComponent<CUIVSPanel>().R_player.UItouxiangname.text);
-		Assert.Equal(UIMethod.AllFightCapability().ToString(), HolyManager._instance.mainui.UI_ObjBout.GetComponent<CUIVSPanel>().L_player.UIattack.text);
+		CUIVSPanel vs = HolyManager._instance.mainui.UI_ObjBout.GetComponent<CUIVSPanel>();
+		Assert.Equal("伊芙", vs.R_player.UItouxiangname.text);
+		Assert.Equal(UIMethod.AllFightCapability().ToString(), vs.L_player.UIattack.text);
 		Assert.Equal(silver + (won ? 2000u : 500), UIGlobal.playerdata.Silver);
 		eve.Send(MsgId.ID_PkFightResult, PkFightResult.SerializeToBytes(new PkFightResult { Type = type, Result = won ? 2u : 1 }));
 		return won;
