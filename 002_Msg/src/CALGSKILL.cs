@@ -232,9 +232,9 @@ public class CALGSKILL
                 if (OncommonCri(m_oneself, m_enemy))  //暴击
                 {
                     wardata.hurttype = 6;
-                    // Passes the target as m_oneself, so the crit multiplier and bonus come from
-                    // the target's stats, not the attacker's.
-                    hurt = Oncommoncri(hurt, m_enemy);
+                    // Passes the attacker as m_oneself, so the crit multiplier and bonus come from
+                    // the attacker's stats.
+                    hurt = Oncommoncri(hurt, m_oneself);
                     wardata.hurt = hurt;
                 }
                 else
@@ -275,9 +275,8 @@ public class CALGSKILL
 
 
     /// <summary>
-    /// Heals the target by the hero's attack after the target's healing modifier. It also subtracts
-    /// the heal from the boss damage total, a uint, which wraps if the heal is larger than that
-    /// total.
+    /// Heals the target by the hero's attack after the target's healing modifier. When the target is
+    /// the boss, it also subtracts the heal from the boss damage total, stopping at 0.
     /// </summary>
     private Mes.WarData Setreplyhp(int hurt, HolyHero m_oneself, HolyHero m_enemy, Mes.WarData wardata)
     {
@@ -289,7 +288,12 @@ public class CALGSKILL
             m_enemy.m_fury += wardata.Fury;
             m_oneself.Cur_lift += wardata.Drains;
             m_oneself.Cur_lift -= wardata.hurtrebound;
-            HolyManager._instance.BossHolyHero.bossdamage -= (uint)wardata.hurt;
+            if (m_enemy.Boss && wardata.hurt > 0)
+            {
+                uint heal = (uint)wardata.hurt;
+                uint total = HolyManager._instance.BossHolyHero.bossdamage;
+                HolyManager._instance.BossHolyHero.bossdamage = heal > total ? 0 : total - heal;
+            }
         }
         return wardata;
     }
@@ -777,7 +781,8 @@ public class CALGSKILL
     private int gongshi6(ConfigsData.HeroBuff buff, HolyHero hero)
     {
         //1-自身物攻 直接提升(以下不考虑宿敌仇敌)
-        int AllGongJi = (int)(HolyManager._instance.AllgongjiliL * buff.harmratio * 0.01f + buff.harm_num);
+        int teamGongJi = hero.TeamID == 2 ? HolyManager._instance.AllgongjiliR : HolyManager._instance.AllgongjiliL;
+        int AllGongJi = (int)(teamGongJi * buff.harmratio * 0.01f + buff.harm_num);
         int xuepercent = hero.getMamlift - hero.Cur_lift; //此时已损失生命值
         if (xuepercent <= 0)//如果没有血了
         {
