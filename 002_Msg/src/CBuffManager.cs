@@ -1014,6 +1014,7 @@ public class CBuffManager : MonoBehaviour
                 Lchain.N_Data = buff.buffdata;
                 // stru_data lists the linked heroes' positions. It is parsed only after the effect
                 // object is set so that SetHeroEff can reach them.
+                Lchain.listhero.Clear();
                 Lchain.CreatlistHero(hero, buff.stru_data);
                 #endregion
                 break;
@@ -1579,9 +1580,7 @@ public class CBuffManager : MonoBehaviour
                     {
                         Object_huixue = this.InstantiateObject(buff.card);
                     }
-                    // This call has no DontRequireReceiver, and if the card is null the effect
-                    // object can still be null, which would throw.
-                    Object_huixue.SendMessage("OnInitBuff", buff.bout);//回血异常处理
+                    if (Object_huixue != null) Object_huixue.SendMessage("OnInitBuff", buff.bout);//回血异常处理
                 }
                 else
                 {
@@ -1684,7 +1683,7 @@ public class CBuffManager : MonoBehaviour
                     {
                         Object_huixue = this.InstantiateObject(buff.card);
                     }
-                    Object_huixue.SendMessage("OnInitBuff", buff.bout);
+                    if (Object_huixue != null) Object_huixue.SendMessage("OnInitBuff", buff.bout);
                 }
                 else
                 {
@@ -1768,14 +1767,13 @@ public class CBuffManager : MonoBehaviour
                 #region
                 if (buff.i_chufacishu > 0)
                 {
-                    // This reads N_trigger directly, so the amount healed when attacked is the
-                    // remaining trigger count and no trigger is spent.
-                    hero.Onreplyhp(Lhpsheng.N_trigger);
+                    // Gettrigger yields the heal amount and spends one trigger.
+                    hero.Onreplyhp(Lhpsheng.Gettrigger);
                     if (Object_huixue == null && buff.card != null)
                     {
                         Object_huixue = this.InstantiateObject(buff.card);
                     }
-                    Object_huixue.SendMessage("OnInitBuff", buff.bout);
+                    if (Object_huixue != null) Object_huixue.SendMessage("OnInitBuff", buff.bout);
                 }
                 else
                 {
@@ -1801,7 +1799,7 @@ public class CBuffManager : MonoBehaviour
                 #region
                 if (buff.i_chufacishu > 0)
                 {
-                    hero.OnShowFury(Lnuqi.N_trigger);
+                    hero.OnShowFury(Lnuqi.Gettrigger);
                     if (Object_jianuqi == null && buff.card != null)
                     {
                         Object_jianuqi = this.InstantiateObject(buff.card);
@@ -1955,7 +1953,7 @@ public class CBuffManager : MonoBehaviour
                     {
                         Object_huixue = this.InstantiateObject(buff.card);
                     }
-                    Object_huixue.SendMessage("OnInitBuff", buff.bout);
+                    if (Object_huixue != null) Object_huixue.SendMessage("OnInitBuff", buff.bout);
                 }
                 else
                 {
@@ -2217,6 +2215,7 @@ public class CBuffManager : MonoBehaviour
         Ljianmagdef.OnCleat();
         Ljianphydef.OnCleat();
         Ljianghit.OnCleat();
+        Lchain.OnCleat();
         // Count is taken before the loop, and the list is cleared only after every object has been
         // destroyed.
         int cout = EffObject.Count;
