@@ -465,6 +465,7 @@ public class CDictionary : MonoBehaviour {
         }
         catch {
             cfg_dictionary.Clear();
+            cfg_china.Clear();
         }
     }
     /// <summary>
