@@ -29,7 +29,7 @@ public class CEffAnim : CEffectbase
         if (boneAnimation != null)
         {
             Fps = (int)boneAnimation.mAnimationClips[AnimID].fps;
-            refloat = boneAnimation[AnimID].clip.length / Fps;
+            refloat = boneAnimation[AnimID].clip.length;
         }
         return refloat;
     }
