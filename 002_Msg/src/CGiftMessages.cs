@@ -609,11 +609,11 @@ public class CGiftMessages : MonoBehaviour
             // Random.Range(0, 100) yields 0..99 and the test is strictly greater, so I_gailv 100
             // always passes, 0 passes only on a roll of 0, and 30 passes on 31 of 100 rolls.
             if (nnn > data.I_gailv)
-                return;
+                continue;
 
             bool is_On = false;
             is_On = Getchufa(Holy, Target, data);
-            if (is_On == false) return;
+            if (is_On == false) continue;
 
             switch (data.propertyADD)//增加效果
             {
@@ -789,7 +789,7 @@ public class CGiftMessages : MonoBehaviour
                 Cikl = true;
                 break;
             case 1://自身不处于必杀状态
-                // Case 12 and 13 test current health just like case 9, whatever their notes say.
+                // Case 13 tests current health just like case 9, whatever its note says.
                 if (!one.IsSkillAt)
                     Cikl = true;
                 break;
@@ -834,7 +834,7 @@ public class CGiftMessages : MonoBehaviour
                     Cikl = true;
                 break;
             case 12:  //当自己生命上限高于敌方时
-                if (one.Cur_lift > Target.Cur_lift)
+                if (one.Life > Target.Life)
                     Cikl = true;
                 break;
             case 13://当自己大于敌方英雄指定百分比生命时
@@ -939,7 +939,7 @@ public class CGiftMessages : MonoBehaviour
                 data = Holy.Cri * gift.I_baifangshishu * 0.01f;//暴击
                 break;
             case 8:
-                data = Holy.Cri * gift.I_baifangshishu * 0.01f;//暴击伤害
+                data = Holy.Carxishu * gift.I_baifangshishu * 0.01f;//暴击伤害
                 break;
             case 9:
                 data = Holy.Carxishu * gift.I_baifangshishu * 0.01f;//暴击
