@@ -526,47 +526,51 @@ public class CHeroData
                 if (eq.Eq.Id != 0)
                 {
                     ConfigsData.ItemDateTxt itd = ConfigsData.GetItemData(eq.Eq.Id);
-                    // Only the first nonzero base stat in this order is counted. Refines, jewels
-                    // and pen are not added here, unlike in InitSlotProperty.
+                    // Every nonzero base stat is counted. Refines and jewels are not added here,
+                    // unlike in InitSlotProperty.
                     if (itd.Con != 0)
                     {
                         slotProperty[td.Slot].con += itd.Con + itd.Strent * eq.Eq.Lv;
                     }
-                    else if (itd.Attack != 0)
+                    if (itd.Attack != 0)
                     {
                         slotProperty[td.Slot].attack += itd.Attack + itd.Strent * eq.Eq.Lv;
                     }
-                    else if (itd.Phydef != 0)
+                    if (itd.Phydef != 0)
                     {
                         slotProperty[td.Slot].phydef += itd.Phydef + itd.Strent * eq.Eq.Lv; ;
                     }
-                    else if (itd.Magdef != 0)
+                    if (itd.Magdef != 0)
                     {
                         slotProperty[td.Slot].magdef += itd.Magdef + itd.Strent * eq.Eq.Lv;
                     }
-                    else if (itd.Hit != 0)
+                    if (itd.Hit != 0)
                     {
                         slotProperty[td.Slot].hit += itd.Hit + itd.Strent * eq.Eq.Lv;
                     }
-                    else if (itd.Rat != 0)
+                    if (itd.Rat != 0)
                     {
                         slotProperty[td.Slot].rat += itd.Rat + itd.Strent * eq.Eq.Lv;
                     }
-                    else if (itd.Cri != 0)
+                    if (itd.Cri != 0)
                     {
                         slotProperty[td.Slot].cri += itd.Cri + itd.Strent * eq.Eq.Lv;
                     }
-                    else if (itd.Criadd != 0)
+                    if (itd.Criadd != 0)
                     {
                         slotProperty[td.Slot].criadd += itd.Criadd + itd.Strent * eq.Eq.Lv;
                     }
-                    else if (itd.Res != 0)
+                    if (itd.Res != 0)
                     {
                         slotProperty[td.Slot].res += itd.Res + itd.Strent * eq.Eq.Lv;
                     }
-                    else if (itd.Blo != 0)
+                    if (itd.Blo != 0)
                     {
                         slotProperty[td.Slot].blo += itd.Blo + itd.Strent * eq.Eq.Lv;
+                    }
+                    if (itd.Pen != 0)
+                    {
+                        slotProperty[td.Slot].pen += itd.Pen + itd.Strent * eq.Eq.Lv;
                     }
                 }
             }
