@@ -838,11 +838,11 @@ public class CRuneEnemyAI : MonoBehaviour
                 }
                 else
                 {
-                    if (Theduty.Num_AtID < pn && hero.Num_AtID > pn)
+                    if (Theduty.Num_AtID <= pn && hero.Num_AtID > pn)
                     {
                         Theduty = hero;
                     }
-                    else if(hero.Num_AtID < Theduty.Num_AtID)
+                    else if ((hero.Num_AtID > pn) == (Theduty.Num_AtID > pn) && hero.Num_AtID < Theduty.Num_AtID)
                     {
                         Theduty = hero;
                     }
