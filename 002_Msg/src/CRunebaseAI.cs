@@ -602,11 +602,11 @@ public class CRunebaseAI : MonoBehaviour
                 {
                     thehand = hero;
                 }
-                else if (thehand.Num_AtID < AtID && hero.Num_AtID > AtID)
+                else if (thehand.Num_AtID <= AtID && hero.Num_AtID > AtID)
                 {
                     thehand = hero;
                 }
-                else if (hero.Num_AtID < thehand.Num_AtID)
+                else if (hero.Num_AtID < thehand.Num_AtID && (thehand.Num_AtID <= AtID || hero.Num_AtID > AtID))
                 {
                     thehand = hero;
                 }
