@@ -280,7 +280,7 @@ public class CUIDialogue : MonoBehaviour
                 // Back-to-back tags are skipped together.
                 while (ch == '[')
                 {
-                    NGUIText.ParseSymbol(mText, ref mOffset);
+                    if (!NGUIText.ParseSymbol(mText, ref mOffset)) break;
 
                     // Last character we parsed
                     ch = mText[mOffset];
