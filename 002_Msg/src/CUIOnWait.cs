@@ -36,7 +36,7 @@ public class CUIOnWait : L_Buttonbase
         {
             // Hides the background before MainUI loads.
             S_SpriteBG.alpha = 0;
-            S_SpriteBG.color = new Color(0, 0, 0, 1);
+            S_SpriteBG.color = new Color(0, 0, 0, 0);
             UIGlobal.OnLoade("MainUI");
         }
     }

@@ -9,7 +9,7 @@ public class CUIdiaoxian : MonoBehaviour {
     void OnClick()
     {
         S_SpriteBG.alpha = 0;
-        S_SpriteBG.color = new Color(0, 0, 0, 1);
+        S_SpriteBG.color = new Color(0, 0, 0, 0);
         UIGlobal.OnLoade("MainUI");
     }
 }

@@ -17,7 +17,7 @@ public class CUIjumpover : L_Buttonbase
     {
         HolyManager._instance.OnJumpOver();
         S_SpriteBG.alpha = 0;
-        S_SpriteBG.color = new Color(0, 0, 0, 1);
+        S_SpriteBG.color = new Color(0, 0, 0, 0);
     }
 
 
