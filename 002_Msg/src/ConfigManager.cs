@@ -28,8 +28,9 @@ public class ConfigManager : MonoBehaviour {
         // Only TextAssets named "Tips" are read; everything else under Resources/Config is loaded
         // but ignored.
         foreach (Object obj in objs) {
-            if ((TextAsset)obj != null) {
-                ReadConfig((TextAsset)obj);
+            TextAsset txtAsset = obj as TextAsset;
+            if (txtAsset != null) {
+                ReadConfig(txtAsset);
             }
         }
     }
