@@ -222,9 +222,9 @@ public class ConfigsData : MonoBehaviour {
 						yield return www;
 					}
 					// isDone is only true after the yield, so reaching the else branch depends on
-					// how the request finished. An error on the second path is not checked before
-					// assetBundle is used.
-					if (www.isDone == true) {
+					// how the request finished. An error on the second path also leads to the else
+					// branch.
+					if (www.isDone == true && string.IsNullOrEmpty(www.error)) {
 						Object[] objs = www.assetBundle.LoadAll ();
 						foreach (Object o in objs) {
 							if (o as TextAsset != null) {
@@ -1451,8 +1451,8 @@ public class ConfigsData : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// An empty or unparseable string gives 0. float.Parse uses the current culture, so decimal
-	/// commas and points are read according to the device's locale.
+	/// An empty or unparseable string gives 0. float.Parse uses the invariant culture, so a decimal
+	/// point is read the same way whatever the device's locale.
 	/// </summary>
 	float floatParse (string s)
 	{
@@ -1465,7 +1465,7 @@ public class ConfigsData : MonoBehaviour {
 		{
 			try
 			{
-				value=float.Parse(s);
+				value=float.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 			}
 			catch 
 			{
@@ -1816,13 +1816,13 @@ public class ConfigsData : MonoBehaviour {
 			hero.AttackType = uint.Parse(strArr[27]);
 			hero.id_Pugong = uint.Parse(strArr[28]);
 			hero.id_Skill = uint.Parse(strArr[29]);
-			hero.addStr = float.Parse(strArr[30]);
-			hero.addDex = float.Parse(strArr[31]);
-			hero.addInt = float.Parse(strArr[32]);
-			hero.addCon = float.Parse(strArr[33]);
-			hero.addAttack = float.Parse(strArr[34]);
-			hero.addPhydef = float.Parse(strArr[35]);
-			hero.addMagdef = float.Parse(strArr[36]);
+			hero.addStr = float.Parse(strArr[30], System.Globalization.CultureInfo.InvariantCulture);
+			hero.addDex = float.Parse(strArr[31], System.Globalization.CultureInfo.InvariantCulture);
+			hero.addInt = float.Parse(strArr[32], System.Globalization.CultureInfo.InvariantCulture);
+			hero.addCon = float.Parse(strArr[33], System.Globalization.CultureInfo.InvariantCulture);
+			hero.addAttack = float.Parse(strArr[34], System.Globalization.CultureInfo.InvariantCulture);
+			hero.addPhydef = float.Parse(strArr[35], System.Globalization.CultureInfo.InvariantCulture);
+			hero.addMagdef = float.Parse(strArr[36], System.Globalization.CultureInfo.InvariantCulture);
 			hero.shouji_soundname = strArr[37];
 			hero.about = strArr[38];
 			hero.advanced_Lv=uintParse(strArr[39]);
@@ -1877,10 +1877,10 @@ public class ConfigsData : MonoBehaviour {
 			string[] strArr = data[i];
 			Stype stype=new Stype();
 			stype.stype=uint.Parse(strArr[0]);
-			stype.con=float.Parse(strArr[1]);
-			stype.attack=float.Parse(strArr[2]);
-			stype.phydef=float.Parse(strArr[3]);
-			stype.magdef=float.Parse(strArr[4]);
+			stype.con=float.Parse(strArr[1], System.Globalization.CultureInfo.InvariantCulture);
+			stype.attack=float.Parse(strArr[2], System.Globalization.CultureInfo.InvariantCulture);
+			stype.phydef=float.Parse(strArr[3], System.Globalization.CultureInfo.InvariantCulture);
+			stype.magdef=float.Parse(strArr[4], System.Globalization.CultureInfo.InvariantCulture);
 			cfg_stype[stype.stype]=stype;
 		}
 
