@@ -95,9 +95,13 @@ public class Cringnode
                 node = nextNode;
                 nextNode = node.NextNode; 
 	   	    }
-            while (node.Hero.Cur_lift <= 0 || node.Hero == null)
+            while (node.Hero == null || node.Hero.Cur_lift <= 0)
             {
                 RemoveNode(node);
+                if (firstNode == null)
+                {
+                    return null;
+                }
                 node = new Node();
                 node = nextNode;
                 nextNode = node.NextNode;
@@ -110,6 +114,16 @@ public class Cringnode
 		      if(node == firstNode)
 		      {
 		      	firstNode = node.NextNode;
+		      }
+		      if(node == lastNode)
+		      {
+		      	lastNode = node.PreNode;
+		      }
+		      if(node.NextNode == node)
+		      {
+		      	firstNode = null;
+		      	lastNode = null;
+		      	nextNode = null;
 		      }
 		      count--;
               Node tempPre = node.PreNode;//目标节点的前一个节点
