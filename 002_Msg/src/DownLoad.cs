@@ -321,6 +321,7 @@ public class DownLoad : MonoBehaviour {
     {
         Debuger.Log(XTDownDBRxmlVersion.Count);
         N_Sun = XTDownDBRxmlVersion.Count;
+        bool saveFailed = false;
         while (XTDownDBRxmlVersion.Count >0)
         {
             if (XTDownDBRxmlVersion.Count > 0)
@@ -351,8 +352,11 @@ public class DownLoad : MonoBehaviour {
                             L_wwwLoad.SaveVersionNumXML(DownDBRxmlVersion);
                             XTDownDBRxmlVersion.Remove(data);
                         }
-                        catch
+                        catch (System.Exception e)
                         {
+                            Debuger.LogError("保存失败 " + B_name + " " + e.Message);
+                            XTDownDBRxmlVersion.Remove(data);
+                            saveFailed = true;
                         }
                        
                         www = null;
@@ -376,7 +380,8 @@ public class DownLoad : MonoBehaviour {
                 }
             }
         }
-        L_wwwLoad.CreateFileOnject(D_verData, "Version.xml",D_verData.Length,string.Empty);
+        if (!saveFailed)
+            L_wwwLoad.CreateFileOnject(D_verData, "Version.xml",D_verData.Length,string.Empty);
         B_DownASSave = true;
     }
     private static bool IsRelativeResName(string name)
