@@ -105,7 +105,7 @@ public class DownLoadManager : MonoBehaviour
         {
             url = L_wwwLoad.WGetReadPath(name, type);
         }
-        WWW www = new WWW(L_wwwLoad.GetPath(name, type));
+        WWW www = new WWW(url);
         data = WWWData.getElementByType(type);
         data.www = www;
         data.name = name;
