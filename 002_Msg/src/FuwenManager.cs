@@ -144,6 +144,7 @@ public class FuwenManager : MonoBehaviour {
 
             // Skill lookup runs once per run, after that run is in F_list.
             Onjiuma();
+            F_list.Clear();
         }
     }
 
