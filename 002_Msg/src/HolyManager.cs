@@ -2994,7 +2994,7 @@ public class HolyManager : L_HolyManagerbase
 	
 	/// <summary>
 	/// Tries the read path first, then GetPath, then Resources. After a failed first request the
-	/// second one's asset bundle is never read, so that case always ends in Resources.Load.
+	/// second one's asset bundle is read, and Resources.Load is used only if that also fails.
 	/// </summary>
 	public IEnumerator LoadObjcet(HeroProperty Hers, HolyTeam P_Holyheros, List<HeroProperty> Herslist, bool AI_play = false)
 	{
@@ -3006,6 +3006,15 @@ public class HolyManager : L_HolyManagerbase
 			www = null;
 			www = new WWW(L_wwwLoad.GetPath(Hers.cardName, Mes.LoadType.HERO_MODE));
 			yield return www;
+			try{
+				if (string.IsNullOrEmpty(www.error) && www.isDone && www.progress >= 1)
+				{
+					obj = www.assetBundle.mainAsset;
+					www.assetBundle.Unload(false);
+				}
+			}catch
+			{
+			}
 		}else{
 			try{
 				if (www.isDone && www.progress >= 1)
