@@ -18,7 +18,7 @@ public class WWWData
     /// </summary>
     public virtual void Clear(bool flag)
     {
-        if ((this.www != null) && this.www.isDone)
+        if ((this.www != null) && this.www.isDone && string.IsNullOrEmpty(this.www.error))
         {
             this.www.assetBundle.Unload(flag);
         }
@@ -105,6 +105,10 @@ public class GameObjectElement : WWWData
             if (!base.IsLoaded)
             {
                 return false;
+            }
+            if (!string.IsNullOrEmpty(this.www.error))
+            {
+                return true;
             }
             if (this.gameObjectRequest == null)
             {
