@@ -2040,6 +2040,10 @@ public class NetworkMgr : MonoBehaviour
                     Msg.Email email = new Msg.Email();
                     Msg.Email.Deserialize(body, email);
                     bool isNew = true;
+                    if (UIGlobal.emailData.Emails == null)
+                    {
+                        UIGlobal.emailData.Emails = new List<Msg.Email>();
+                    }
                     for (int i = 0; i < UIGlobal.emailData.Emails.Count; i++)
                     {
                         if (UIGlobal.emailData.Emails[i].EmailId == email.EmailId)
@@ -2048,12 +2052,6 @@ public class NetworkMgr : MonoBehaviour
                             isNew = false;
                             break;
                         }
-                    }
-                    // The null check runs after the loop above has already read Emails.Count, so
-                    // it only applies to the add below.
-                    if (UIGlobal.emailData.Emails == null)
-                    {
-                        UIGlobal.emailData.Emails = new List<Msg.Email>();
                     }
                     if (isNew)
                     {
