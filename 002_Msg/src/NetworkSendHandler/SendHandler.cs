@@ -64,7 +64,7 @@ namespace NetworkSendHandler
             uint i2 = 0;
             for (;i2 < len;i2++)
             {
-                target[i2] = (byte)(source[i2] ^ key[i2]);
+                target[i2] = (byte)(source[i2] ^ key[i2 % CODESIZE]);
             }
 
             return target;
@@ -83,8 +83,6 @@ namespace NetworkSendHandler
 
         public void Send(Msg.MsgId id, MemoryStream body)
         {
-            byte[] data = new byte[1024];
-
             // Make Body
             int bodyLen = 0;
             byte[] bodyBytes = null;
@@ -94,6 +92,7 @@ namespace NetworkSendHandler
                 bodyBytes = System.Text.Encoding.UTF8.GetBytes(base64);
                 bodyLen = bodyBytes.Length;
             }
+            byte[] data = new byte[Math.Max(1024, 4 + bodyLen)];
 
             // Make Head
             byte[] head = System.BitConverter.GetBytes(IPAddress.HostToNetworkOrder(bodyLen << 16));
