@@ -236,6 +236,9 @@ public class ServerClinet{
 	}
 	
 	public void SetBegin(bool b_begin){
+		if(b_begin && !begin){
+			Oldwaritime = Time.realtimeSinceStartup;
+		}
 		begin = b_begin;
 	}
 	
@@ -423,7 +426,7 @@ public class ServerClinet{
 					SendRequestServerError(bout.Bout);
 				}
 			}
-			break;
+			return;
 		case 103:
 			break;
 		case 401:
