@@ -41,6 +41,17 @@ public class UIAtlasManager : MonoBehaviour
 			StartCoroutine (LoadAtlas ("Item_GemAtlas"));
 		if (item_other == null) 
 			StartCoroutine (LoadAtlas ("Item_OtherAtlas"));
+		if (heroAtlas != null && heroAtlas_bing != null && item_equip != null && item_gem != null && item_other != null) {
+			allAtlas.Add (heroAtlas);
+			itemAtlas.Add (heroAtlas_bing);
+			allAtlas.Add (heroAtlas_bing);
+			itemAtlas.Add (item_equip);
+			allAtlas.Add (item_equip);
+			itemAtlas.Add (item_gem);
+			allAtlas.Add (item_gem);
+			itemAtlas.Add (item_other);
+			allAtlas.Add (item_other);
+		}
 
 		// With all five assigned in the inspector no load is left to set finish.
 		finish = heroAtlas != null && heroAtlas_bing != null && item_equip != null && item_gem != null && item_other != null;
