@@ -275,6 +275,11 @@ public class UIBackSackManager : UIBase
             Debuger.Log(type);
             curItemList = UIGlobal.consumeData;
         }
+        else if (type == Type.DEBRIS)
+        {
+            Debuger.Log(type);
+            curItemList = UIGlobal.debrisData;
+        }
         else if (type == Type.GEM)
         {
             Debuger.Log(type);
@@ -335,11 +340,11 @@ public class UIBackSackManager : UIBase
     }
     /// <summary>
     /// Fills slots from curItemList and blanks the rest; if the total item count is above the slot
-    /// count, it adds slots and calls itself again until the grid is large enough.
+    /// count, it adds slots and calls itself again until the grid is large enough or holds 200 slots.
     /// </summary>
     public void SetValue()
     {
-        if (UIGlobal.itemData.Items.Count <= slotList.Count)
+        if (UIGlobal.itemData.Items.Count <= slotList.Count || slotList.Count >= 200)
         {
             for (int i = 0; i < itemList.Count; i++)
             {
@@ -360,8 +365,8 @@ public class UIBackSackManager : UIBase
         }
         else
         {
-            // Grows by one row of 6 while that stays within 200, otherwise by the gap up to 200;
-            // for example 197 items add 3 slots.
+            // Grows by one row of 6 while that stays within 200, otherwise by the gap up to 200
+            // slots; for example 197 slots add 3.
             if (UIGlobal.itemData.Items.Count + 6 <= 200)
             {
                 for (int j = 0; j < 6; j++)
@@ -373,7 +378,7 @@ public class UIBackSackManager : UIBase
             }
             else
             {
-                for (int j = 0; j < 200 - UIGlobal.itemData.Items.Count; j++)
+                for (int j = 0, n = 200 - slotList.Count; j < n; j++)
                 {
                     GameObject slot = NGUITools.AddChild(grid.gameObject, go_slot);
                     slotList.Add(slot);
