@@ -147,6 +147,8 @@ public class UIBackSackSale : MonoBehaviour
 
     void OnDestroy()
     {
+        if (UIBackSackManager.instance != null)
+            UIBackSackManager.instance.eventSale -= Init;
         SetNull();
     }
 }
