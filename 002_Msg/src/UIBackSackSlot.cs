@@ -80,7 +80,8 @@ public class UIBackSackSlot : MonoBehaviour
         // Disabling the toggle keeps empty slots from being selected.
         tg_toggle.enabled = false;
         sp_currentSp.alpha = 0;
-        go_debris.SetActive(false);
+        if (go_debris != null)
+            go_debris.SetActive(false);
     }
 
     void OnClick()
