@@ -206,12 +206,21 @@ public class UIChat : UIBase
     {
         if (ch.Type == (uint)curType)
         {
-            // Caps on-screen rows at 50 by dropping the oldest. The remaining rows keep their old
-            // y positions, so the next row reuses the slot one above the last row.
+            // Caps on-screen rows at 50 by dropping the oldest. The remaining rows move up one
+            // slot, so the next row takes the slot just below the last row.
             if (go_chat.Count >= 50)
             {
                 GameObject.Destroy(go_chat[0]);
                 go_chat.RemoveAt(0);
+                foreach (GameObject go in go_chat)
+                {
+                    go.transform.localPosition += new Vector3(0, chatMsgHight, 0);
+                    SpringPosition sp = go.GetComponent<SpringPosition>();
+                    if (sp != null && sp.enabled)
+                    {
+                        sp.target += new Vector3(0, chatMsgHight, 0);
+                    }
+                }
                 mName--;
             }
 

@@ -121,10 +121,12 @@ public class ActiveAnimation : MonoBehaviour
 public class SpringPosition : MonoBehaviour
 {
 	public bool updateScrollView;
+	public Vector3 target;
 	// Springs at once: the object is put at pos straight away.
 	public static SpringPosition Begin(GameObject go, Vector3 pos, float strength)
 	{
 		SpringPosition sp = go.GetComponent<SpringPosition>() ?? go.AddComponent<SpringPosition>();
+		sp.target = pos;
 		go.transform.localPosition = pos;
 		return sp;
 	}
