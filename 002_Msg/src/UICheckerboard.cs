@@ -66,6 +66,7 @@ public class UICheckerboard : UIBase {
         CancelInvoke("UpdateTime");
         CancelInvoke("SetStep");
         CancelInvoke("OnEnd");
+        go_collider.SetActive(false);
     }
 
     public void Init() {
