@@ -149,6 +149,7 @@ public class UICity : UIBase
     /// </summary>
     private void OnOwnCity()
     {
+        curCity = UIGlobal.cityData.OwnCity;
         cityAttack.InitAttackUI(UIGlobal.cityData.OwnCity);
     }
 
