@@ -221,9 +221,7 @@ public class UIBackSackManager : UIBase
                     return 1;
                 }
 
-                // Equal Stype and Quality still return 1, so the comparer never reports equality
-                // and the relative order of such items is not fixed.
-                return 1;
+                return 0;
             });
         }
         else if (type == Type.ADAMWAR)
@@ -244,10 +242,11 @@ public class UIBackSackManager : UIBase
                     {
                         return -1;
                     }
-                    else
+                    else if (it1.ItemId > it2.ItemId)
                     {
                         return 1;
                     }
+                    return 0;
                 }
                 else if (!isComp1 && !isComp2)
                 {
@@ -255,10 +254,11 @@ public class UIBackSackManager : UIBase
                     {
                         return -1;
                     }
-                    else
+                    else if (it1.ItemId > it2.ItemId)
                     {
                         return 1;
                     }
+                    return 0;
                 }
                 else if (isComp1)
                 {

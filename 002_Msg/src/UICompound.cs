@@ -219,8 +219,8 @@ public class UICompound : UIBase
         bt_sub.isEnabled = true;
         bt_max.isEnabled = true;
         // Items whose stock reaches their compose cost sort ahead of those that don't, and within
-        // each group the lower item id comes first. Because equal ids return 1 rather than 0, the
-        // comparer is never symmetric for a pair with the same id.
+        // each group the lower item id comes first. Entries with equal ids in the same group
+        // compare as equal.
         curItemsData.Sort((Item it1, Item it2) =>
         {
             ConfigsData.ItemDateTxt it1_data = ConfigsData.GetItemData(it1.ItemId);
@@ -235,10 +235,11 @@ public class UICompound : UIBase
                 {
                     return -1;
                 }
-                else
+                else if (it1.ItemId > it2.ItemId)
                 {
                     return 1;
                 }
+                return 0;
             }
             else if(!numEnough_1 && !numEnough_2)
             {
@@ -246,10 +247,11 @@ public class UICompound : UIBase
                 {
                     return -1;
                 }
-                else
+                else if (it1.ItemId > it2.ItemId)
                 {
                     return 1;
                 }
+                return 0;
             }
             else if (numEnough_1)
             {
@@ -322,9 +324,9 @@ public class UICompound : UIBase
             z = UIGlobal.stuffData.Count;
         }
         // When there are more entries than slots, six more slots are added (or enough to reach 200
-        // in total), and then the method calls itself again. The recursion ends only when the slot
-        // count covers z.
-        if (z <= slotList.Count)
+        // in total), and then the method calls itself again. The recursion ends when the slot
+        // count covers z or no slot can be added.
+        if (z <= slotList.Count || UIGlobal.itemData.Items.Count >= 200)
         {
             for (int i = 0; i < itemList.Count; i++)
             {
@@ -677,11 +679,11 @@ public class UICompound : UIBase
 		            // The maximum is the smaller of the stock-limited and coin-limited amounts,
 		            // and never less than 1. For example, 17 items at cost 5 with 900 silver at
 		            // cost 200 gives min(3, 4) = 3. A composeMoney or composeValue of 0 here
-		            // divides by zero.
-		            int d_1 = (int) curItem.Num/(int) data.composeValue;
-		            int d_2 = (int) UIGlobal.playerdata.Silver/(int) data.composeMoney;
+		            // places no limit on that side; with both 0 the maximum is 1.
+		            int d_1 = (int) data.composeValue == 0 ? int.MaxValue : (int) curItem.Num/(int) data.composeValue;
+		            int d_2 = (int) data.composeMoney == 0 ? int.MaxValue : (int) UIGlobal.playerdata.Silver/(int) data.composeMoney;
 		            num = d_1 > d_2 ? d_2 : d_1;
-		            if (num == 0)
+		            if (num == 0 || num == int.MaxValue)
 		            {
 		                num = 1;
 		            }

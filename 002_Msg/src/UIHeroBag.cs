@@ -214,15 +214,17 @@ public class UIHeroBag : UIBase
             {
                 if (it1.ItemId < it2.ItemId)
                     return -1;
-                else
+                else if (it1.ItemId > it2.ItemId)
                     return 1;
+                return 0;
             }
             else if (!flag1 && !flag2) 
             {
                 if (it1.ItemId < it2.ItemId)
                     return -1;
-                else
+                else if (it1.ItemId > it2.ItemId)
                     return 1;
+                return 0;
             }
             else if (flag1) 
                 return -1;
