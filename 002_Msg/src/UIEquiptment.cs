@@ -357,98 +357,98 @@ public class UIEquiptment : MonoBehaviour
         if (old.Id != 0)
         {
             ConfigsData.ItemDateTxt _equipment = ConfigsData.GetItemData(old.Id);
-            if (_old.Con != 0)
+            if (_equipment.Con != 0)
             {
-                _old.Con = (uint)(_old.Strent * old.Lv + _equipment.Con);
+                _old.Con = (uint)(_equipment.Strent * old.Lv + _equipment.Con);
             }
-            if (_old.Attack != 0)
+            if (_equipment.Attack != 0)
             {
-                _old.Attack = (uint)(_old.Strent * old.Lv + _equipment.Attack);
+                _old.Attack = (uint)(_equipment.Strent * old.Lv + _equipment.Attack);
             }
-            if (_old.Phydef != 0)
+            if (_equipment.Phydef != 0)
             {
-                _old.Phydef = (uint)(_old.Strent * old.Lv + _equipment.Phydef);
+                _old.Phydef = (uint)(_equipment.Strent * old.Lv + _equipment.Phydef);
             }
-            if (_old.Magdef != 0)
+            if (_equipment.Magdef != 0)
             {
-                _old.Magdef = _old.Strent * (float)old.Lv + _equipment.Magdef;
+                _old.Magdef = _equipment.Strent * (float)old.Lv + _equipment.Magdef;
             }
-            if (_old.Blo != 0)
+            if (_equipment.Blo != 0)
             {
-                _old.Blo = (uint)(_old.Strent * old.Lv + _equipment.Blo);
+                _old.Blo = (uint)(_equipment.Strent * old.Lv + _equipment.Blo);
             }
-            if (_old.Cri != 0)
+            if (_equipment.Cri != 0)
             {
-                _old.Cri = (uint)(_old.Strent * old.Lv + _equipment.Cri);
+                _old.Cri = (uint)(_equipment.Strent * old.Lv + _equipment.Cri);
             }
-            if (_old.Criadd != 0)
+            if (_equipment.Criadd != 0)
             {
-                _old.Criadd = (uint)(_old.Strent * old.Lv + _equipment.Criadd);
+                _old.Criadd = (uint)(_equipment.Strent * old.Lv + _equipment.Criadd);
             }
-            if (_old.Hit != 0)
+            if (_equipment.Hit != 0)
             {
-                _old.Hit = (uint)(_old.Strent * old.Lv + _equipment.Hit);
+                _old.Hit = (uint)(_equipment.Strent * old.Lv + _equipment.Hit);
             }
-            if (_old.Pen != 0)
+            if (_equipment.Pen != 0)
             {
-                _old.Pen = (uint)(_old.Strent * old.Lv + _equipment.Pen);
+                _old.Pen = (uint)(_equipment.Strent * old.Lv + _equipment.Pen);
             }
-            if (_old.Rat != 0)
+            if (_equipment.Rat != 0)
             {
-                _old.Rat = (uint)(_old.Strent * old.Lv + _equipment.Rat);
+                _old.Rat = (uint)(_equipment.Strent * old.Lv + _equipment.Rat);
             }
-            if (_old.Res != 0)
+            if (_equipment.Res != 0)
             {
-                _old.Res = (uint)(_old.Strent * old.Lv + _equipment.Res);
+                _old.Res = (uint)(_equipment.Strent * old.Lv + _equipment.Res);
             }
         }
 
         if (now.Id != 0)
         {
             ConfigsData.ItemDateTxt _equipment = ConfigsData.GetItemData(now.Id);
-            if (_now.Con != 0)
+            if (_equipment.Con != 0)
             {
-                _now.Con += (uint)(_now.Strent * now.Lv + _equipment.Con);
+                _now.Con += (uint)(_equipment.Strent * now.Lv + _equipment.Con);
             }
-            if (_now.Attack != 0)
+            if (_equipment.Attack != 0)
             {
-                _now.Attack += (uint)(_now.Strent * now.Lv + _equipment.Attack);
+                _now.Attack += (uint)(_equipment.Strent * now.Lv + _equipment.Attack);
             }
-            if (_now.Phydef != 0)
+            if (_equipment.Phydef != 0)
             {
-                _now.Phydef += (uint)(_now.Strent * now.Lv + _equipment.Phydef);
+                _now.Phydef += (uint)(_equipment.Strent * now.Lv + _equipment.Phydef);
             }
-            if (_now.Magdef != 0)
+            if (_equipment.Magdef != 0)
             {
-                _now.Magdef += _now.Strent * (float)now.Lv + _equipment.Magdef;
+                _now.Magdef += _equipment.Strent * (float)now.Lv + _equipment.Magdef;
             }
-            if (_now.Blo != 0)
+            if (_equipment.Blo != 0)
             {
-                _now.Blo += (uint)(_now.Strent * now.Lv + _equipment.Blo);
+                _now.Blo += (uint)(_equipment.Strent * now.Lv + _equipment.Blo);
             }
-            if (_now.Cri != 0)
+            if (_equipment.Cri != 0)
             {
-                _now.Cri += (uint)(_now.Strent * now.Lv + _equipment.Cri);
+                _now.Cri += (uint)(_equipment.Strent * now.Lv + _equipment.Cri);
             }
-            if (_now.Criadd != 0)
+            if (_equipment.Criadd != 0)
             {
-                _now.Criadd += (uint)(_now.Strent * now.Lv + _equipment.Criadd);
+                _now.Criadd += (uint)(_equipment.Strent * now.Lv + _equipment.Criadd);
             }
-            if (_now.Hit != 0)
+            if (_equipment.Hit != 0)
             {
-                _now.Hit += (uint)(_now.Strent * now.Lv + _equipment.Hit);
+                _now.Hit += (uint)(_equipment.Strent * now.Lv + _equipment.Hit);
             }
-            if (_now.Pen != 0)
+            if (_equipment.Pen != 0)
             {
-                _now.Pen += (uint)(_now.Strent * now.Lv + _equipment.Pen);
+                _now.Pen += (uint)(_equipment.Strent * now.Lv + _equipment.Pen);
             }
-            if (_now.Rat != 0)
+            if (_equipment.Rat != 0)
             {
-                _now.Rat += (uint)(_now.Strent * now.Lv + _equipment.Rat);
+                _now.Rat += (uint)(_equipment.Strent * now.Lv + _equipment.Rat);
             }
-            if (_now.Res != 0)
+            if (_equipment.Res != 0)
             {
-                _now.Res += (uint)(_now.Strent * now.Lv + _equipment.Res);
+                _now.Res += (uint)(_equipment.Strent * now.Lv + _equipment.Res);
             }
         }
 
