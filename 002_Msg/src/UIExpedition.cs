@@ -67,6 +67,7 @@ public class UIExpedition : UIBase
         // Clearing this makes the next OnEnter default to the latest section, unless SetSectionId
         // is called before it.
         enterSectionId = 0;
+        tempBt = null;
         heromanger.SetToggleEmpty();
     }
 
