@@ -973,7 +973,8 @@ public class UIGuide : MonoBehaviour
         {
             step = 7;
             EventDelegate.Remove(UIEqEvolution.instance.anima.bt_close.onClick, OnEvolution);
-            UIEqEvolution.instance.go_popupItem.transform.parent = oldparent;
+            UIEqEvolution.instance.go_popupItem.transform.parent.parent = oldparent;
+            NGUITools.MarkParentAsChanged(UIEqEvolution.instance.go_popupItem.transform.parent.gameObject);
             SetDialogue(3009003u);
         }
         else if (step == 7)
@@ -1363,6 +1364,9 @@ public class UIGuide : MonoBehaviour
         {
             Debuger.Log(step);
             step = 4;
+            UIHeroBag.instance.noHeroMsg[0].transform.parent = oldparent;
+            NGUITools.MarkParentAsChanged(UIHeroBag.instance.noHeroMsg[0].gameObject);
+            UIHeroBag.instance.noHeroMsg[0].onClickEvent -= EventBag;
             StartCoroutine(SetDialogue(3017003u, 1f));
         }
         else if (step == 4)
@@ -2815,13 +2819,13 @@ public class UIGuide : MonoBehaviour
             NGUIText.ParseSymbol(mText, ref mOffset);
             while (c == '[')
             {
-                NGUIText.ParseSymbol(mText, ref mOffset);
+                if (!NGUIText.ParseSymbol(mText, ref mOffset)) break;
                 c = mText[mOffset];
             }
             mNextChar = RealTime.time + num;
             lb_desc.text = mText.Substring(0, ++mOffset);
         }
-        else
+        else if (mOffset >= mText.Length)
         {
             go_finishDialogue.SetActive(true);
             showAll = true;
