@@ -238,6 +238,15 @@ public class UIHeroAdvanced : UIBase {
 		}
 		else
 		{
+			lb_r_con.text = string.Empty;
+			lb_r_attack.text = string.Empty;
+			lb_r_phydef.text = string.Empty;
+			lb_r_magdef.text = string.Empty;
+			lb_r_name.text = UIMethod.SetHeroAdvancedLvName(hero.hero.Quality);
+			sp_r_star.spriteName = UIMethod.SetHeroStar(hero.hero.Quality);
+			sp_r_advancedLv.spriteName = UIMethod.SetHeroAdvancedLv(hero.hero.Quality);
+			lb_needLv.text = string.Empty;
+			sp_heroBg_right.spriteName = sp_heroBg_left.spriteName;
 			//已经是最高级
 			UIBoxManager.instance.CommonTips(12087);
 		}
@@ -354,6 +363,11 @@ public class UIHeroAdvanced : UIBase {
 		WWW www = new WWW(L_wwwLoad.WGetReadPath(CHeroData.heros[curHeroCid].cardName,Mes.LoadType.HERO_MODE));
 		// The old left model is already destroyed here, so during the wait the left side is empty.
 		yield return www;
+		if(go_heroModel_L != null)
+		{
+			UIModelManager.instance.DelModel(go_heroModel_L);
+			GameObject.Destroy(go_heroModel_L);
+		}
 		GameObject go;
 		if(string.IsNullOrEmpty(www.error))
 		{
