@@ -244,8 +244,9 @@ public class UIHeroBag : UIBase
 
         uint index = 0;
         NoHeroSort();
-        // Needs at least one owned hero: with an empty hero_go_list the index -1 throws.
-        gridNoHero.transform.localPosition = heroGrid.transform.localPosition + new Vector3(0, hero_go_list[hero_go_list.Count-1].transform.localPosition.y-40-heroGrid.cellHeight);
+        // With no owned hero the first slot position (0) stands in for the last owned slot.
+        float lastHeroY = hero_go_list.Count > 0 ? hero_go_list[hero_go_list.Count - 1].transform.localPosition.y : 0f;
+        gridNoHero.transform.localPosition = heroGrid.transform.localPosition + new Vector3(0, lastHeroY-40-heroGrid.cellHeight);
         // First pass: unowned heroes the player holds shards for, each shown with its count and
         // net id.
         foreach (var adamItem in UIGlobal.adamWarData)
@@ -308,7 +309,7 @@ public class UIHeroBag : UIBase
         if (noHeroGo.Count>0)
         {
             // The label sits just below the last owned slot, between the two grids.
-            go_label.transform.localPosition = new Vector3(0, hero_go_list[hero_go_list.Count - 1].transform.localPosition.y + 135 - heroGrid.cellHeight);
+            go_label.transform.localPosition = new Vector3(0, lastHeroY + 135 - heroGrid.cellHeight);
             go_label.SetActive(true);
 
             gridNoHero.repositionNow = true;
