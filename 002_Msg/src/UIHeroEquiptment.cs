@@ -91,10 +91,11 @@ public class UIHeroEquiptment : MonoBehaviour
         }
         for (int i = 0; i < 15; i++)  //检测原有的格子够不够，不够增加格子
         {
-            // These added slots are not put into itemStList, so Init and CompareItem do not reach
+            // These added slots are also put into itemStList, so Init and CompareItem reach
             // them.
             GameObject go = NGUITools.AddChild(grid.gameObject, go_item);
             itemList.Add(go);
+            itemStList.Add(go.GetComponent<UIHeroItemSlot>());
         }
         grid.repositionNow = true;
         grid.Reposition();
