@@ -66,8 +66,8 @@ public class UIHeroItemSlot : MonoBehaviour
 		// Eq is indexed by Stype minus one, so an item Stype of 0 would index -1; the slot only
 		// calls this for a nonzero ItemId.
 		uint curEqId = UITeamManager.instance.currentTeamData.Eq[(int)type-1].Eq.Id;//当前装备id
-		// Types 5 and 6 add no stat, so difference keeps its previous value and the up arrow
-		// follows that.
+		// Types 5 and 6 add no stat, so difference stays 0 and the up arrow is hidden.
+		difference = 0;
 		switch (ConfigsData.GetItemData(item.ItemId).Stype)
 		{
 			case 1:
