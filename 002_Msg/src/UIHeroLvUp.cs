@@ -34,6 +34,7 @@ public class UIHeroLvUp : UIBase
 	private bool isUse = true;
 	private uint playLv = 0;//玩家等级
 	private bool stopLvUp;//停止升级
+	private bool testRunning;//一键使用协程进行中
 	void Awake()
 	{
 		instance = this;
@@ -115,6 +116,11 @@ public class UIHeroLvUp : UIBase
 			Destroy(go_heroModel);
 			go_heroModel = null;
 		}
+	}
+	// Hiding the screen stops the auto-use coroutine, so its run is over too.
+	void OnDisable()
+	{
+		testRunning = false;
 	}
 	
 	IEnumerator SetHeroModel()
@@ -243,6 +249,8 @@ public class UIHeroLvUp : UIBase
 	{
 		if(isUse)
 		{
+			if(testRunning)
+				return;
 			if(expItem.Count !=0)
 			{
 				HeroProperty hero = CHeroData.heros[curHeroCid];
@@ -250,11 +258,12 @@ public class UIHeroLvUp : UIBase
 				CopyItemList(expItem,tempItemList);
 				tempLv = hero.hero.Lv;
 				tempExp = hero.hero.Exp;
-				// Below level 10 the cap is level 10, otherwise the player's level.
-				playLv = tempLv<10?10:UIGlobal.playerdata.Lv;
+				// The cap is the player's level, but never below level 10.
+				playLv = tempLv<10?10:(UIGlobal.playerdata.Lv>10?UIGlobal.playerdata.Lv:10);
 				if(tempExp < ConfigsData.cfg_Exp[playLv].heroExp)
 				{
 					stopLvUp = false;
+					testRunning = true;
 					StartCoroutine(Test());
 					lb_auUseLabel.text = UIMethod.LoadUIText(52027);
 					bt_exit.isEnabled = false;
@@ -288,7 +297,7 @@ public class UIHeroLvUp : UIBase
 		//等级达到大于玩家等级 或 点击按钮停止
 		if(!stopLvUp)
 		{
-			playLv = tempLv<10 ? 10:UIGlobal.playerdata.Lv;
+			playLv = tempLv<10 ? 10:(UIGlobal.playerdata.Lv>10?UIGlobal.playerdata.Lv:10);
 			if(tempExp < ConfigsData.cfg_Exp[playLv].heroExp)
 			{
 				if(tempItemList.Count !=0 )
@@ -340,6 +349,7 @@ public class UIHeroLvUp : UIBase
 					lb_auUseLabel.text = UIMethod.LoadUIText(20050);
 					bt_exit.isEnabled = true;
 					isUse = true;
+					testRunning = false;
 					yield break;
 				}
 			}
@@ -351,6 +361,7 @@ public class UIHeroLvUp : UIBase
 				lb_auUseLabel.text = UIMethod.LoadUIText(20050);
 				bt_exit.isEnabled = true;
 				isUse = true;
+				testRunning = false;
 				yield break;
 			}
 		}
@@ -362,12 +373,13 @@ public class UIHeroLvUp : UIBase
 			lb_auUseLabel.text = UIMethod.LoadUIText(20050);
 			bt_exit.isEnabled = true;
 			isUse = true;
+			testRunning = false;
 			yield break;
 		}
 	}
 	void TestLvUp()//测试指定物品是否能进行升级
 	{
-		playLv = tempLv<10?10:UIGlobal.playerdata.Lv;
+		playLv = tempLv<10?10:(UIGlobal.playerdata.Lv>10?UIGlobal.playerdata.Lv:10);
 		// The overflow carries into the next level; e.g. 700 exp against a 600 cap leaves 100 at
 		// the next level.
 		if(tempExp > ConfigsData.cfg_Exp[tempLv].heroExp)
@@ -489,7 +501,7 @@ public class UIHeroLvUp : UIBase
 	
 	void OnBack()
 	{
-		if(next == false)
+		if(next == false || testRunning)
 		return;
 		int id = 0;
 		for(int i = 0; i <UIGlobal.heroData.Hero.Count;i++)
@@ -515,7 +527,7 @@ public class UIHeroLvUp : UIBase
 
 	void OnNext()
 	{
-		if(next == false)
+		if(next == false || testRunning)
 		return;
 		int id = 0;
 		for(int i = 0; i <UIGlobal.heroData.Hero.Count;i++)
