@@ -21,7 +21,7 @@ public class UIHeroSlot_Closing : UIHeroSlotBase
 		lb_lv.text = lv.ToString ();
 
 		// Values above 1 mean the bar wraps past a level-up. For example, with heroExp 100, Exp 30
-		// and add 50, from is (50-30+cfg of previous level)/100, and to is 0.3+1=1.3.
+		// and add 50, from is (cfg of previous level+30-50)/cfg of previous level, and to is 0.3+1=1.3.
 		to = (float)hero.Exp / (float)ConfigsData.cfg_Exp [hero.Lv].heroExp;
 		// Exp at least equal to the added amount means no level was gained, so the bar animates
 		// inside the current level.
@@ -31,7 +31,7 @@ public class UIHeroSlot_Closing : UIHeroSlotBase
 			// When the hero is at the player's level, from is computed from the current level's
 			// requirement only.
 			if (hero.Lv != UIGlobal.playerdata.Lv) {
-				from = (float)(heroExpAdd - hero.Exp + ConfigsData.cfg_Exp [hero.Lv - 1].heroExp) / (float)ConfigsData.cfg_Exp [hero.Lv].heroExp;
+				from = (float)(ConfigsData.cfg_Exp [hero.Lv - 1].heroExp + hero.Exp - heroExpAdd) / (float)ConfigsData.cfg_Exp [hero.Lv - 1].heroExp;
 			} else {
 				from = Mathf.Abs((float)(ConfigsData.cfg_Exp[hero.Lv].heroExp - heroExpAdd)) / (float)ConfigsData.cfg_Exp[hero.Lv].heroExp;
 			}
