@@ -278,6 +278,7 @@ public class UIBoss : UIBase
             Destroy(go);
         }
         go_msgList.Clear();
+        ui_rank.SetActive(false);
     }
     private void OnExitReward()
     {
@@ -286,6 +287,7 @@ public class UIBoss : UIBase
             Destroy(go);
         }
         go_rewardList.Clear();
+        ui_rewards.SetActive(false);
     }
 
     /// <summary>

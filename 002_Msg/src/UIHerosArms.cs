@@ -210,6 +210,7 @@ public class UIHerosArms : UIBase
 
         rankGoList.Clear();
         rankMsg.Clear();
+        ui_rank.SetActive(false);
     }
 
 
