@@ -110,7 +110,7 @@ public class UILiveness : UIBase
         {
             go_sl[i].SetActive(false);
         }
-        for (int i = 0; i < n - 1; i++)
+        for (int i = 0; i < n; i++)
         {
             sl_all[i].value = 1f;
         }
