@@ -29,6 +29,10 @@ public class UILuckyRoller : UIBase
     /// </summary>
     bool isBegin = true;
     /// <summary>
+    /// True from the request until the server's reply arrives; presses meanwhile are ignored.
+    /// </summary>
+    bool isWaitingReply = false;
+    /// <summary>
     /// Key into cfg_luckyRoller for the prize the server last returned; the stop angle and reward
     /// popup both read it.
     /// </summary>
@@ -57,6 +61,7 @@ public class UILuckyRoller : UIBase
     public override void OnExit()
     {
         isBegin = true;
+        isWaitingReply = false;
     }
     void Init()
     {
@@ -112,9 +117,10 @@ public class UILuckyRoller : UIBase
             if (UIGlobal.playerdata.Vip.CycleNum > 0)
             {
                 NetworkMgr.m_pSend.SEND_CG_REQ_MSGID(MsgId.ID_Roulette);
-                // Cleared at once so a second press before the reply is taken as a stop, not as
-                // another request.
+                // Cleared at once so a second press is not taken as another request; a stop is
+                // only accepted once the reply has arrived.
                 isBegin = false;
+                isWaitingReply = true;
             }
             else
             {
@@ -123,6 +129,10 @@ public class UILuckyRoller : UIBase
         }
         else
         {
+            if (isWaitingReply)
+            {
+                return;
+            }
             // The stop angle is random within the prize's configured range, so the wheel lands on
             // the sector the server chose.
             ConfigsData.TxtLuckyRoller roller = ConfigsData.cfg_luckyRoller[getId];
@@ -194,6 +204,7 @@ public class UILuckyRoller : UIBase
                 getId = roulette.Id;
                 Debuger.Log(roulette.Id);
                 isBegin = false;
+                isWaitingReply = false;
                 rollerAnim.Begin();
                 break;
 

@@ -32,6 +32,10 @@ public class UIOpenSerLuckyRoller : MonoBehaviour
     /// stops it.
     /// </summary>
     private bool isBegin = true;
+    /// <summary>
+    /// True from the request until the server's reply arrives; presses meanwhile are ignored.
+    /// </summary>
+    private bool isWaitingReply = false;
     private int recId;
     /// <summary>
     /// Prize row key from the last server reply; starts at 1 so stopping or showing a prize before
@@ -49,6 +53,7 @@ public class UIOpenSerLuckyRoller : MonoBehaviour
     public void OnExit()
     {
         isBegin = true;
+        isWaitingReply = false;
     }
     public void Init()
     {
@@ -80,10 +85,11 @@ public class UIOpenSerLuckyRoller : MonoBehaviour
         {
             if (UIGlobal.playerdata.Gold >= useSilver)
             { 
-                // isBegin flips before the reply arrives, so a second press can stop the wheel on
-                // the previous getId before the new prize is known.
+                // isBegin flips before the reply arrives; a stop is only accepted once the reply
+                // has brought the new prize.
                 NetworkMgr.m_pSend.SEND_CG_REQ_MSGID(MsgId.ID_GoldRoulette);
                 isBegin = false;
+                isWaitingReply = true;
                 // Shows the deducted balance at once; UpdateGold skips the label while a spin
                 // runs, so this value stays until the prize pops.
                 lb_gold.text = UIMethod.SetNum(UIGlobal.playerdata.Gold - useSilver);
@@ -95,6 +101,10 @@ public class UIOpenSerLuckyRoller : MonoBehaviour
         }
         else
         {
+            if (isWaitingReply)
+            {
+                return;
+            }
             // Lands at a random angle inside the configured range of the prize the server picked.
             ConfigsData.TxtLuckyRoller data = ConfigsData.cfg_open_goldRoller[getId];
             float end = Random.Range(data.minAngle, data.maxAngle);
@@ -164,6 +174,7 @@ public class UIOpenSerLuckyRoller : MonoBehaviour
                     getId = p.Id;
                     Debuger.Log(p.Id);
                     isBegin = false;
+                    isWaitingReply = false;
                     rollerAnim.Begin();
                 }
                 break;
