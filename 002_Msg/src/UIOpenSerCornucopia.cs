@@ -52,7 +52,7 @@ public class UIOpenSerCornucopia : MonoBehaviour {
 		if (UIGlobal.playerdata.Vip.Lv <= 0) {
 			// The level hint only appears for non-VIP players when the next horn needs no VIP
 			// level, since only then can player level qualify them.
-			if (ConfigsData.cfg_open_cornucopia [11 - UIGlobal.activityInfo.CollectNum].vipLv == 0) {
+			if (UIGlobal.activityInfo.CollectNum > 0 && ConfigsData.cfg_open_cornucopia [11 - UIGlobal.activityInfo.CollectNum].vipLv == 0) {
 				lb_desc.text += ("（ " + UIConstValue.Red + "VIP[-]或玩家角色等级达到" + UIConstValue.Red + ConfigsData.cfg_open_cornucopia [11 - UIGlobal.activityInfo.CollectNum].playerLv + "级[-]可参与此活动）");
 			}
 		}
