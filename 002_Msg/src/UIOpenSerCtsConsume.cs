@@ -132,8 +132,8 @@ public class UIOpenSerCtsConsume : MonoBehaviour {
 			
 				if(moveIdex >= ids.Count)
 				{
-					moveIdex = moveIdex -2;
-					trun = true;
+					moveIdex = Math.Max(moveIdex -2, 0);
+					trun = moveIdex > 0;
 
 				}
 			}else
@@ -167,8 +167,8 @@ public class UIOpenSerCtsConsume : MonoBehaviour {
 					
 					if(moveIdex >= ids.Count)
 					{
-						moveIdex = moveIdex -2;
-						trun = true;
+						moveIdex = Math.Max(moveIdex -2, 0);
+						trun = moveIdex > 0;
 					}
 				}else
 				{
@@ -212,8 +212,8 @@ public class UIOpenSerCtsConsume : MonoBehaviour {
 				
 				if(recMoveIdex >= ids.Count)
 				{
-					recMoveIdex = recMoveIdex -2;
-					recTrun = true;
+					recMoveIdex = Math.Max(recMoveIdex -2, 0);
+					recTrun = recMoveIdex > 0;
 				}
 			}else
 			{
@@ -243,8 +243,8 @@ public class UIOpenSerCtsConsume : MonoBehaviour {
 				
 				if(recMoveIdex >= ids.Count)
 				{
-					recMoveIdex = recMoveIdex -2;
-					recTrun = true;
+					recMoveIdex = Math.Max(recMoveIdex -2, 0);
+					recTrun = recMoveIdex > 0;
 				}
 			}else
 			{
@@ -267,8 +267,8 @@ public class UIOpenSerCtsConsume : MonoBehaviour {
 				
 				if(moveIdex >= ids.Count)
 				{
-					moveIdex = moveIdex -2;
-					trun = true;
+					moveIdex = Math.Max(moveIdex -2, 0);
+					trun = moveIdex > 0;
 
 
 				}
@@ -303,8 +303,8 @@ public class UIOpenSerCtsConsume : MonoBehaviour {
 				
 				if(moveIdex >= ids.Count)
 				{
-					moveIdex = moveIdex -2;
-					trun = true;
+					moveIdex = Math.Max(moveIdex -2, 0);
+					trun = moveIdex > 0;
 				}
 			}else
 			{
