@@ -180,7 +180,8 @@ public class UIOpenServiceActivity : UIBase {
                 tg_dayGoldNum.gameObject.SetActive(false);
 				// Removes the entry at index 5 so buttonSort stays aligned with vals, which gets
 				// no value for this tab.
-				buttonSort.RemoveAt(5);
+				if (!yybTabsRemoved)
+					buttonSort.RemoveAt(5);
             }
             else
             {                
@@ -194,7 +195,8 @@ public class UIOpenServiceActivity : UIBase {
             if (UIMethod.IsYYB())
             {
                 tg_dayGoldNum.gameObject.SetActive(false);
-				buttonSort.RemoveAt(5);
+				if (!yybTabsRemoved)
+					buttonSort.RemoveAt(5);
             }
             else
             {
@@ -212,7 +214,8 @@ public class UIOpenServiceActivity : UIBase {
             {
                 // Index 6 here is the day pay entry after the earlier removal at 5 shifted the
                 // list; both removals must stay in this order.
-                buttonSort.RemoveAt(6);
+                if (!yybTabsRemoved)
+                    buttonSort.RemoveAt(6);
                 tg_dayPay.gameObject.SetActive(false);
             }
             else
@@ -227,7 +230,8 @@ public class UIOpenServiceActivity : UIBase {
             if (UIMethod.IsYYB())
             {
                 tg_dayPay.gameObject.SetActive(false);
-				buttonSort.RemoveAt(6);
+				if (!yybTabsRemoved)
+					buttonSort.RemoveAt(6);
             }
             else
             {
@@ -237,6 +241,8 @@ public class UIOpenServiceActivity : UIBase {
                 sortNum--;
             }           
         }
+        if (UIMethod.IsYYB())
+            yybTabsRemoved = true;
         if (UIMethod.CheckActControlsTime(UIConstValue.ActivityEvent.LOOPPAY))
         {
             wg_loopPay.color = Color.white;
@@ -386,6 +392,7 @@ public class UIOpenServiceActivity : UIBase {
     {
         // SetButton must run before Init because it picks aType, which Init uses to choose the
         // page.
+        recButton = null;
         SetButton();
         Init();
         UpdateGold();
@@ -493,6 +500,7 @@ public class UIOpenServiceActivity : UIBase {
     }
 
     private UIButton recButton;
+    private bool yybTabsRemoved;
     void OnChange()
     {        
         // Ignores repeat clicks on the tab already shown, so its page is not reinitialised and
