@@ -293,7 +293,7 @@ public class UIReplaceHero : MonoBehaviour {
 						break;
 					}
 				}
-			}else{
+			}else if(curRepHero.hero.Fight==0){
 				foreach(Msg.TeamData td in UIGlobal.heroTeam.Team){
 					if(td.HeroId==oldRepHero.hero.Cid){
 						ReplaceSucceed();
