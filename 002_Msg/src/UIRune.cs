@@ -289,19 +289,28 @@ public class UIRune : UIBase
 	}
 	
 	/// <summary>
-	/// Returns false as soon as a slot present in both lists holds different ids. A slot found in
-	/// only one list is never compared.
+	/// Returns false as soon as a slot present in both lists holds different ids, or a slot of the
+	/// first list is missing from the second.
 	/// </summary>
 	private bool CompareRunes(List<Msg.Rune> a, List<Msg.Rune> b)
 	{
 		foreach(Msg.Rune rune1 in a)
 		{
+			bool found = false;
 			foreach(Msg.Rune rune2 in b)
 			{
 				if(rune1.Slot == rune2.Slot && rune1.Id != rune2.Id)
 				{
 					return false;
 				}
+				if(rune1.Slot == rune2.Slot)
+				{
+					found = true;
+				}
+			}
+			if(!found)
+			{
+				return false;
 			}
 		}
 		return true;
