@@ -120,7 +120,7 @@ public class UIRuneCard : UIDragDropItem
 							// in the Inspector. Value 1 means both cards are in battle: no swap,
 							// and the card goes back.
 							state = 1;
-							iTween.MoveTo(gameObject,iTween.Hash("position",currentPos,"time",0.2f,"oncomplete","OnComplete"));
+							iTween.MoveTo(gameObject,iTween.Hash("position",currentPos,"time",0.2f,"oncomplete","OnComplete2"));
 						}
 						else
 						{
