@@ -400,7 +400,7 @@ public class HallOfFameTests : Play
 // The settings panel of the main city.
 public class SettingTests : Play
 {
-	// J49: an e-mail account registered and a new password (the first commit's "654321") are saved and sign in to
+	// J49: an e-mail account registered and a new password typed in are saved and sign in to
 	// the same player, which sends this game back to the Login scene; a gift code's silver and items come in once;
 	// the sliders keep the volumes.
 	[Fact]
@@ -411,15 +411,16 @@ public class SettingTests : Play
 		Type("input_password", "secret1");
 		Click("bt_register");
 		Until(() => PlayerPrefs.GetString("Account") == "dave@mail.com", "e-mail account");
+		Type("input_newPw", "secret2");
 		Click("bt_changePw");
-		Until(() => PlayerPrefs.GetString("PassWord") == "654321", "new password");
+		Until(() => PlayerPrefs.GetString("PassWord") == "secret2", "new password");
 		Type("input_cdKey", "XINSHOU888");
 		Click("bt_getGift");
 		Until(() => UIGlobal.playerdata.Silver == silver + 1000, "gift silver");
 		Find("sl_music").GetComponent<UISlider>().value = 0.25f;
 		Find("sl_sound").GetComponent<UISlider>().value = 0.5f;
 		Assert.Equal((0.25f, 0.5f), (PlayerPrefs.GetFloat("Music"), PlayerPrefs.GetFloat("Sound")));
-		using (Peer again = new Peer(server, "dave@mail.com", null, "654321"))
+		using (Peer again = new Peer(server, "dave@mail.com", null, "secret2"))
 		{
 			Assert.Equal(UIGlobal.AccID, again.Accid);
 			Until(() => Application.loadedLevelName == "Login", "signed in elsewhere: back to login (ChangeServer)");

@@ -87,7 +87,7 @@ public class UISetting : MonoBehaviour
 
 	void OnChangePassWord ()
 	{
-		NetworkMgr.m_pSend.SEND_CG_REQ_CHANGE_PASSWORD ("654321");
+		NetworkMgr.m_pSend.SEND_CG_REQ_CHANGE_PASSWORD (input_newPw.value);
 		
 	}
 
