@@ -56,7 +56,7 @@ public class UISpAnimation : UISpriteAnimation
                 else
                 {
                     // Reverse runs down to index 0; without loop the index stays at -1 and mActive
-                    // is left true, so the next forward play starts from 0.
+                    // is cleared, so the next forward play starts from 0.
                     if (--mIndex <= -1)
                     {
                         if (onFinished != null)
@@ -71,12 +71,13 @@ public class UISpAnimation : UISpriteAnimation
                         else
                         {
                             playActive = false;
+                            mActive = false;
                         }
                         Debuger.Log("reverse");
                     }
                 }
-                // mActive is cleared only at the end of a non-looping forward pass, so that last
-                // wrap does not redraw frame 0.
+                // mActive is cleared only at the end of a non-looping pass, so that last
+                // wrap does not redraw a frame.
                 if (mActive)
                 {
                     mSprite.spriteName = mSpriteNames[mIndex];
