@@ -66,6 +66,7 @@ public class UITask : UIBase
     public override void OnExit()
     {
         stateType = 1;
+        curButton = bt_all;
         tg_all.value = true;
         tg_day.value = false;
         tg_main.value = false;
