@@ -88,9 +88,9 @@ public class UITaskMsg : MonoBehaviour
             sp_colorBg.spriteName = UIMethod.SetItemColorIcon(3);
             lb_type.text = UIMethod.LoadUIText(40149);
         }
-        // Event type 2 with a target needs that section to be among the player's known sections;
+        // Event types 2 and 3 with a target need that section to be among the player's known sections;
         // otherwise the go button is disabled.
-        if (tTask.target != 0 && tTask.eventType == 2)
+        if (tTask.target != 0 && (tTask.eventType == 2 || tTask.eventType == 3))
         {
             bool able = false;
             foreach (Section s in UIGlobal.dungeronData.Sections)
@@ -139,6 +139,22 @@ public class UITaskMsg : MonoBehaviour
         {
             bt_go.isEnabled = false;
             bt_get.gameObject.SetActive(false);
+        }
+        targe_section = null;
+        if (tTask.target != 0 && (tTask.eventType == 2 || tTask.eventType == 3))
+        {
+            bool able = false;
+            foreach (Section s in UIGlobal.dungeronData.Sections)
+            {
+                if (s.SectionId == tTask.target)
+                {
+                    targe_section = s;
+                    able = true;
+                    break;
+                }
+            }
+            if (!able)
+                bt_go.isEnabled = false;
         }
         CreatItem(tTask.rewards);
     }
@@ -189,8 +205,7 @@ public class UITaskMsg : MonoBehaviour
             case 1: StartCoroutine(UIQuickEnter.EnterAltar(0.02f));//祈愿
                 break;
             case 2:
-                // Uses the section found in Init; if none matched, that stays null or holds the
-                // last row's section.
+                // Uses the section found in Init; if none matched, the go button is disabled.
                 if (target != 0)
                 {
                     if (UIGlobal.openUI.Contains(UIGlobal.UI.DUNGEONSECTION))
