@@ -65,6 +65,7 @@ public class UITeamPvpRoomPlayerMsg : MonoBehaviour
             else
             {
 
+                go_master.SetActive(false);
                 go_ready.SetActive(curRp.Ready == 1);
             }
             bt_T.gameObject.SetActive(false);
