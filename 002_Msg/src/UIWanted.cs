@@ -79,6 +79,10 @@ public class UIWanted : UIBase
                 break;
             }
         }
+        if (this.curWanted == null)
+        {
+            return;
+        }
         Debuger.Log(this.msgs.Count + ":" + this.curWanted.Mondata.Count);
         // Rows are filled by position, so Mondata must have at least msgs.Count entries.
         for (int i = 0; i < this.msgs.Count; i++)
