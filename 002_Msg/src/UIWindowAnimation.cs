@@ -66,8 +66,8 @@ public class UIWindowAnimation : MonoBehaviour
     private void Start()
     {
         // OnEnable runs before Start. If tw is not assigned in the inspector, the first OnEnable
-        // finds it null and plays nothing.
-        if (this.tw == null)
+        // finds it null or empty and plays nothing.
+        if ((this.tw == null) || (this.tw.Length == 0))
         {
             this.tw = base.GetComponents<UITweener>();
         }
