@@ -1389,6 +1389,10 @@ public class WarMainUI : MonoBehaviour {
 		{
 			Destroy(waitplay);
 		}
+		if( JumpOver!=null)
+		{
+			Destroy(JumpOver);
+		}
 		GameObject gao = Instantiate(Resources.Load("GameScene/UI/UI_diaoxiang")as GameObject)as GameObject;
 		gao.transform.parent = this.gameObject.transform;
 		gao.transform.localPosition = new Vector3(0, 0, 0);
