@@ -77,6 +77,11 @@ public class WarScene:MonoBehaviour {
         {
             StartCoroutine(EFFminEffmap(list));
         }
+        else
+        {
+            m_SSceneSpriteqian.SetStartpos(start_pos);
+            m_SSceneSpritehou.SetStartpos(start_pos);
+        }
     }
 
     /// <summary>
