@@ -58,7 +58,8 @@ public class HeroTests : Play
 		Assert.Equal(70u, HeroOf(1).Exp);
 		Assert.Equal(9u, Num(122001));
 		Assert.StartsWith("2\n", Text("HeroLvUp(Clone)/lb_BfLvUp"));
-		Click("bt_auUse", 8);
+		Click("bt_auUse");
+		Click("HeroLvUp(Clone)/bt_nextHero", 8);	// not while the books are being used: their exp is this hero's
 		Until(() => HeroOf(1).Lv == 6, "level 6");
 		Assert.Equal(0u, Num(122001) + Num(122004));
 		Assert.Contains("升级到6级", Tips());
@@ -137,6 +138,9 @@ public class HeroTests : Play
 		Assert.Equal(0u, Num(121001));
 		Click("tabs/stuff");
 		Assert.Equal("[00ff00]经验书", Text("Bag(Clone)/info/item/lb_name"));
+		Click("tabs/debris");
+		Assert.Equal(UIGlobal.debrisData, UIBackSackManager.instance.curItemList);
+		Click("tabs/stuff");
 		Click("Bag(Clone)/bt_sell");
 		Click("salePopup/bt_add");
 		Click("salePopup/bt_sale");
@@ -162,6 +166,8 @@ public class HeroTests : Play
 		Assert.Equal(1u, Num(125001));
 		Click("Compound(Clone)/bt_exit");
 		Click("bt_eqCompound");
+		Click("Compound(Clone)/bt_max");	// the first stone's compound costs nothing: the most is 1
+		Assert.Equal("1", Text("Compound(Clone)/lb_num"));
 		Click("Compound(Clone)/slots/slot(Clone)#2");
 		Click("Compound(Clone)/bt_compound");
 		Until(() => Num(122002) == 6, "the compounded advance stone");

@@ -30,6 +30,8 @@ public abstract class PvpPlay : Play
 		Until(() => Application.loadedLevelName == "MainGame" && HolyManager._instance != null, "the fight");
 		eve.Send(MsgId.ID_PkFightStart, new byte[0]);
 		Until(() => HolyManager._instance.begin, "both sides ready");
+		StandIn.Run(1);
+		Assert.False(HolyManager._instance.Servercline.Is_ARP_Right, "eve taken as dropped at the first check");
 		Time.timeScale = 4;	// the battle's speed (HolyManager.G_time), 1 again at its end
 		UIClosing closing = null;
 		Until(() => (closing = HolyManager._instance.mainui.Object_Fail ? HolyManager._instance.mainui.Object_Fail.GetComponent<UIClosing>() : null) != null && closing.go_buttons.activeSelf, "the result");

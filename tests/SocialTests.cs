@@ -245,6 +245,10 @@ public class ChatTests : Play
 		Assert.Equal(("大卫", "大家好", 1u), (heard.Name, heard.Content, heard.Type));
 		Until(() => UIChat.instance.msgGrid.GetComponentsInChildren<UIChatMsg>().Length == 2, "the player's line");
 		Assert.Equal(free - 1, UIGlobal.playerdata.TalkNum);
+		string longLine = string.Concat(Enumerable.Repeat("大家好", 300));	// more than a 1024-byte packet
+		Type("UIChat/input_content", longLine);
+		Click("UIChat/bt_send");
+		Assert.Equal(longLine, Chat.Deserialize(eve.Wait(MsgId.ID_Chat)).Content);
 		Assert.Empty(StandIn.Exceptions);
 	}
 
