@@ -3308,9 +3308,9 @@ public class HolyManager : L_HolyManagerbase
 		HolyTeamRight.IsAnimStop();
 	}
 	
-	public int OnDeatHero()
+	public int OnLiveHero()
 	{
-		return HolyTeamLeft.OnDeadHero();
+		return HolyTeamLeft.OnLiveHero();
 	}
 
     //攻击力总和

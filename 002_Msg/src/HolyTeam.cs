@@ -362,18 +362,18 @@ public class HolyTeam
 
     }
 
-    public int OnDeadHero()
+    public int OnLiveHero()
     {
-        int deadnum = 0;
+        int livenum = 0;
         foreach (HolyHero h in heroteam.Values)
         {
              if (h != null && h.Cur_lift >= 0)
              {
-                 deadnum++;
+                 livenum++;
              }
 
         }
-		return deadnum;
+		return livenum;
     }
 
 

@@ -594,9 +594,8 @@ public class WarMainUI : MonoBehaviour {
 		S_SendData = true;
 	}
 	/// <summary>
-	/// Stars are 3 minus the surviving heroes, with a minimum of 1, and are given only for result
-	/// 1. For example, 5 heroes with 4 dead leaves 1 survivor and 2 stars. 5 heroes with 2 dead
-	/// leaves 3 survivors, which clamps to 1 star.
+	/// Stars are 3 minus the dead heroes, with a minimum of 1, and are given only for result 1.
+	/// For example, 5 heroes with 1 dead give 2 stars, and 5 heroes with 4 dead clamp to 1 star.
 	/// </summary>
 	private void SEND_CG_REQ_FINISH_DUNGEON(uint section,uint result)
 	{
@@ -604,7 +603,7 @@ public class WarMainUI : MonoBehaviour {
 		int Nnumbre = 0;
 		if( result == 1)
 		{//有几个胜利几星
-			Nnumbre = HolyManager._instance.N_Heros - HolyManager._instance.OnDeatHero();
+			Nnumbre = HolyManager._instance.N_Heros - HolyManager._instance.OnLiveHero();
 			Nnumbre = 3 - Nnumbre;
 			if( Nnumbre < 1)
 			{
