@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J18–J21: the campaign from the main city (dungeon map, sections, star box, sweep, fight-ready, the battle with a
+// The campaign from the main city (dungeon map, sections, star box, sweep, fight-ready, the battle with a
 // dragged rune, the result screen) for a player of level 3 (the sweep's level) and the server stand-in's tables.
 public class CampaignTests : Play
 {
@@ -74,7 +74,7 @@ public class CampaignTests : Play
 	}
 
 	[Fact]
-	public void J18_TheDungeonListsTheOpenedSectionsAndAChaptersStarBoxPaysOnceItsStarsSuffice()
+	public void TheDungeonListsTheOpenedSectionsAndAChaptersStarBoxPaysOnceItsStarsSuffice()
 	{
 		Ready();
 		Assert.Equal("林间初战", Text("go_section(Clone)/lb_name"));
@@ -107,7 +107,7 @@ public class CampaignTests : Play
 	}
 
 	[Fact]
-	public void J19_FightReadyShowsTheSectionsEnemiesAndTheFormationAndFightTakesThePower()
+	public void FightReadyShowsTheSectionsEnemiesAndTheFormationAndFightTakesThePower()
 	{
 		Ready();
 		UIFightReady ready = UIFightReady.instance;
@@ -123,7 +123,7 @@ public class CampaignTests : Play
 	}
 
 	[Fact]
-	public void J20_TheSectionsBattleTakesADraggedRuneAndEndsInAWin()
+	public void TheSectionsBattleTakesADraggedRuneAndEndsInAWin()
 	{
 		Ready();
 		HolyManager holy = null;
@@ -143,7 +143,7 @@ public class CampaignTests : Play
 	}
 
 	[Fact]
-	public void J21_AWinPaysItsExpSilverDropAndStarsAndBackReopensTheSectionsWithTheNextOne()
+	public void AWinPaysItsExpSilverDropAndStarsAndBackReopensTheSectionsWithTheNextOne()
 	{
 		Ready();
 		uint silver = UIGlobal.playerdata.Silver;
@@ -218,10 +218,10 @@ public class CampaignTests : Play
 		Assert.Equal(3u, UIGlobal.playerdata.Power);
 	}
 
-	// J4: the story's replay waits at each guided rune, the only one unlocked, with the hand on its cell; the guide's
+	// The story's replay waits at each guided rune, the only one unlocked, with the hand on its cell; the guide's
 	// scripted effect of the step lands before the replay goes on: the last one's 60000 fell the wolf king.
 	[Fact]
-	public void J4_TheTutorialWaitsForEachGuidedRuneAndItsScriptedEffectLandsFirst()
+	public void TheTutorialWaitsForEachGuidedRuneAndItsScriptedEffectLandsFirst()
 	{
 		UIGlobal.OnLoade2("GuideGame");
 		Until(() => HolyManager._instance is HolyManager2 && LocalData.instance.LoadRun, "the tutorial");
@@ -259,13 +259,13 @@ public class CampaignTests : Play
 	}
 }
 
-// J22: the activity dungeons for a player of level 6 (their level).
+// The activity dungeons for a player of level 6 (their level).
 public class ActivityDungeonTests : Play
 {
 	public ActivityDungeonTests() : base(6) { }
 
 	[Fact]
-	public void J22_AnActivityDungeonTakesAnAttemptAndItsWinPaysItsRewardAndItsTurnedCards()
+	public void AnActivityDungeonTakesAnAttemptAndItsWinPaysItsRewardAndItsTurnedCards()
 	{
 		Click("bt_activityFB");
 		Click("bt_exp");

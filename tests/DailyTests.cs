@@ -4,7 +4,7 @@ using Msg;
 using UnityEngine;
 using Xunit;
 
-// J34–J41, J48: the daily and event screens of the main city, on the answers of the server stand-in, for a player of
+// The daily and event screens of the main city, on the answers of the server stand-in, for a player of
 // level 20 and VIP 3 (the gates of the quiz, the monthly check-in and the growth plan passed).
 public class DailyTests : Play
 {

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// J7–J15: the hero, team and item screens of a new player in the main city, with the server stand-in's answers.
+// The hero, team and item screens of a new player in the main city, with the server stand-in's answers.
 public class HeroTests : Play
 {
 	internal static uint Num(uint itemId)

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J6: the main city after login (the manifest's MainUI scene and UIPrefabs), with the player of the server stand-in.
+// The main city after login (the manifest's MainUI scene and UIPrefabs), with the player of the server stand-in.
 public class MainCityTests : Play
 {
 	[Fact]

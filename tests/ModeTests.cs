@@ -3,7 +3,7 @@ using System.Threading;
 using UnityEngine;
 using Xunit;
 
-// J23–J26, J29, J30: the game modes from the main city (arena, world boss, city siege, heroes' road, expedition, wanted),
+// The game modes from the main city (arena, world boss, city siege, heroes' road, expedition, wanted),
 // each with its battle played to its result, for a level-20 player (every mode's level) and the server stand-in.
 public class ModeTests : Play
 {
@@ -58,7 +58,7 @@ public class ModeTests : Play
 	}
 
 	[Fact]
-	public void J23_ChallengingAnotherAccountFightsItsTeamAndAWinTakesItsSlot()
+	public void ChallengingAnotherAccountFightsItsTeamAndAWinTakesItsSlot()
 	{
 		Arena();
 		Assert.Equal("1001", Text("Arena(Clone)/lb_rank"));
@@ -138,7 +138,7 @@ public class ModeTests : Play
 	}
 
 	[Fact]
-	public void J24_ABossFightLowersTheBossHpByItsDamageAndRanksThePlayer()
+	public void ABossFightLowersTheBossHpByItsDamageAndRanksThePlayer()
 	{
 		Click("bt_boss");
 		Opened(() => UIBoss.instance.ui_fight.activeSelf, "the boss");
@@ -171,7 +171,7 @@ public class ModeTests : Play
 	}
 
 	[Fact]
-	public void J25_ACityWonIsOccupiedByTheWinnerAndProducesSilver()
+	public void ACityWonIsOccupiedByTheWinnerAndProducesSilver()
 	{
 		Orders();
 		Click("bt_city");
@@ -217,7 +217,7 @@ public class ModeTests : Play
 	}
 
 	[Fact]
-	public void J26_AFloorWonMovesTheRoadOnAndAfterAResetASweepPaysTheFloorsAgain()
+	public void AFloorWonMovesTheRoadOnAndAfterAResetASweepPaysTheFloorsAgain()
 	{
 		Click("bt_herosArms");
 		Click("level1/bt_level");
@@ -263,7 +263,7 @@ public class ModeTests : Play
 	}
 
 	[Fact]
-	public void J29_AnExpeditionRunKeepsTheHeroesLivesAndItsBossOpensTheNextSection()
+	public void AnExpeditionRunKeepsTheHeroesLivesAndItsBossOpensTheNextSection()
 	{
 		Expedition();
 		UIClosing closing = CampaignTests.Fight(() =>
@@ -332,7 +332,7 @@ public class ModeTests : Play
 	}
 
 	[Fact]
-	public void J30_AWantedMonsterBeatenWaitsForItsPrizeWhichIsThenTaken()
+	public void AWantedMonsterBeatenWaitsForItsPrizeWhichIsThenTaken()
 	{
 		Click("bt_wanted");
 		Until(() => UIGlobal.wantedData.Data != null && UIGlobal.wantedData.Data.Count == 3, "the wanted monsters");

@@ -56,7 +56,7 @@ public abstract class PvpPlay : Play
 	}
 }
 
-// J23: the arena's live part (乱斗).
+// The arena's live part (乱斗).
 public class ArenaPvpTests : PvpPlay
 {
 	public ArenaPvpTests() : base(20) { }
@@ -77,7 +77,7 @@ public class ArenaPvpTests : PvpPlay
 		Until(() => UIGlobal.arenaData != old, "the arena's data");
 	}
 
-	// J23: two players signed up are paired (VSPVP, the VS panel naming them); each side's result is paid, and the arena
+	// Two players signed up are paired (VSPVP, the VS panel naming them); each side's result is paid, and the arena
 	// comes back with the player's fights and wins.
 	[Fact]
 	public void SignedUpPlayersArePairedAndTheirFightCounted()
@@ -96,7 +96,7 @@ public class ArenaPvpTests : PvpPlay
 	}
 }
 
-// J27: the camp fight.
+// The camp fight.
 public class CampFightTests : PvpPlay
 {
 	public CampFightTests() : base(20) { }
@@ -109,7 +109,7 @@ public class CampFightTests : PvpPlay
 		return UIVS.instance.grid_left.transform.Cast<Transform>().Select(t => t.GetComponent<UIVSNameMsg>().lb_name.text).ToArray();
 	}
 
-	// J27: the other camp's player shows in the battlefield; both signed up, they fight (VSMODE, the VS panel naming them);
+	// The other camp's player shows in the battlefield; both signed up, they fight (VSMODE, the VS panel naming them);
 	// the result's prize, the record, the camps' score, the log and the best streak show when the screen comes back.
 	[Fact]
 	public void OppositeCampsArePairedTheirFightRecordedAndLogged()
@@ -133,12 +133,12 @@ public class CampFightTests : PvpPlay
 }
 
 
-// J28: the team PvP hall and rooms.
+// The team PvP hall and rooms.
 public class TeamPvpTests : PvpPlay
 {
 	public TeamPvpTests() : base(18) { }
 
-	// J28: a room made with a password cannot start with one team empty; the other player enters it (on the other team),
+	// A room made with a password cannot start with one team empty; the other player enters it (on the other team),
 	// speaks in it and gets ready, and the owner starts the team fight (VS_TeamPVPSeq) and comes back to the room after it.
 	[Fact]
 	public void RoomIsMadeEnteredReadiedAndItsTeamsFight()

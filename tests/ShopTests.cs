@@ -4,7 +4,7 @@ using Msg;
 using UnityEngine;
 using Xunit;
 
-// J16, J17, J31–J33, J43, J55: the shops and prizes of the main city, played by a level-5 VIP-1 player.
+// The shops and prizes of the main city, played by a level-5 VIP-1 player.
 public class ShopTests : Play
 {
 	public ShopTests() : base(5, 1) { }
@@ -221,7 +221,7 @@ public class ShopTests : Play
 	}
 }
 
-// J42: the gentry pack opens by itself after login at its level (cfg_openLv 29), for a VIP-0 player.
+// The gentry pack opens by itself after login at its level (cfg_openLv 29), for a VIP-0 player.
 public class GentryTests : Play
 {
 	public GentryTests() : base(30, 0) { }

@@ -135,10 +135,10 @@ static class Relogin
 	}
 }
 
-// J44–J47, J49–J54: the social and system screens of the main city, with the player of the server stand-in.
+// The social and system screens of the main city, with the player of the server stand-in.
 public class SocialTests : Play
 {
-	// J44: the newest mail first; reading it shows its items, taking them puts them in the bag and deletes the mail,
+	// The newest mail first; reading it shows its items, taking them puts them in the bag and deletes the mail,
 	// and the screen goes on to the welcome mail, which reading marks as read.
 	[Fact]
 	public void MailIsReadItsItemsTakenAndTheMailDeleted()
@@ -226,7 +226,7 @@ public class ChatTests : Play
 		base.Dispose();
 	}
 
-	// J45: a world line of the other player comes in filtered (NoShowString), the player's own line reaches the other
+	// A world line of the other player comes in filtered (NoShowString), the player's own line reaches the other
 	// player and takes one of the free lines.
 	[Fact]
 	public void WorldLinesGoBothWaysFiltered()
@@ -301,7 +301,7 @@ public class FriendTests : Play
 		base.Dispose();
 	}
 
-	// J46: the other player's request is accepted in the request tab, the new friend looked up, and the duel asked from
+	// The other player's request is accepted in the request tab, the new friend looked up, and the duel asked from
 	// its info accepted by the other player starts a friend duel battle whose turns reach the other player; the
 	// winner's result is broadcast.
 	[Fact]
@@ -380,7 +380,7 @@ public class HallOfFameTests : Play
 	{
 	}
 
-	// J47: the glory list names the first player of level 10; the level rank and the hero-count rank list both
+	// The glory list names the first player of level 10; the level rank and the hero-count rank list both
 	// players, the one with more heroes first.
 	[Fact]
 	public void GloryAndRanksComeFromThePlayersKept()
@@ -404,7 +404,7 @@ public class HallOfFameTests : Play
 // The settings panel of the main city.
 public class SettingTests : Play
 {
-	// J49: an e-mail account registered and a new password typed in are saved and sign in to
+	// An e-mail account registered and a new password typed in are saved and sign in to
 	// the same player, which sends this game back to the Login scene; a gift code's silver and items come in once;
 	// the sliders keep the volumes.
 	[Fact]
@@ -437,7 +437,7 @@ public class SettingTests : Play
 // The connection to the stand-in, stopped and started again.
 public class ReconnectTests : Play
 {
-	// J53: a request shows the mask until its answer; with the stand-in stopped the mask stays and its box offers
+	// A request shows the mask until its answer; with the stand-in stopped the mask stays and its box offers
 	// reconnect, which signs in again (Rlogin) once the stand-in is back and resends the request, whose answer hides it.
 	[Fact]
 	public void ReconnectSignsInAgainAndResendsTheLastRequest()
@@ -503,7 +503,7 @@ public class GuideTests : Play
 		StandIn.Run(3);
 	}
 
-	// J52: the first guide's step finished (ID_FinishGuide) brings its hero on the guide's card, then the next guide;
+	// The first guide's step finished (ID_FinishGuide) brings its hero on the guide's card, then the next guide;
 	// after signing in again, the stand-in's ID_Guide resumes at that next guide.
 	[Fact]
 	public void FinishedStepsAreKeptAndTheNextLoginResumes()
@@ -577,7 +577,7 @@ public class GuideTests : Play
 // VIP level the player lacks).
 public class PlayerInfoTests : Play
 {
-	// J50: the player's name, VIP and exp; a head of its heroes becomes the avatar, on the panel and the main city.
+	// The player's name, VIP and exp; a head of its heroes becomes the avatar, on the panel and the main city.
 	[Fact]
 	public void InfoShowsThePlayerAndAHeadOfItsHeroesBecomesTheAvatar()
 	{
@@ -601,7 +601,7 @@ public class PlayerInfoTests : Play
 // What the stand-in announces to every player signed in, its tips, and the notices of the Login scene.
 public class NoticeTests : Play
 {
-	// J51: two players' gift heroes are broadcast one at a time, 10 s each; a refused duel comes back as the stand-in's
+	// Two players' gift heroes are broadcast one at a time, 10 s each; a refused duel comes back as the stand-in's
 	// tip; at the next start of the game the notices are listed once the config has loaded.
 	[Fact]
 	public void BroadcastsShowOneAtATimeThenTipsAndNotices()
@@ -631,7 +631,7 @@ public class NoticeTests : Play
 // The shared popups, with another player signed in.
 public class PopupTests : Play
 {
-	// J54: the items of a mail come in the items-received popup; a hero that comes while the hero screen is open shows
+	// The items of a mail come in the items-received popup; a hero that comes while the hero screen is open shows
 	// on the new-hero card; a duel invitation's confirm box is refused once (cancel), then accepted.
 	[Fact]
 	public void ItemsPopupHeroCardAndConfirmBox()

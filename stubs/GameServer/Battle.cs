@@ -1,4 +1,4 @@
-// Answers of the server stand-in for the campaign and battle (J18–J22): dungeon map, sections, sweep, the battle's start and result, activity dungeons.
+// Answers of the server stand-in for the campaign and battle: dungeon map, sections, sweep, the battle's start and result, activity dungeons.
 using System;
 using System.Collections.Generic;
 using System.IO;

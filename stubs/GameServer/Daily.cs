@@ -1,4 +1,4 @@
-// Answers of the server stand-in for the daily and event screens (J34–J41, J48): quiz, tasks and achievements, liveness, online, level-up and growth rewards, check-in, open-service events.
+// Answers of the server stand-in for the daily and event screens: quiz, tasks and achievements, liveness, online, level-up and growth rewards, check-in, open-service events.
 // Days and months are those of the client's clock (UTC+8, UITimer); a player's daily marks are cleared at the first login of a new day.
 using System;
 using System.Collections.Generic;

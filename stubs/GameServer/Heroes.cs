@@ -1,4 +1,4 @@
-// Answers of the server stand-in for the hero and team screens (J7–J15): heroes, items they use, compound, formation, equipment, runes.
+// Answers of the server stand-in for the hero and team screens: heroes, items they use, compound, formation, equipment, runes.
 using System;
 using System.Collections.Generic;
 using System.IO;

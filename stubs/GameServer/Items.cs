@@ -1,4 +1,4 @@
-// Answers of the server stand-in for the shops and item screens (J16, J17, J31–J33, J42, J43, J55): shops, VIP shop and recharge, altar, lucky wheel, checkerboard, gentry, silver tree, the test grant panel.
+// Answers of the server stand-in for the shops and item screens: shops, VIP shop and recharge, altar, lucky wheel, checkerboard, gentry, silver tree, the test grant panel.
 // Shop rows come from ShopData, the VIP shop and recharge rows from PayShop (the layout of ConfigsData.InitPayShop), prizes
 // from the reward tables; payment is never confirmed here (the stand-in's payment platform never pays), so bills stay open.
 using System;

@@ -1,4 +1,4 @@
-// Answers of the server stand-in for the game modes (J23–J26, J29, J30): arena, world boss, city siege, heroes' road, expedition, wanted.
+// Answers of the server stand-in for the game modes: arena, world boss, city siege, heroes' road, expedition, wanted.
 // Each mode's battle is played on the client (as the campaign's); the stand-in records the battle it started and pays only that battle's result.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Answers of the server stand-in for the modes between signed-in players (J23's live arena, J27, J28): the live arena's
+// Answers of the server stand-in for the modes between signed-in players: the live arena's
 // sign-up and pairing, the camp fight's battlefield (sign-up, pairing, results, log and ranks) and the team PvP hall and
 // rooms (places, posts, kick, ready, the room's chat and invitation, the start of a team fight). The fights go through the
 // PvP relay of Social.cs.

@@ -1,4 +1,4 @@
-// Answers of the server stand-in for the social and system screens (J44–J47, J49–J54): mail, chat, friends and the PvP
+// Answers of the server stand-in for the social and system screens: mail, chat, friends and the PvP
 // relay between two signed-in players, hall of fame, settings and account, player info, notices and broadcasts, the
 // guide. A refusal is a MsgTip of a Msgtip (cfg_boxTip) row, as the client shows it.
 using System;
