@@ -1,4 +1,4 @@
-// The host's part (Unity's player): points the engine stand-in at 002_Msg/Resources and a PlayerPrefs file,
+// The host's part (Unity's player): points the engine stand-in at Resources and a PlayerPrefs file,
 // loads the first scene and runs frames, reading commands from standard input so that the game plays as text.
 // Run from the repository root: Example [PREFS_FILE] [--account NAME --password PW] [--log]
 using System;
@@ -19,7 +19,7 @@ static class Program
 			else if (args[i] == "--password") password = args[++i];
 			else if (args[i] == "--log") StandIn.Log = true;
 			else prefs = args[i];
-		StandIn.ResourcesPath = "002_Msg/Resources";
+		StandIn.ResourcesPath = "Resources";
 		StandIn.PlayerPrefsPath = prefs;
 		// like a device's saved settings: NetworkMgr signs in with these (and makes an account up without them)
 		if (account != null) PlayerPrefs.SetString("Account", account);

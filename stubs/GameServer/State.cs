@@ -1,5 +1,5 @@
 // Player state of the gate/game server stand-in: one Account per login, its player seeded from the config tables
-// (002_Msg/Resources/Config, read with the game's ToolCSV.ReadTXT); a missing table gives an empty part.
+// (Resources/Config, read with the game's ToolCSV.ReadTXT); a missing table gives an empty part.
 using System;
 using System.Collections.Generic;
 using System.IO;

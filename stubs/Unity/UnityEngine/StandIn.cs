@@ -19,13 +19,13 @@ namespace UnityEngine
 		static string res, prefs;
 		public static string ResourcesPath
 		{
-			get { return res ?? (res = FindResources(Directory.GetCurrentDirectory()) ?? FindResources(Path.GetDirectoryName(typeof(StandIn).Assembly.Location)) ?? "002_Msg/Resources"); }
+			get { return res ?? (res = FindResources(Directory.GetCurrentDirectory()) ?? FindResources(Path.GetDirectoryName(typeof(StandIn).Assembly.Location)) ?? "Resources"); }
 			set { res = value; scenes = null; cache.Clear(); }
 		}
 		static string FindResources(string d)
 		{
 			for (; d != null; d = Path.GetDirectoryName(d))
-				if (Directory.Exists(Path.Combine(d, "002_Msg", "Resources"))) return Path.Combine(d, "002_Msg", "Resources");
+				if (File.Exists(Path.Combine(d, "Resources", "Manifest.txt"))) return Path.Combine(d, "Resources");
 			return null;
 		}
 		public static string PlayerPrefsPath
