@@ -680,8 +680,8 @@ public class UICompound : UIBase
 		            // and never less than 1. For example, 17 items at cost 5 with 900 silver at
 		            // cost 200 gives min(3, 4) = 3. A composeMoney or composeValue of 0 here
 		            // places no limit on that side; with both 0 the maximum is 1.
-		            int d_1 = (int) data.composeValue == 0 ? int.MaxValue : (int) curItem.Num/(int) data.composeValue;
-		            int d_2 = (int) data.composeMoney == 0 ? int.MaxValue : (int) UIGlobal.playerdata.Silver/(int) data.composeMoney;
+		            int d_1 = data.composeValue == 0 ? int.MaxValue : (int) curItem.Num/(int) data.composeValue;
+		            int d_2 = data.composeMoney == 0 ? int.MaxValue : (int) UIGlobal.playerdata.Silver/(int) data.composeMoney;
 		            num = d_1 > d_2 ? d_2 : d_1;
 		            if (num == 0 || num == int.MaxValue)
 		            {
