@@ -17,9 +17,9 @@ public class UIOpenSerLuckyRoller : MonoBehaviour
     public UIRoller_GoldAnim rollerAnim;
     public UITexture te_hero;
     /// <summary>
-    /// Compared against and subtracted from Gold, not Silver, despite the name.
+    /// The gold one spin costs.
     /// </summary>
-    private const uint useSilver = 50;
+    private const uint useGold = 50;
     public UILabel lb_silver;
     public UILabel lb_gold;
     public UILabel lb_dialogue;
@@ -83,7 +83,7 @@ public class UIOpenSerLuckyRoller : MonoBehaviour
     {
         if (isBegin)
         {
-            if (UIGlobal.playerdata.Gold >= useSilver)
+            if (UIGlobal.playerdata.Gold >= useGold)
             { 
                 // isBegin flips before the reply arrives; a stop is only accepted once the reply
                 // has brought the new prize.
@@ -92,7 +92,7 @@ public class UIOpenSerLuckyRoller : MonoBehaviour
                 isWaitingReply = true;
                 // Shows the deducted balance at once; UpdateGold skips the label while a spin
                 // runs, so this value stays until the prize pops.
-                lb_gold.text = UIMethod.SetNum(UIGlobal.playerdata.Gold - useSilver);
+                lb_gold.text = UIMethod.SetNum(UIGlobal.playerdata.Gold - useGold);
             }
             else
             {
