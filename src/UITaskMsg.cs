@@ -143,17 +143,8 @@ public class UITaskMsg : MonoBehaviour
         targe_section = null;
         if (tTask.target != 0 && (tTask.eventType == 2 || tTask.eventType == 3))
         {
-            bool able = false;
-            foreach (Section s in UIGlobal.dungeronData.Sections)
-            {
-                if (s.SectionId == tTask.target)
-                {
-                    targe_section = s;
-                    able = true;
-                    break;
-                }
-            }
-            if (!able)
+            targe_section = UIGlobal.dungeronData.Sections.Find(s => s.SectionId == tTask.target);
+            if (targe_section == null)
                 bt_go.isEnabled = false;
         }
         CreatItem(tTask.rewards);
