@@ -1044,11 +1044,11 @@ public class HolyHero : HolyBase
         {
             return;
         }
-        // Here hp is signed, and a negative value is damage. After the cap, the same amount is
-        // passed on to Onreplyhp.
+        // Here hp is signed, and a negative value is damage. After the cap, the bar shows the
+        // same amount.
         Cur_lift += hp;
         OnHpData();
-        Onreplyhp(hp);
+        herosHp.OnLiftadjust(hp, 1);
         herosHp.OnPoisonlift(hp);
         if (Cur_lift <= 0)
         {
