@@ -785,11 +785,11 @@ namespace NetworkSendHandler
         #region -------------------------世界BOSS-----------------------------------
         public void SEND_CG_REQ_REQ_BOSS_RANK(uint rersult)
         {
-            HeroLoadResult body = new HeroLoadResult();
-            body.Result = rersult;
+            RankBoss body = new RankBoss();
+            body.BossId = rersult;
             MemoryStream stream = GetStream();
-            HeroLoadResult.Serialize(stream, body);
-            Send(MsgId.ID_HeroLoadResult, stream);
+            RankBoss.Serialize(stream, body);
+            Send(MsgId.ID_RankBoss, stream);
         }
 
         public void SEND_CG_REQ_REQ_ATTACK_BOSS(UInt32 damage)
