@@ -101,25 +101,30 @@ public class CRuneEnemyAI : MonoBehaviour
     }
 
     /// <summary>
-    /// Deals one random card to each side. Both ID lists must be non-empty: with Count 0,
-    /// Random.Range(0, 0) returns 0 and indexing the empty list throws.
+    /// Deals one random card to each side whose ID list holds any.
     /// </summary>
     void Init()
     {
         int num = 0;
         uint Enemfuwenid = 0;
-        num = Random.Range(0, m_fuwenIDlistLeft.Count);
-        Enemfuwenid = m_fuwenIDlistLeft[num];
-        Addfuwen(Enemfuwenid, 1);
+        if (m_fuwenIDlistLeft.Count > 0)
+        {
+            num = Random.Range(0, m_fuwenIDlistLeft.Count);
+            Enemfuwenid = m_fuwenIDlistLeft[num];
+            Addfuwen(Enemfuwenid, 1);
+        }
 
-        num = Random.Range(0, m_fuwenIDlistRight.Count);
-        Enemfuwenid = m_fuwenIDlistRight[num];
-        Addfuwen(Enemfuwenid, 2);
+        if (m_fuwenIDlistRight.Count > 0)
+        {
+            num = Random.Range(0, m_fuwenIDlistRight.Count);
+            Enemfuwenid = m_fuwenIDlistRight[num];
+            Addfuwen(Enemfuwenid, 2);
+        }
     }
     /// <summary>
-    /// Tops up one card when a side holds fewer than m_Nfuwen. When both sides qualify the side is
-    /// random, because the int Random.Range(1, 3) yields 1 or 2. When neither qualifies nothing is
-    /// dealt.
+    /// Tops up one card when a side holds fewer than m_Nfuwen and its deck holds any. When both
+    /// sides qualify the side is random, because the int Random.Range(1, 3) yields 1 or 2. When
+    /// neither qualifies nothing is dealt.
     /// </summary>
     public void Initwar()
     {
@@ -128,11 +133,11 @@ public class CRuneEnemyAI : MonoBehaviour
         int LRnum = 0;
         bool Lfuwen = false;
         bool Rfuwen = false;
-        if (m_EnemfuwenL.Count < HolyManager._instance.mfuwen.m_Nfuwen)
+        if (m_EnemfuwenL.Count < HolyManager._instance.mfuwen.m_Nfuwen && m_fuwenIDlistLeft.Count > 0)
         {
             Lfuwen = true;
         }
-        if (m_EnemfuwenR.Count < HolyManager._instance.mfuwen.m_Nfuwen)
+        if (m_EnemfuwenR.Count < HolyManager._instance.mfuwen.m_Nfuwen && m_fuwenIDlistRight.Count > 0)
         {
             Rfuwen = true;
         }
